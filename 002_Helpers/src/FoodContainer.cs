@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class FoodContainer : MonoBehaviour {
+	
+	public GameObject[] g_Food;
+	
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class HeadContainer : MonoBehaviour {
+    
+    public GameObject[] g_Head;
+
+}

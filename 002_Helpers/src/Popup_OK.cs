@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Popup_OK : MonoBehaviour {
+
+	public GameObject g_Window;
+
+
+	private void OnClick()
+	{
+		SetPopupEvent();
+	}
+	private void SetPopupEvent()
+	{
+		int i_MessageIndex = PopupManager.m_iMessageIndex;
+
+		switch(i_MessageIndex)
+		{
+			//EXIT
+			case 1:
+			{
+				HidePopup();
+				Application.Quit();
+				break;
+			}
+		}	
+	}
+
+	void HidePopup(){
+
+		g_Window.SetActive(false);
+	}	
+}

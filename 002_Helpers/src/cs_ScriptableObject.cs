@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(menuName = "cs_ScriptableObject")]
+public class cs_ScriptableObject : ScriptableObject
+{ 
+    public string sig;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class pool_child : MonoBehaviour {
+
+	public UILabel lbl_chilText;
+	public UISprite sprite_Image;
+}
