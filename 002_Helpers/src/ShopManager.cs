@@ -25,7 +25,7 @@ public class ShopManager : MonoBehaviour {
         _uiManager.ShowGem();
     }
 	
-	public WindowHide _shopWindowHide;
+	public ScreenTouchUIHide _shopWindowHide;
 
 	void OnDisable(){
 

@@ -34,6 +34,8 @@ public class UIResearchMng : MonoBehaviour
 	public static int m_iResearchStep = 0;
 	public static int[] m_iResearch_State_Index = new int[100]; // 연구 상태값
 	public static int[] m_iResearch_ItemState = new int[100]; // 연구 아이템 결과값
+	public const int RSC_RECIPE_NPC_FIREMAN_1 = 31; // 조나단 NPC
+	public const int RSC_RECIPE_NPC_TOURIST_1 = 41; // NPC 리샤
 
 	public GameObject g_Phone_PaperNotice_41;
 

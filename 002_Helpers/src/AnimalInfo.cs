@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class AnimalInfo : MonoBehaviour {
+
+	public int				hp;
+	public Collider			_collider;
+	public AnimalAI			_animalAI;
+
+}

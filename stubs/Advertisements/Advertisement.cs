@@ -1,0 +1,29 @@
+// Stand-in for Unity Ads (UnityEngine.Advertisements): every ad is ready, and Show answers at once
+// with ShowResult.Finished, as a fully watched ad would.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+	public enum ShowResult { Failed, Skipped, Finished }
+
+	public class ShowOptions
+	{
+		public Action<ShowResult> resultCallback { get; set; }
+	}
+
+	public static class Advertisement
+	{
+		public static bool isSupported { get { return true; } }
+
+		public static bool isInitialized { get; private set; }
+
+		public static void Initialize(string gameId) { isInitialized = true; }
+
+		public static bool IsReady(string placementId) { return true; }
+
+		public static void Show(string placementId, ShowOptions showOptions)
+		{
+			if (showOptions != null && showOptions.resultCallback != null) showOptions.resultCallback(ShowResult.Finished);
+		}
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for UnityEngine.AI.NavMeshAgent: no navigation; SetDestination records the target, velocity is whatever was set.
+namespace UnityEngine.AI
+{
+	public class NavMeshAgent : Behaviour
+	{
+		public Vector3 velocity { get; set; }
+		public Vector3 destination { get; set; }
+		public float speed { get; set; } = 3.5f;
+
+		public bool SetDestination(Vector3 target) { destination = target; return true; }
+	}
+}
