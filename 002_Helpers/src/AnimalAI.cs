@@ -44,9 +44,6 @@ public class AnimalAI : MonoBehaviour {
 	void Awake()
 	{
 		mAnimator = GetComponent<Animator>();
-		_animalInfo = GetComponent<AnimalInfo>();
-		if (_animalInfo == null)
-			_animalInfo = GetComponentInParent<AnimalInfo>();
 	}
 
 	void Update()
@@ -127,6 +124,9 @@ public class AnimalAI : MonoBehaviour {
 
 	void PoisonDamage()
 	{
+		if (_animalInfo == null)
+			_animalInfo = GetComponentInParent<AnimalInfo>();
+
 		if (_animalInfo == null || _animalInfo.hp <= 0)
 			return;
 

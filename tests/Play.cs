@@ -1,0 +1,37 @@
+// The test host: one engine at a time, each test from a fresh save folder and a freshly loaded level.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+[CollectionDefinition("Engine", DisableParallelization = true)]
+public class EngineCollection { }
+
+public static class Play
+{
+	// A fresh save folder; `save` writes keys into it before anything loads.
+	public static void NewSave(Action save = null)
+	{
+		Host.Reset(Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
+		Levels.Define();
+		save?.Invoke();
+	}
+
+	// Loads a level as the engine would and runs its first frame.
+	public static void Load(string level)
+	{
+		Host.LoadLevel(level);
+		Host.Frame();
+	}
+
+	// NGUI's OnClick/OnPress, sent to a component as the touched widget would.
+	public static void Send(Component c, string message, params object[] args)
+	{
+		foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			if (m.Name == message && m.GetParameters().Length == args.Length) { m.Invoke(c, args); return; }
+		throw new MissingMethodException(c.GetType().Name, message);
+	}
+}
