@@ -1551,6 +1551,7 @@ public class InventoryData : MonoBehaviour
 				}
 			}
 		}
+		InventoryData.m_iSpareInventoryItemCount = 0;
 		return 0;
 	}
 

@@ -766,10 +766,12 @@ public class MyCharacter : MonoBehaviour
         }
 
         string _ItemData = InventoryData.InventoryItemDurability(WeaponManager.m_iEquipedWeaponInvenIndex, -1);
-        PlayerEquipManager.SetWeaponEquipData(_ItemData);
 
         if (_weaponType != WeaponManager.WeaponType.STONE)
+        {
+            PlayerEquipManager.SetWeaponEquipData(_ItemData);
             InventoryData.SetInventoryValue(WeaponManager.m_iEquipedWeaponInvenIndex, _ItemData);
+        }
 
         // 한개 남은 아이템의 경우 제거시 아이템이 완전 사라지면서 소재가 중복
         // 정식으로 장비가 없는경우 Clear 해줌

@@ -281,9 +281,9 @@ public class UICookMng : MonoBehaviour
 		
 		float MakingCraftTime = GetMakingCraftTime(ItemIndex);
 		_COOK_INFO[num-1].COOK_STARTTIME = MakingCraftTime;
-		Cou_Cooking[num-1] = _Cooking(num);
 		if(Cou_Cooking[num-1] != null)
 			StopCoroutine(Cou_Cooking[num-1]);
+		Cou_Cooking[num-1] = _Cooking(num);
 
 		StartCoroutine(Cou_Cooking[num-1]);	
 		CookBtnStateChange(num);

@@ -1,5 +1,5 @@
 // Stand-in for Unity Ads (UnityEngine.Advertisements): every ad is ready, and Show answers at once
-// with ShowResult.Finished, as a fully watched ad would.
+// with ShowResult.Finished, as a fully watched ad would (or with Answer, where a host sets it).
 using System;
 
 namespace UnityEngine.Advertisements
@@ -21,9 +21,12 @@ namespace UnityEngine.Advertisements
 
 		public static bool IsReady(string placementId) { return true; }
 
+		/// <summary>How the next ads end (a host or test may set Skipped or Failed).</summary>
+		public static ShowResult Answer = ShowResult.Finished;
+
 		public static void Show(string placementId, ShowOptions showOptions)
 		{
-			if (showOptions != null && showOptions.resultCallback != null) showOptions.resultCallback(ShowResult.Finished);
+			if (showOptions != null && showOptions.resultCallback != null) showOptions.resultCallback(Answer);
 		}
 	}
 }

@@ -1,0 +1,570 @@
+// G34-G47: the inventory, crafting and the stations.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class CraftingTests
+{
+	// The Game level with the inventory's slots as the scene sized them; `slots` are "position=item data".
+	static UIInventory Game(params string[] slots)
+	{
+		Play.NewSave(() => PlayerStatus.PLYAER_HP = 100f);
+		MyCharacter.m_bCharacterDeadState = false;
+		TutorialManager.m_iTutorialIndex = 14;
+		UIInventory.m_iInventoryBagLevel = 0;
+		System.Array.Clear(UITrainingManager.m_iTrainingLevel);
+		InventoryData.m_Inventory_Data_ItemData = new string[49];
+		InventoryData.m_Inventory_Data_ItemDataCostume = new string[25];
+		foreach (var s in slots)
+		{
+			var kv = s.Split('=');
+			InventoryData.SetInventoryValue(int.Parse(kv[0]), kv[1]);
+		}
+		for (int i = 0; i < ItemData.m_iItemData_SaveCount_5000.Length; i++) ItemData.m_iItemData_SaveCount_5000[i] = 0;
+		for (int i = 0; i < ItemData.m_iItemData_SaveCount_6000.Length; i++) ItemData.m_iItemData_SaveCount_6000[i] = 0;
+		Play.Load("Game");
+		var inv = Levels.Root<UIInventory>();
+		inv.gameObject.SetActive(false);
+		Levels.Sized(inv, "_itemObj", 56);
+		Levels.Sized(inv, "_itemObj_Costume", 24);
+		Levels.Sized(inv, "_itemObj_QuickSlot", 6);
+		Levels.Sized(inv, "g_QuickSlotInven", 6);
+		Levels.Sized(inv, "_DragDropContainer_Inventory", 48);
+		Levels.Sized(inv, "_DragDropContainer_CostumeInven", 24);
+		Levels.Sized(inv, "_DragDropContainer_MainEquipSlot", 13);
+		Levels.Sized(inv, "g_EquipSelect", 13);
+		Levels.Sized(inv, "g_AddInventoryTap", 2);
+		Levels.Sized(inv, "g_CostumeInventoryTap", 2);
+		Levels.Sized(inv, "_UsedChk_ItemObj", 20);
+		for (int i = 0; i < 20; i++) inv._UsedChk_ItemObj[i] = null;
+		foreach (var o in inv._itemObj.Concat(inv._itemObj_Costume).Concat(inv._itemObj_QuickSlot)) o._inventory = inv;
+		foreach (var data in slots.Select(s => s.Split('=')[1]))	// the ITEM_DATA_* counts, as the lobby loads them
+		{
+			int item = InventoryData.GetItemIndexParse(data), type = ItemTable.GetItemType(item);
+			if (type == 13 || type == 2) ItemData.SetItemIndex(item, ItemData.GetItemIndex(item) + InventoryData.GetItemDurabilityParse(data));
+		}
+		UIManager._uiManager._QuickSlotManager.InitQuickSlot();
+		foreach (var pool in Object.FindObjectsOfType<ObjectPool>())
+			if (pool.g_Object.Length == 0)
+				pool.g_Object = Enumerable.Range(0, 3).Select(_ => Pooled(pool.transform)).ToArray();
+		var popup = SystempPopup._systemPopup;
+		foreach (var f in new[] { "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm" }) Levels.Sized(popup, f, 2);
+		if (GlobalToast.Instance.lbl_Msg == null) Host.Fill(GlobalToast.Instance);
+		Host.Run(0.5f);
+		Host.Log.Clear();
+		return inv;
+	}
+
+	// A pooled label/effect as the pool's prefab carries it.
+	static GameObject Pooled(Transform pool)
+	{
+		var g = new GameObject("pooled", typeof(TweenPosition), typeof(TweenAlpha), typeof(TweenScale), typeof(UILabel), typeof(UISprite), typeof(pool_child));
+		g.transform.parent = pool;
+		new GameObject("Sprite", typeof(UISprite)).transform.parent = g.transform;
+		Host.Fill(g.GetComponent<pool_child>());
+		g.SetActive(false);
+		return g;
+	}
+
+	static string Log() { return string.Join("\n", Host.Log); }
+
+	[Fact]
+	public void G34_inventory_shows_icons_per_tab_and_the_equip_panel()
+	{
+		var inv = Game("1=1001,80,1", "2=5001,3", "101=2001,1");
+		inv.gameObject.SetActive(true);
+		Assert.True(inv._itemObj[1].gameObject.activeSelf, Log());
+		Assert.Equal("1001", inv._itemObj[1].sprite_itemImage.spriteName);
+		Assert.Equal("80%", inv._itemObj[1].lbl_itemCount.text);
+		Assert.Equal("3", inv._itemObj[2].lbl_itemCount.text);
+		Assert.True(inv._itemObj_Costume[0].gameObject.activeSelf);
+		Assert.Equal(1, WeaponManager.m_iEquipedWeaponInvenIndex);
+		Assert.Equal("1001,80,1", inv._itemObj[48].m_ItemData);
+		Assert.False(inv._itemObj[3].gameObject.activeSelf);
+
+		var tab = new GameObject("tab").AddComponent<MenuTap>();
+		tab.g_Window = new[] { new GameObject("bag"), new GameObject("costume") };
+		tab.g_inventory = inv.gameObject;
+		tab.iTapIndex = 2;
+		Play.Send(tab, "OnClick");
+		Assert.False(tab.g_Window[0].activeSelf);
+		Assert.True(tab.g_Window[1].activeSelf);
+		Assert.True(inv._itemObj[1].gameObject.activeSelf, Log());
+		Assert.DoesNotContain("Exception", Log());
+	}
+
+	[Fact]
+	public void G35_equip_from_the_quick_slot_and_by_double_tap_in_the_bag()
+	{
+		var inv = Game("1=1001,80", "2=1011,100,1", "3=2201,50");
+		var hand = MyCharacter._myCharacter._weaponManager;
+		hand.g_WeaponRight = new[] { new GameObject("1001"), new GameObject("1011") };
+		foreach (var w in hand.g_WeaponRight) w.SetActive(false);
+		inv.gameObject.SetActive(true);
+		inv.gameObject.SetActive(false);
+		Play.Send(inv._itemObj_QuickSlot[0], "OnClick");
+		Assert.Equal("1001,80", PlayerEquipManager.WEAPON_EQUIP_DATA);
+		Assert.Equal("1001,80,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("1011,100,0", InventoryData.m_Inventory_Data_ItemData[2]);
+		Assert.True(hand.g_WeaponRight[0].activeSelf, Log());
+		Assert.False(hand.g_WeaponRight[1].activeSelf);
+
+		inv.gameObject.SetActive(true);
+		Play.Send(inv._itemObj[3], "OnClick");
+		Host.Run(0.1f);
+		Play.Send(inv._itemObj[3], "OnClick");
+		Host.Run(0.1f);
+		Assert.Equal("2201,50", PlayerEquipManager.INSHIRT_EQUIP_DATA);
+		Assert.Equal(3, InventoryData.GetInventoryItemUsedCheck(3));
+		Assert.Equal(3, WeaponManager.m_iEquipedInShirtsInvenIndex);
+	}
+
+	[Fact]
+	public void G35_on_a_boat_nothing_is_equipped()
+	{
+		var inv = Game("1=1001,80");
+		MyCharacter.m_bPlayerShipBoarding = true;
+		try { Play.Send(inv._itemObj_QuickSlot[0], "OnClick"); }
+		finally { MyCharacter.m_bPlayerShipBoarding = false; }
+		Assert.Equal("", PlayerEquipManager.WEAPON_EQUIP_DATA);
+		Assert.Equal("1001,80", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("배에 탑승 중일 때는 불가능합니다", GlobalToast.Instance.lbl_Msg.text);
+	}
+
+	[Fact]
+	public void G36_a_long_press_shows_the_item_tooltip()
+	{
+		var inv = Game("2=1001,80");
+		inv.gameObject.SetActive(true);
+		var ui = UIManager._uiManager;
+		Play.Send(inv._itemObj[2], "OnPress", true);
+		Assert.True(inv.g_EquipSelect[1].activeSelf);
+		Host.Run(0.5f);
+		Assert.True(ui.g_ItemTooltip.activeSelf, Log());
+		Assert.Equal(ItemTable.GetItemName(1001), ui.lbl_ItemName_Tooltip.text);
+		Assert.Contains("80%", ui.lbl_ItemOption_Tooltip.text);
+		Play.Send(inv._itemObj[2], "OnPress", false);
+		Assert.False(ui.g_ItemTooltip.activeSelf);
+		Assert.False(inv.g_EquipSelect[1].activeSelf);
+	}
+
+	[Fact]
+	public void G37_the_quick_slot_bar_mirrors_the_first_slots()
+	{
+		var inv = Game("1=5001,4", "3=1001,80,1", "7=1011,100");
+		UIManager._uiManager._QuickSlotManager.InitQuickSlot();
+		Assert.Equal("4", inv._itemObj_QuickSlot[0].lbl_itemCount.text);
+		Assert.False(inv._itemObj_QuickSlot[1].gameObject.activeSelf);
+		Assert.Equal("80%", inv._itemObj_QuickSlot[2].lbl_itemCount.text);
+		Assert.Equal(3, inv._itemObj_QuickSlot[2].iQuickSlotInvenIndex);
+		Assert.True(inv._itemObj_QuickSlot[2].g_UsedChk.activeSelf);
+		Assert.Equal(-101, inv._itemObj_QuickSlot[2].iDragItemInvenIndex);
+		Assert.DoesNotContain(inv._itemObj_QuickSlot, o => o.m_ItemData.StartsWith("1011"));
+	}
+
+	[Fact]
+	public void G38_clothes_wear_on_each_hit_and_break_at_zero()
+	{
+		var inv = Game("2=2201,2,1");
+		WeaponManager.m_iEquipedInShirtsInvenIndex = 2;
+		PlayerEquipManager.SetInShirtEquipData("2201,2,1");
+		PlayerStatus.Instance.SetHP(-10, "", 1);
+		Assert.Equal("2201,1,1", InventoryData.m_Inventory_Data_ItemData[2]);
+		Assert.Equal("2201,1,1", PlayerEquipManager.INSHIRT_EQUIP_DATA);
+		PlayerStatus.Instance.SetHP(-10, "", 1);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
+		Assert.Equal("", PlayerEquipManager.INSHIRT_EQUIP_DATA);
+		Assert.False(inv._itemObj_QuickSlot[1].gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void G47_a_new_recipe_shows_the_banner_and_marks_it_new()
+	{
+		Game();
+		var ui = UIManager._uiManager;
+		Levels.Sized(ui._uiLoomManager, "g_NewImage02", 5);
+		Levels.Sized(ui._uiLoomManager, "g_NewImage03", 6);
+		foreach (var g in ui._uiCraft.g_NewImage02) g.SetActive(false);
+		ui.ShowGetRecipeNotice(2103);
+		Assert.Equal(1, UILoomManager.RECIPE_STATE_INDEX_2103);
+		Assert.Equal(1, UILoomManager.m_iRecipeStateItemIndex_2100[3]);
+		Assert.True(ui._uiLoomManager.g_NewImage02[3].activeSelf);
+		Assert.Contains(ItemTable.GetItemName(2103), ui.lbl_GetRecipeText.text);
+		Assert.True(ui._alphaGetRecipeNotice.gameObject.activeSelf);
+		ui.ShowGetRecipeNotice(7027);
+		Assert.True(ui._uiCraft.g_NewImage02[7].activeSelf, Log());
+		Assert.Contains("[ 제작 ]", ui.lbl_GetRecipeText.text);
+		Host.Run(3f);
+		Assert.Equal(0f, ui._alphaGetRecipeNotice.to);
+	}
+
+	static T Button<T>(System.Action<T> set) where T : Component
+	{
+		var b = new GameObject(typeof(T).Name).AddComponent<T>();
+		set(b);
+		Host.Fill(b);
+		return b;
+	}
+
+	// A building's prefab as the scene's BuildManager holds it.
+	static GameObject Building(int index)
+	{
+		var g = Host.Prefab(index.ToString(), typeof(BuildInfo), typeof(Rigidbody));
+		var b = g.GetComponent<BuildInfo>();
+		b.Itemindex = index;
+		b._transform = g.transform;
+		b._rigidBody = g.GetComponent<Rigidbody>();
+		b._BuildInfoBonfire.transform.parent = null;
+		b._BuildInfoBonfire = null;
+		return g;
+	}
+
+	static void Buildings(params int[] indices)
+	{
+		var bm = BuildManager._buildManager;
+		bm.g_Build = new GameObject[30];
+		bm.Obj_Ship = new GameObject[12];
+		foreach (int i in indices)
+			if (i < 8000) bm.g_Build[i - 7000] = Building(i); else bm.Obj_Ship[i - 8000] = Building(i);
+	}
+
+	[Fact]
+	public void G39_hand_craft_adds_the_item_and_takes_the_materials()
+	{
+		Game("1=6006,4", "2=6062,2", "3=6070,3", "4=6003,2");
+		var spear = Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; });
+		Play.Send(spear, "OnClick");
+		Assert.Equal("1101,100", InventoryData.m_Inventory_Data_ItemData[5]);
+		Assert.Equal("6006,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
+		Assert.Equal(1, ItemData.GetItemIndex(6006));
+		var fire = Button<UICraftListBTN>(b => { b.index = 5001; b.iFlowNumber = 1; });
+		Play.Send(fire, "OnClick");
+		Assert.Equal("5001,1", InventoryData.m_Inventory_Data_ItemData[2]);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[3] + InventoryData.m_Inventory_Data_ItemData[4]);
+		Host.Run(2f);
+		Assert.DoesNotContain("at UICraft", Log());
+	}
+
+	[Fact]
+	public void G39_without_materials_nothing_is_made()
+	{
+		Game("1=6006,2", "2=6062,2");
+		Play.Send(Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; }), "OnClick");
+		Assert.Equal("재료가 부족합니다", GlobalToast.Instance.lbl_Msg.text);
+		Assert.Equal("6006,2", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.True(string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[3]));
+	}
+
+	[Fact]
+	public void G40_G41_build_a_stand_and_a_boat_then_destroy_the_stand()
+	{
+		Game("1=6001,30", "2=6002,10", "3=6101,2", "4=6062,6");
+		Buildings(7021, 8001);
+		var make = Button<UIBuildBTN>(b => b._buttonType = 1);
+		Play.Send(Button<UICraftListBTN>(b => { b.index = 7021; b.iFlowNumber = 6; }), "OnClick");
+		var stand = BuildManager._currentBuildInfo;
+		Assert.Equal(7021, stand.Itemindex);
+		Assert.True(BuildManager.m_bBuildCraftFlag);
+		Play.Send(make, "OnClick");
+		Assert.False(BuildManager.m_bBuildCraftFlag);
+		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[21]);
+		Assert.Same(stand, BuildManager._CompleteBuildObject[21]);
+		Assert.Equal("6001,25", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("6002,5", InventoryData.m_Inventory_Data_ItemData[2]);
+		stand._rigidBody.velocity = new Vector3(0f, 0.05f, 0f);
+		Host.Frame();
+		Assert.NotEqual("", BuildManager.BUILD_TRANSFORM_7021);
+
+		Play.Send(Button<UICraftListBTN>(b => { b.index = 7021; b.iFlowNumber = 6; }), "OnClick");
+		Assert.Same(stand, BuildManager._currentBuildInfo);
+		Assert.True(SystempPopup._systemPopup.g_SystemPopup[0].activeSelf);
+		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
+		Play.Send(make, "OnClick");
+		Host.Frame();
+		Assert.True(stand == null);
+		stand = BuildManager._CompleteBuildObject[21];
+		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[21]);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
+
+		Play.Send(Button<UICraftListBTN>(b => { b.index = 8001; b.iFlowNumber = 9; }), "OnClick");
+		Assert.Equal(8001, BuildManager._currentBuildInfo.Itemindex);
+		Play.Send(make, "OnClick");
+		Assert.StartsWith("0,-14.5,", BuildManager.BOAT_TRANSFORM_8001.Replace("0.", "0"));
+		Assert.Equal("6001,8", InventoryData.m_Inventory_Data_ItemData[1]);
+
+		MyCharacter._myCharacter._currectTargetBuildInfo = stand;
+		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.BUILD_DESTROY), "OnClick");
+		Host.Frame();
+		Assert.True(stand == null);
+		Assert.True(!Log().Contains("Exception"), Log());
+	}
+
+	// Crafts and places a building through the craft menu and the make button.
+	static BuildInfo Place(int index, int flow)
+	{
+		Play.Send(Button<UICraftListBTN>(b => { b.index = index; b.iFlowNumber = flow; }), "OnClick");
+		var placed = BuildManager._currentBuildInfo;
+		Play.Send(Button<UIBuildBTN>(b => b._buttonType = 1), "OnClick");
+		return placed;
+	}
+
+	// A station's panel, shown by its action button.
+	static UICommonBtn Panel(UIOnEnableManager.MANAGER_TYPE kind, UICommonBtn.BUTTON_TYPE button)
+	{
+		var panel = new GameObject("panel");
+		panel.SetActive(false);
+		var m = panel.AddComponent<UIOnEnableManager>();
+		m._MANAGER_TYPE = kind;
+		Host.Fill(m);
+		return Button<UICommonBtn>(b => { b._BUTTON_TYPE = button; b.ObjEnableUI = panel; });
+	}
+
+	// The player faces a building: the host's box cast answers its collider, as the targeting sees it.
+	static void Aim(BuildInfo b)
+	{
+		var col = new GameObject("col").AddComponent<BoxCollider>();
+		col.gameObject.tag = "BUILD";
+		col.transform.parent = b.transform;
+		b.transform.position = MyCharacter._myCharacter._transform.position;
+		Host.BoxCastHit = (c, d) => col;
+		Host.Frame();
+	}
+
+	[Fact]
+	public void G42_fuel_items_feed_the_targeted_campfire()
+	{
+		var inv = Game("1=6001,7", "2=6011,3", "3=6006,2");
+		Buildings(7001);
+		var fire = Place(7001, 1);
+		Assert.Equal(1, fire.buildNumberCount);
+		fire._campFireGauge.sprite_Gauge.fillAmount = 0f;
+		MyCharacter._myCharacter._currectTargetBuildInfo = null;
+		Play.Send(inv._itemObj_QuickSlot[2], "OnClick");
+		Assert.Equal("6006,2", InventoryData.m_Inventory_Data_ItemData[3]);
+		MyCharacter._myCharacter._currectTargetBuildInfo = fire;
+		Play.Send(inv._itemObj_QuickSlot[0], "OnClick");
+		Play.Send(inv._itemObj_QuickSlot[2], "OnClick");
+		Assert.Equal(0.3f, fire._campFireGauge.sprite_Gauge.fillAmount, 3);
+		Assert.Equal("6001,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("6006,1", InventoryData.m_Inventory_Data_ItemData[3]);
+		Assert.Equal(1, ItemData.GetItemIndex(6006));
+	}
+
+	static UICookMng CookPanel()
+	{
+		var cook = Levels.Root<UICookMng>();
+		Levels.Sized(cook, "_UICookInfo", 5);
+		foreach (var c in cook._UICookInfo) Levels.Sized(c, "Lb_MatAmount", 2);
+		foreach (var f in new[] { "g_CookBTN_EMPTY", "g_CookBTN_START", "g_CookBTN_COMPLETE", "Sprt_CookingGauge", "lbl_CookingGaugeText", "Sprt_CookingItem_START", "Sprt_CookingItem_COMPLETE" })
+			Levels.Sized(cook, f, 5);
+		return cook;
+	}
+
+	[Fact]
+	public void G43_cook_on_the_campfire_while_it_burns_then_take_the_food()
+	{
+		var inv = Game("1=6001,5", "2=6011,3", "3=5046,2", "4=6006,1");
+		Buildings(7001);
+		var fire = Place(7001, 1);
+		fire._campFireGauge.sprite_Gauge.fillAmount = 0f;
+		Aim(fire);
+		Assert.Same(fire, MyCharacter._myCharacter._currectTargetBuildInfo);
+		var cook = CookPanel();
+		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.COOK, UICommonBtn.BUTTON_TYPE.COOK), "OnClick");
+		Assert.True(cook._UICookInfo[2].gameObject.activeSelf);
+		Assert.False(cook._UICookInfo[3].gameObject.activeSelf);
+		Assert.Equal("2/1", cook._UICookInfo[0].Lb_MatAmount[0].text);
+
+		Play.Send(Button<UICookBtn>(b => { b.m_iCookIndex = 0; b.m_iItemIndex = 5007; }), "OnClick");
+		Assert.Equal(5007, UICookMng.COOKING_INDEX_01);
+		Assert.Equal("5046,1", InventoryData.m_Inventory_Data_ItemData[3]);
+		Assert.True(cook.g_CookBTN_START[0].activeSelf);
+		Host.Run(12f);
+		Assert.Equal(0, UICookMng.COOKING_COMPLETE_01);
+		Play.Send(inv._itemObj_QuickSlot[3], "OnClick");
+		Host.Run(12f);
+		Assert.Equal(1, UICookMng.COOKING_COMPLETE_01);
+		Assert.True(cook.g_CookBTN_COMPLETE[0].activeSelf);
+		Play.Send(Button<UICookReceiveBtn>(b => { }), "OnClick");
+		Assert.Equal(0, UICookMng.COOKING_INDEX_01);
+		Assert.Equal(1, ItemData.GetItemIndex(5007));
+		Assert.Contains("5007,1", InventoryData.m_Inventory_Data_ItemData);
+	}
+
+	[Fact]
+	public void G44_the_craft_stand_makes_a_knife_then_arrows()
+	{
+		Game("1=6032,5", "2=6008,2", "3=6064,2");
+		var stand = Levels.Root<UICraftStandMng>();
+		Levels.Sized(stand, "CraftStandInfo_01", 7);
+		Levels.Sized(stand, "CraftStandInfo_02", 8);
+		Levels.Sized(stand, "CraftStandReceiveInfo", 3);
+		foreach (var c in stand.CraftStandInfo_01.Concat(stand.CraftStandInfo_02)) { Levels.Sized(c, "Lb_MatAmount", 3); Levels.Sized(c, "lbl_AddMatAmount", 3); }
+		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.CRAFT_STAND, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
+		Play.Send(Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 1; b.m_iCraftIndex = 1; b.m_iSelectMatNumber = 1; }), "OnClick");
+		Assert.Equal(1002, UICraftStandMng.CRAFTING_INDEX_7021_01);
+		Assert.Equal(1, UICraftStandMng.CRAFTING_AMOUNT_7021_01);
+		Assert.Equal("6032,3", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[3]);
+		Play.Send(Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Assert.Equal("제작 가능한 슬롯이 없습니다", GlobalToast.Instance.lbl_Msg.text);
+		Host.Run(11f);
+		Assert.Equal(1, UICraftStandMng.CRAFTING_COMPLETE_7021_01);
+		var receive = Button<UICraftStandReceiveBtn>(b => b._BUTTON_TYPE = UICraftStandReceiveBtn.BUTTON_TYPE.RECEIVE);
+		Play.Send(receive, "OnClick");
+		Assert.Equal("1002,100", InventoryData.m_Inventory_Data_ItemData[3]);
+		Assert.Equal(0, UICraftStandMng.CRAFTING_INDEX_7021_01);
+
+		Play.Send(Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Assert.Equal(5030, UICraftStandMng.CRAFTING_INDEX_7021_01);
+		Play.Send(Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Assert.Equal("재료가 부족합니다", GlobalToast.Instance.lbl_Msg.text);
+		Host.Run(11f);
+		Play.Send(receive, "OnClick");
+		Assert.Equal(8, ItemData.GetItemIndex(5030));
+		Assert.Contains("5030,8,0", InventoryData.m_Inventory_Data_ItemData);
+	}
+
+	[Fact]
+	public void G45_the_loom_weaves_a_shirt_and_the_bag_upgrade()
+	{
+		Game("1=6066,3", "2=6064,4", "3=6041,8");
+		UIInventory.m_iInventoryBagLevel = 0;
+		var loom = Levels.Root<UILoomManager>();
+		Levels.Sized(loom, "LoomInfo_01", 6);
+		Levels.Sized(loom, "LoomInfo_02", 4);
+		Levels.Sized(loom, "LoomInfo_03", 5);
+		Levels.Sized(loom, "LoomReceiveInfo", 3);
+		foreach (var c in loom.LoomInfo_01.Concat(loom.LoomInfo_02).Concat(loom.LoomInfo_03)) Levels.Sized(c, "Lb_MatAmount", 2);
+		foreach (var f in new[] { "g_CraftList02", "g_NewImage02", "g_CaftComplete02" }) Levels.Sized(loom, f, 5);
+		foreach (var f in new[] { "g_CraftList03", "g_NewImage03", "g_CaftComplete03" }) Levels.Sized(loom, f, 6);
+		Levels.Sized(loom, "_loomListGrid", 4);
+		var bags = GameManager._gameManager._etcEquipManager;
+		bags.g_Bag = new[] { new GameObject("bag0"), new GameObject("bag1"), new GameObject("bag2") };
+		bags.g_UIBag = new GameObject[3];
+		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.LOOM, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
+		var receive = Button<UILoomReceiveBtn>(b => b._BUTTON_TYPE = UILoomReceiveBtn.BUTTON_TYPE.RECEIVE);
+
+		Play.Send(Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 1; b.m_iCraftIndex = 1; }), "OnClick");
+		Assert.Equal(2201, UILoomManager.CRAFTING_INDEX_7023_01);
+		Assert.Equal("6064,2", InventoryData.m_Inventory_Data_ItemData[2]);
+		Host.Run(11f);
+		Assert.Equal(1, UILoomManager.CRAFTING_COMPLETE_7023_01);
+		Play.Send(receive, "OnClick");
+		Assert.Equal("2201,100", InventoryData.m_Inventory_Data_ItemData[1]);
+
+		Play.Send(Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 3; b.m_iCraftIndex = 4; }), "OnClick");
+		Assert.Equal(9002, UILoomManager.CRAFTING_INDEX_7023_01);
+		Host.Run(11f);
+		Play.Send(receive, "OnClick");
+		Assert.Equal(1, UIInventory.INVENTORY_BAG_LEVEL);
+		Assert.Equal(1, UIInventory.m_iInventoryBagLevel);
+		Assert.True(bags.g_Bag[1].activeSelf);
+		Assert.True(loom.g_CaftComplete03[4].activeSelf);
+		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
+
+		Play.Send(Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 3; b.m_iCraftIndex = 4; }), "OnClick");
+		Assert.Equal("이미 제작한 아이템입니다", GlobalToast.Instance.lbl_Msg.text);
+		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
+	}
+
+	[Fact]
+	public void G46_the_kiln_burns_coal_to_turn_ore_into_ingots()
+	{
+		Game("1=6011,15", "2=6012,15", "3=6001,12", "4=6013,2", "5=6014,1");
+		Buildings(7027);
+		var kiln = Place(7027, 8);
+		Aim(kiln);
+		var mng = Levels.Root<UIKilnManager>();
+		Assert.Same(kiln.Obj_KilnProccesingFire, mng.Obj_ProccesingFire);
+		Levels.Sized(mng, "_UIKilnItemInfo", 3);
+		foreach (var k in mng._UIKilnItemInfo) Levels.Sized(k, "Lb_MatAmount", 1);
+		Levels.Sized(mng, "Sprt_Mat", 1);
+		Levels.Sized(mng, "Lb_MatAmount", 1);
+		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.KILN, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
+		UIKilnItemInfo Kiln(UIKilnItemInfo.BUTTON_TYPE t, int i = 0) => Button<UIKilnItemInfo>(b => { b._BUTTON_TYPE = t; b.m_iproccesingIndex = i; });
+
+		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.PROCCESING), "OnClick");
+		Assert.Equal(6021, UIKilnManager.KILN_INDEX_SAVE_7027);
+		Assert.Equal("6013,1", InventoryData.m_Inventory_Data_ItemData[4]);
+		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.PROCCESING, 1), "OnClick");
+		Assert.Equal("이미 용광로를 사용 중입니다", GlobalToast.Instance.lbl_Msg.text);
+		Host.Run(31f);
+		Assert.Equal(0, UIKilnManager.KILN_COMPLETE_SAVE_7027);
+
+		for (int i = 0; i < 5; i++) Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.FUELCHARGE), "OnClick");
+		Assert.Equal(5, UIKilnManager.CHARGE_FUEL);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
+		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.FUELCHARGE), "OnClick");
+		Assert.Equal("보유한 석탄이 부족합니다", GlobalToast.Instance.lbl_Msg.text);
+		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.PROCCESING), "OnClick");
+		Assert.Equal(2, UIKilnManager.KILN_AMOUNT_SAVE_7027);
+		Host.Run(62f);
+		Assert.Equal(2, UIKilnManager.KILN_COMPLETE_SAVE_7027);
+		Assert.Equal(1, UIKilnManager.CHARGE_FUEL);
+		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.RECEIVE), "OnClick");
+		Assert.Equal(2, ItemData.GetItemIndex(6021));
+		Assert.Contains("6021,2", InventoryData.m_Inventory_Data_ItemData);
+		Assert.Equal(0, UIKilnManager.KILN_INDEX_SAVE_7027);
+	}
+
+	[Fact]
+	public void Cooking_again_on_a_busy_fire_restarts_its_timer_once()
+	{
+		var inv = Game("1=6001,5", "2=6011,3", "3=5046,2", "4=6006,1");
+		Buildings(7001);
+		var fire = Place(7001, 1);
+		Aim(fire);
+		CookPanel();
+		Play.Send(inv._itemObj_QuickSlot[3], "OnClick");
+		var meat = Button<UICookBtn>(b => { b.m_iCookIndex = 0; b.m_iItemIndex = 5007; });
+		Play.Send(meat, "OnClick");
+		Host.Run(5f);
+		Play.Send(meat, "OnClick");
+		Host.Run(6f);
+		Assert.Equal(0, UICookMng.COOKING_COMPLETE_01);
+		Host.Run(5f);
+		Assert.Equal(1, UICookMng.COOKING_COMPLETE_01);
+	}
+
+	[Fact]
+	public void Crafting_needs_a_free_slot_and_the_bag_adds_six()
+	{
+		var full = Enumerable.Range(3, 10).Select(p => p + "=1001,100").ToArray();
+		Game(new[] { "1=6006,6", "2=6062,4" }.Concat(full).ToArray());
+		var spear = Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; });
+		Play.Send(spear, "OnClick");
+		Assert.Equal("공간이 부족합니다", GlobalToast.Instance.lbl_Msg.text);
+		Assert.Equal("6006,6", InventoryData.m_Inventory_Data_ItemData[1]);
+		UIInventory.m_iInventoryBagLevel = 1;
+		Play.Send(spear, "OnClick");
+		Assert.Equal("1101,100", InventoryData.m_Inventory_Data_ItemData[13]);
+	}
+
+	[Fact]
+	public void A_full_stack_spills_into_a_new_slot()
+	{
+		Game("1=5001,50", "2=6070,3", "3=6003,2");
+		Play.Send(Button<UICraftListBTN>(b => { b.index = 5001; b.iFlowNumber = 1; }), "OnClick");
+		Assert.Equal("5001,50", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("5001,1", InventoryData.m_Inventory_Data_ItemData[4]);
+		Assert.Equal(51, ItemData.GetItemIndex(5001));
+	}
+
+	[Fact]
+	public void The_workbench_waits_for_the_tutorial()
+	{
+		Game("1=6001,8", "2=6011,5");
+		Buildings(7006);
+		TutorialManager.m_iTutorialIndex = 7;
+		Play.Send(Button<UICraftListBTN>(b => { b.index = 7006; b.iFlowNumber = 3; }), "OnClick");
+		Assert.Equal("아직은 불가능합니다", GlobalToast.Instance.lbl_Msg.text);
+		Assert.False(BuildManager.m_bBuildCraftFlag);
+		TutorialManager.m_iTutorialIndex = 8;
+		Place(7006, 3);
+		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[6]);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[1] + InventoryData.m_Inventory_Data_ItemData[2]);
+	}
+}

@@ -1,0 +1,611 @@
+// G24-G33: gathering and combat.
+using System;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class GatherCombatTests
+{
+	static MyCharacter me => MyCharacter._myCharacter;
+	static UIManager ui => UIManager._uiManager;
+	static UIInventory inventory;
+
+	// The Game level with an empty inventory; `save` writes keys first; `inv` fills slots (1-based).
+	static void Game(Action save = null, params string[] inv)
+	{
+		Play.NewSave(() =>
+		{
+			LobbyManager.LOGIN_INDEX = 1;
+			PlayerStatus.PLYAER_HP = 60; PlayerStatus.PLYAER_HUNGRY = PlayerStatus.PLYAER_FATIGUE = PlayerStatus.PLYAER_TEMPERATURE = 100;
+			save?.Invoke();
+		});
+		for (int i = 0; i < InventoryData.m_Inventory_Data_ItemData.Length; i++) InventoryData.m_Inventory_Data_ItemData[i] = i > 0 && i <= inv.Length ? inv[i - 1] : "";
+		Array.Clear(ItemData.m_iItemData_SaveCount_5000); Array.Clear(ItemData.m_iItemData_SaveCount_6000);
+		Array.Clear(UITrainingManager.m_iTrainingLevel);
+		TutorialManager.m_iTutorialIndex = 10;
+		WeaponManager.m_iEquipedWeaponInvenIndex = WeaponManager.m_iEquipedSubWeaponInvenIndex = WeaponManager.m_iEquipedAxeInvenIndex = WeaponManager.m_iEquipedPickAxeInvenIndex = WeaponManager.m_iEquipedInShirtsInvenIndex = 0;
+		MyCharacter.m_bCharacterDeadState = MyCharacter.m_bCharacterSleepState = GameManager.m_bAimDrag = BuildManager.m_bBuildCraftFlag = false;
+		Play.Load("Game");
+		me.gameObject.tag = "Player";
+		ui.ActionBtnAllHide(); // the scene's action buttons start hidden; then the weapon's one
+		me.SetActionBTNReset();
+		inventory = Levels.Root<UIInventory>();
+		inventory.gameObject.SetActive(false); // the inventory panel starts closed
+		Host.Log.Clear();
+		// the scene's pools: labels, and drops carrying GetItemObject
+		foreach (ObjectPool p in UnityEngine.Object.FindObjectsOfType<ObjectPool>())
+			if (p.g_Object == null || p.g_Object.Length == 0) Pool(p, typeof(UILabel), typeof(pool_child), typeof(TweenPosition), typeof(TweenAlpha));
+		var im = ItemManager._itemManager;
+		Loot(im._poolDropItem_Tree01, 6001); Loot(im.Pool_DropItem_MeatLarge, 5048); Loot(im.Pool_DropItem_Leather02, 6042);
+		if (im.Pool_DropItem_Rock == null || im.Pool_DropItem_Rock.Length == 0) im.Pool_DropItem_Rock = new ObjectPool[5];
+		for (int i = 0; i < 5; i++) Loot(im.Pool_DropItem_Rock[i] ?? (im.Pool_DropItem_Rock[i] = NewPool()), 6011 + i);
+	}
+
+	static ObjectPool NewPool() => new GameObject("pool").AddComponent<ObjectPool>();
+
+	static ObjectPool Pool(ObjectPool p, params Type[] comps)
+	{
+		p.g_Object = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			var go = new GameObject(p.name + i, comps);
+			go.transform.parent = p.transform;
+			go.SetActive(false);
+			foreach (var c in go.GetComponents<MonoBehaviour>()) Host.Fill(c);
+			if (go.GetComponent<GetItemObject>() is GetItemObject g)
+			{
+				g._rigidBody = go.AddComponent<Rigidbody>(); g._collider = go.AddComponent<BoxCollider>(); g._collider.enabled = false;
+				g._itemManager = ItemManager._itemManager;
+			}
+			p.g_Object[i] = go;
+		}
+		return p;
+	}
+
+	// The loot pool's items, as the prefab sets them.
+	static ObjectPool Loot(ObjectPool p, int item)
+	{
+		Pool(p, typeof(GetItemObject));
+		foreach (var go in p.g_Object) go.GetComponent<GetItemObject>().ItemIndex = item;
+		return p;
+	}
+
+	// The texts a label pool shows (PlayerText, FieldObjectText, item drop texts).
+	static string Texts(ObjectPool p) { var s = ""; foreach (var go in p.g_Object) if (go.activeSelf) s += go.GetComponent<UILabel>().text + ";"; return s; }
+
+	static int Active(ObjectPool p) { int n = 0; foreach (var go in p.g_Object) if (go.activeSelf) n++; return n; }
+
+	// An animal: AnimalInfo and AnimalAI on one object, in front of the player.
+	static AnimalInfo Animal(int index, int hp, float dist = 2f)
+	{
+		var a = Target<AnimalInfo>("ANIMAL", dist);
+		a._animalAI = a.gameObject.AddComponent<AnimalAI>();
+		a._animalAI.iAnimalIndex = index;
+		a._animalAI._animalSize = AnimalAI.AnimalSize.MEDIUM;
+		a._collider = a.GetComponent<Collider>();
+		a.hp = hp;
+		return a;
+	}
+
+	// A thing in front of the player that the box cast hits: its collider on it or on a child.
+	static T Target<T>(string tag, float dist, bool childCollider = false) where T : MonoBehaviour
+	{
+		var go = new GameObject(tag);
+		var t = go.AddComponent<T>();
+		Host.Fill(t);
+		var cgo = childCollider ? new GameObject("col") : go;
+		if (childCollider) cgo.transform.parent = go.transform;
+		cgo.tag = tag;
+		var col = cgo.AddComponent<BoxCollider>();
+		go.transform.position = me.transform.position + new Vector3(0, 0, dist);
+		Host.BoxCastHit = (c, d) => col;
+		return t;
+	}
+
+	static TreeInfo Tree(int hp)
+	{
+		var t = Target<TreeInfo>("TREE", 2f);
+		t._collider = t.GetComponent<Collider>(); t._transform = t.transform; t.hp = hp;
+		return t;
+	}
+
+	// An action button as the scene tags it for the touch raycasts.
+	static GameObject Button(GameObject b, string tag)
+	{
+		b.tag = tag;
+		if (b.GetComponent<Collider>() == null) b.AddComponent<BoxCollider>();
+		b.SetActive(true);
+		return b;
+	}
+
+	static void Clean() { var e = Host.Log.FindAll(l => l.StartsWith("Exception")); Assert.True(e.Count == 0, string.Join("\n", e)); }
+
+	[Fact]
+	public void G24_box_cast_sets_the_target_and_its_button()
+	{
+		Game(() => PlayerEquipManager.COLLECT_AXE_EQUIP_DATA = "1301,100,1", "1301,100,1");
+		var tree = Target<TreeInfo>("TREE", 2f);
+		Host.Frame();
+		Assert.Same(tree, me._currectTargetTreeInfo);
+		Assert.True(tree._outLine.enabled);
+		Assert.True(ui.g_AxeBTN.activeSelf);
+		Assert.False(ui.g_PunchBTN.activeSelf);
+
+		var pick = Target<PickInfo>("PICK", 2f);
+		Host.Frame();
+		Assert.Same(pick, me._currectTargetPickInfo);
+		Assert.Null(me._currectTargetTreeInfo);
+		Assert.False(tree._outLine.enabled);
+		Assert.True(ui.g_PickUpBTN.activeSelf);
+
+		var far = Target<RockInfo>("ROCK", 5f, true); // out of reach: no target, back to the weapon's button
+		Host.Frame();
+		Assert.Null(me._currectTargetRockInfo);
+		Assert.Null(me._currectTargetPickInfo);
+		Assert.True(ui.g_PunchBTN.activeSelf);
+		Clean();
+	}
+
+	[Fact]
+	public void G25_chop_a_tree_with_the_axe_button()
+	{
+		Game(() => PlayerEquipManager.COLLECT_AXE_EQUIP_DATA = "1301,100,1", "1301,100,1");
+		var tree = Tree(12);
+		Host.Frame();
+		var axe = Button(ui.g_AxeBTN, "Collect_Tree");
+		float trees = ui._ArchieveMng.ArchievementsInfo[5].CurrentCondition; int muscle = PlayerStatus.Instance.m_iStatus_Muscle;
+		Host.Tap(axe); Host.Frame();
+		Assert.Equal(6, tree.hp); // axe 1301: 6 a hit
+		Host.Tap(axe); Host.Frame(); // during the swing: refused
+		Assert.Equal(6, tree.hp);
+		Host.Run(1.1f);
+		Host.Tap(axe); Host.Frame();
+		Assert.Equal(0, tree.hp);
+		Host.Run(2f);
+		Assert.Equal(trees + 1, ui._ArchieveMng.ArchievementsInfo[5].CurrentCondition);
+		Assert.True(Active(ItemManager._itemManager._poolDropItem_Tree01) >= 2);
+		Assert.Equal(muscle + 1, PlayerStatus.Instance.m_iStatus_Muscle);
+		Assert.Equal("1301,98,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("1301,98,1", PlayerEquipManager.COLLECT_AXE_EQUIP_DATA);
+		Assert.False(tree._collider.enabled);
+		Clean();
+	}
+
+	[Fact]
+	public void G26_mine_a_rare_rock_with_the_pickaxe_button()
+	{
+		Game(() => PlayerEquipManager.COLLECT_PICKAXE_EQUIP_DATA = "1401,100,1", "1401,100,1");
+		var rock = Target<RockInfo>("ROCK", 2f, true);
+		rock._collider = rock.GetComponentInChildren<Collider>(); rock.ItemIndex = 6015; rock.hp = 12;
+		Host.Frame();
+		Assert.True(ui.g_PickAxeBTN.activeSelf);
+		var pickaxe = Button(ui.g_PickAxeBTN, "Collect_Rock");
+		var a = ui._ArchieveMng.ArchievementsInfo;
+		float rocks = a[6].CurrentCondition, rare = a[7].CurrentCondition;
+		Host.Tap(pickaxe); Host.Frame();
+		Assert.Equal(6, rock.hp);
+		Host.Run(1.1f);
+		Host.Tap(pickaxe); Host.Frame();
+		Host.Run(2f);
+		Assert.Equal(0, rock.hp);
+		Assert.Equal(rocks + 1, a[6].CurrentCondition);
+		Assert.Equal(rare + 1, a[7].CurrentCondition);
+		Assert.True(Active(ItemManager._itemManager.Pool_DropItem_Rock[4]) >= 2);
+		Assert.False(rock._meshRenderer.enabled);
+		Assert.Equal("1401,98,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Clean();
+	}
+
+	static CollectBTN PickUpButton()
+	{
+		var b = new GameObject("PickUpBTN").AddComponent<CollectBTN>();
+		b._collectType = CollectBTN.CollectType.PICKUP; b._myCharacter = me; b._uiManager = ui;
+		return b;
+	}
+
+	static PickInfo Pick(int item)
+	{
+		var p = Target<PickInfo>("PICK", 2f);
+		p.ItemIndex = item; p.ItemValue = 1; p._collider = p.GetComponent<Collider>();
+		Host.Frame();
+		return p;
+	}
+
+	[Fact]
+	public void G27_pick_up_a_world_object_and_the_phone()
+	{
+		Game();
+		TutorialManager.m_iTutorialIndex = 0;
+		var pm = ui._uiPhoneManager;
+		if (pm.g_MailTalkList == null || pm.g_MailTalkList.Length == 0) Levels.Sized(pm, 10, "g_MailTalkList", "g_MailTalkListDetail");
+		var phone = Pick(1);
+		Play.Send(PickUpButton(), "OnClick");
+		Assert.False(phone.gameObject.activeSelf);
+		Assert.Equal(1, TutorialManager.TUTORIAL_INDEX);
+		Assert.True(ui.g_MainButton_Phone.activeSelf);
+		Host.Run(1f);
+
+		var berry = Pick(5012);
+		Play.Send(PickUpButton(), "OnClick");
+		Assert.False(berry.gameObject.activeSelf);
+		Assert.Equal("5012,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal(1, ItemData.GetItemIndex(5012));
+		Host.Run(121f, 0.5f); // PickInfo brings it back
+		Assert.True(berry.gameObject.activeSelf);
+		Assert.True(berry._collider.enabled);
+		Assert.False(phone.gameObject.activeSelf); // the phone never comes back
+		Clean();
+	}
+
+	[Fact]
+	public void G28_walk_over_dropped_loot()
+	{
+		Game();
+		TutorialManager.m_iTutorialIndex = 3;
+		int logs = TutorialManager.m_iTutorialValue[2];
+		var pool = ItemManager._itemManager._poolDropItem_Tree01;
+		pool.ObjectMake(me.transform.position, false);
+		pool.ObjectMake(me.transform.position, false);
+		Host.Run(0.5f);
+		var player = me._collider;
+		player.gameObject.tag = "Player";
+		Host.Collide(pool.g_Object[0], player);
+		Host.Collide(pool.g_Object[1], player);
+		Assert.False(pool.g_Object[0].activeSelf);
+		Assert.Equal("6001,2", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal(2, ItemData.ITEM_DATA_6001);
+		Assert.Equal(logs + 2, TutorialManager.TUTORIAL_VALUE_02);
+		var box = Loot(ItemManager._itemManager._poolDropItem_ResearchBox11, 11);
+		box.ObjectMake(me.transform.position, false);
+		Host.Run(0.5f);
+		Host.Collide(box.g_Object[0], player);
+		Assert.Equal(2, UIResearchMng.RSC_STATE_INDEX_11);
+		Assert.Equal("11,1", InventoryData.m_Inventory_Data_ItemData[2]);
+		Host.Run(1f);
+		Clean();
+	}
+
+	[Fact]
+	public void G29_sword_combo_on_an_animal()
+	{
+		Game(() => PlayerEquipManager.WEAPON_EQUIP_DATA = "1001,100,1", "1001,100,1");
+		var deer = Animal(12, 100);
+		AnimalAI.m_fAnimalStunDuration = 9f; deer._animalAI.Animal_Stun(); // stunned: it does not run away
+		Host.Frame();
+		Assert.True(ui.g_WeaponBTN.activeSelf);
+		var sword = Button(ui.g_WeaponBTN, "AttackBTN");
+		float hunger = PlayerStatus.Instance.PlayerHungryValue;
+		Host.Tap(sword); Host.Frame();
+		Host.Run(0.3f);
+		Assert.Equal(93, deer.hp); // sword 1001: 7
+		Assert.Equal(1, Active(me._effectManager._poolEffect_Punch));
+		Assert.Equal(1, Active(me._effectManager._poolEffect_AnimalMediumHit));
+		Assert.Equal("1001,99,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("1001,99,1", PlayerEquipManager.WEAPON_EQUIP_DATA);
+		Assert.True(PlayerStatus.Instance.PlayerHungryValue < hunger);
+		Host.Tap(sword); Host.Frame(); // within the attack speed (0.91 s): dropped
+		Host.Run(0.3f);
+		Assert.Equal(93, deer.hp);
+		Host.Run(0.4f);
+		Host.Tap(sword); Host.Frame();
+		Assert.Equal("Sword-Attack-R2", Host.LastPlayedState(me._playerAnim));
+		Host.Run(0.95f);
+		Host.Tap(sword); Host.Frame();
+		Assert.Equal("Sword-Attack-R3", Host.LastPlayedState(me._playerAnim));
+		Host.Run(0.3f);
+		Assert.Equal(79, deer.hp);
+		Clean();
+	}
+
+	[Fact]
+	public void G30_hunt_a_bear_and_loot_it()
+	{
+		Game(); // bare hands: 4 a hit
+		UITrainingManager.m_iTrainingLevel[203] = 9; // leather: 30% + 8% a level
+		var bear = Animal(3, 10);
+		Host.Frame();
+		Assert.Same(bear, me._currectTargetAnimalInfo);
+		float hp = PlayerStatus.Instance.PlayerHpValue;
+		Assert.True(me.SetAnimalDamage(WeaponManager._WeaponType));
+		Assert.Equal(6, bear.hp);
+		Host.Run(2f); // alive and a carnivore: it comes and bites
+		Assert.True(PlayerStatus.Instance.PlayerHpValue < hp);
+		me.SetAnimalDamage(WeaponManager._WeaponType);
+		Assert.True(me.SetAnimalDamage(WeaponManager._WeaponType));
+		Assert.False(bear._collider.enabled);
+		Assert.False(me.SetAnimalDamage(WeaponManager._WeaponType)); // dead: no more hits
+		Host.Run(0.5f);
+		Assert.Equal(2, Active(ItemManager._itemManager.Pool_DropItem_MeatLarge));
+		Assert.True(Active(ItemManager._itemManager.Pool_DropItem_Leather02) >= 1);
+		Clean();
+	}
+
+	// The bow's quiver as the scene's arrow pool holds it.
+	static ObjectPool Quiver(int item)
+	{
+		var q = Pool(NewPool(), typeof(ArrowInfo), typeof(Rigidbody), typeof(BoxCollider));
+		foreach (var go in q.g_Object)
+		{
+			var a = go.GetComponent<ArrowInfo>();
+			a._rigidBody = go.GetComponent<Rigidbody>(); a._collider = go.GetComponent<BoxCollider>(); a.ItemIndex = item;
+		}
+		return q;
+	}
+
+	// What the absent aim stick does on release: an arrow from the pool, fired, and the shot finished.
+	static ArrowInfo Shoot(ObjectPool quiver)
+	{
+		quiver.ObjectMake_Arrow(me.Trs_ArrowEndPos.position, false);
+		var arrow = quiver._currentArrowInfo;
+		arrow.ArrowFire(arrow.transform.position, me._baseCharacterTransform.forward * 55f);
+		me.ArrowShotFinish(0.1f);
+		return arrow;
+	}
+
+	[Fact]
+	public void G31_arrows_hit_poison_and_count_down()
+	{
+		Game(() => { PlayerEquipManager.WEAPON_EQUIP_DATA = "1201,100,1"; PlayerEquipManager.SUB_WEAPON_EQUIP_DATA = "5029,8,1"; }, "1201,100,1", "5029,8,1");
+		ItemData.SetItemIndex(5029, 8);
+		UITrainingManager.m_iTrainingLevel[118] = 7; // no misses
+		Assert.Equal(WeaponManager.WeaponType.BOW, WeaponManager._WeaponType);
+		var deer = Animal(12, 50, 10f);
+		var arrow = Shoot(Quiver(5029));
+		Assert.Equal(7, ItemData.GetItemIndex(5029));
+		Assert.Equal("5029,7,1", InventoryData.m_Inventory_Data_ItemData[2]);
+		Assert.Equal("5029,7,1", PlayerEquipManager.SUB_WEAPON_EQUIP_DATA);
+		Host.Frame();
+		var tree = Target<TreeInfo>("TREE", 12f);
+		Host.Trigger(arrow.gameObject, tree.GetComponent<Collider>()); // not an animal: nothing
+		Host.Trigger(arrow.gameObject, deer._collider);
+		Assert.Equal(41, deer.hp); // bow 7 + arrow 2
+		Assert.Equal("1201,99,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Null(me._currectTargetAnimalInfo);
+		Host.Run(1f);
+		Assert.Equal(WeaponManager.WeaponType.BOW, WeaponManager._WeaponType);
+		Host.Trigger(Shoot(Quiver(5042)).gameObject, deer._collider); // a poison arrow: bow and quiver 9, then 5 a second
+		Assert.Equal(6, ItemData.GetItemIndex(5029));
+		Assert.Equal(32, deer.hp);
+		Host.Run(3.1f);
+		Assert.Equal(17, deer.hp);
+		Clean();
+	}
+
+	[Fact]
+	public void G32_set_a_trap_and_catch_an_animal()
+	{
+		Game(null, "5081,2");
+		ItemData.SetItemIndex(5081, 2);
+		me.g_Trap = new GameObject[4];
+		for (int i = 0; i < 4; i++)
+		{
+			me.g_Trap[i] = Host.Prefab("Trap" + (i + 1), typeof(TrapInfo), typeof(BoxCollider));
+			me.g_Trap[i].GetComponent<TrapInfo>().Index = i + 1;
+		}
+		var slot = new GameObject("QuickSlot1").AddComponent<UIItemObj>();
+		Host.Fill(slot);
+		slot._inventory = inventory; slot.iDragItemInvenIndex = -101; slot.iQuickSlotInvenIndex = 1; slot.m_ItemData = "5081,2";
+		Play.Send(slot, "OnClick");
+		Assert.Equal("Gather-Kneeling", Host.LastPlayedState(me._playerAnim));
+		Assert.Equal(1, ItemData.GetItemIndex(5081));
+		Assert.Equal("5081,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Play.Send(slot, "OnClick"); // still kneeling: refused
+		Assert.Equal(1, ItemData.GetItemIndex(5081));
+		Host.Run(1.6f);
+		var traps = UnityEngine.Object.FindObjectsOfType<TrapInfo>();
+		Assert.Single(traps);
+		var trap = traps[0];
+		Assert.True(Vector3.Distance(me.transform.position, trap.transform.position) < 1.5f);
+		var rabbit = Animal(11, 20, 8f);
+		Host.Collide(trap.gameObject, rabbit._collider);
+		Assert.Equal(13, rabbit.hp); // trap 5081: 7
+		Assert.True(trap._tweenRotation[0].enabled);
+		Assert.Same(trap.gameObject, rabbit._animalAI.g_CatchTrap);
+		Host.Run(4f); // 3.6 s in the trap, then it is gone
+		Assert.True(trap == null);
+		Clean();
+	}
+
+	static FishAI Shark(float dist)
+	{
+		var shark = new GameObject("Shark", typeof(UnityEngine.AI.NavMeshAgent), typeof(Animator)).AddComponent<FishAI>();
+		shark.iAnimalIndex = 101; shark._transform = shark.transform; shark.t_Player = me.transform;
+		shark.lst_Path01.Add(new GameObject("path1").transform); shark.lst_Path01.Add(new GameObject("path2").transform);
+		shark.transform.position = me.transform.position + new Vector3(0, 0, dist);
+		return shark;
+	}
+
+	[Fact]
+	public void G33_a_shark_bites_and_wears_the_shirt()
+	{
+		Game(() => PlayerEquipManager.INSHIRT_EQUIP_DATA = "2201,100,1", "2201,100,1");
+		var shark = Shark(0.5f);
+		float hp = PlayerStatus.Instance.PlayerHpValue;
+		Host.Run(0.5f);
+		Assert.Equal("Attack", Host.LastPlayedState(shark.mAnimator));
+		Assert.True(PlayerStatus.Instance.PlayerHpValue < hp);
+		Assert.Equal(PlayerStatus.Instance.PlayerHpValue, PlayerStatus.PLYAER_HP);
+		Assert.Equal("2201,99,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("2201,99,1", PlayerEquipManager.INSHIRT_EQUIP_DATA);
+		Clean();
+	}
+
+	// ---- rules and branches ----
+
+	[Fact]
+	public void Targets_a_campfire_and_its_cook_buttons()
+	{
+		Game();
+		var fire = Target<BuildInfo>("CAMPFIRE", 2f, true);
+		fire.Itemindex = 7001; fire.buildNumberCount = 1;
+		Host.Frame();
+		Assert.Same(fire, me._currectTargetBuildInfo);
+		Assert.True(ui.Obj_UICookBtnGroup.activeSelf);
+		Assert.True(fire._campFireGauge.g_Guage.activeSelf);
+		Host.BoxCastHit = null; // nothing ahead: target dropped, the weapon's button back
+		Host.Frame();
+		Assert.Null(me._currectTargetBuildInfo);
+		Assert.False(fire._outLine.enabled);
+		Assert.True(ui.g_PunchBTN.activeSelf);
+		Clean();
+	}
+
+	[Fact]
+	public void Melee_punch_needs_the_phone_chops_a_tree_and_a_rock_needs_a_pickaxe()
+	{
+		Game();
+		TutorialManager.m_iTutorialIndex = 0;
+		var punch = Button(ui.g_PunchBTN, "PunchBTN");
+		var tree = Tree(36);
+		Host.Frame();
+		Host.Tap(punch); Host.Frame();
+		Assert.Equal("스마트폰을 주워주세요", GlobalToast.Instance.lbl_Msg.text);
+		Assert.Equal(36, tree.hp);
+		TutorialManager.m_iTutorialIndex = 1;
+		Host.Tap(punch); Host.Frame();
+		Host.Run(0.1f);
+		Assert.Equal("Unarmed-Attack-L1", Host.LastPlayedState(me._playerAnim));
+		Assert.Equal(32, tree.hp); // bare hands: 4
+		var rock = Target<RockInfo>("ROCK", 2f, true);
+		rock.ItemIndex = 6011; rock.hp = 42;
+		Host.Run(1f);
+		Host.Tap(punch); Host.Frame();
+		Host.Run(0.3f);
+		Assert.Equal("곡괭이가 필요합니다", GlobalToast.Instance.lbl_Msg.text);
+		Assert.Equal(42, rock.hp);
+		Clean();
+	}
+
+	[Fact]
+	public void Melee_swing_collider_targets_an_animal_the_box_cast_missed()
+	{
+		Game();
+		me.g_TargetCollider.AddComponent<TargetCollider>()._myCharacter = me;
+		var punch = Button(ui.g_PunchBTN, "PunchBTN");
+		Host.Tap(punch); Host.Frame();
+		Assert.True(me.g_TargetCollider.activeSelf);
+		var rabbit = Animal(11, 20, 1f);
+		Host.BoxCastHit = null;
+		Host.Trigger(me.g_TargetCollider, rabbit._collider);
+		Assert.Same(rabbit, me._currectTargetAnimalInfo);
+		Assert.False(me.g_TargetCollider.activeSelf);
+		Clean();
+	}
+
+	[Fact]
+	public void A_tool_at_its_last_use_breaks_and_is_unequipped()
+	{
+		Game(() => PlayerEquipManager.COLLECT_AXE_EQUIP_DATA = "1301,1,1", "1301,1,1");
+		var tree = Tree(36);
+		Host.Frame();
+		Host.Tap(Button(ui.g_AxeBTN, "Collect_Tree")); Host.Frame();
+		Host.Run(1f);
+		Assert.Equal(30, tree.hp);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal("", PlayerEquipManager.COLLECT_AXE_EQUIP_DATA);
+		Assert.Contains("장비가 파손됐어", Texts(ui._ObjPool_PlayerText));
+		Clean();
+	}
+
+	[Fact]
+	public void A_full_bag_refuses_pick_ups_and_loot_and_only_the_player_collects()
+	{
+		Game(null, "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50");
+		var berry = Pick(5012);
+		Play.Send(PickUpButton(), "OnClick");
+		Assert.True(berry.gameObject.activeSelf);
+		Assert.Contains("공간이 부족해..", Texts(ui._ObjPool_PlayerText));
+		var pool = ItemManager._itemManager._poolDropItem_Tree01;
+		pool.ObjectMake(me.transform.position, false);
+		Host.Run(0.5f);
+		me._collider.gameObject.tag = "Player";
+		Host.Collide(pool.g_Object[0], me._collider);
+		Assert.True(pool.g_Object[0].activeSelf);
+		InventoryData.SetInventoryValue(12, "");
+		Host.Collide(pool.g_Object[0], Animal(12, 10)._collider); // not the player
+		Assert.True(pool.g_Object[0].activeSelf);
+		Host.Collide(pool.g_Object[0], me._collider);
+		Assert.False(pool.g_Object[0].activeSelf);
+		Assert.Equal("6001,1", InventoryData.m_Inventory_Data_ItemData[12]);
+		Clean();
+	}
+
+	[Fact]
+	public void A_thrown_stone_stuns_and_the_last_one_is_unequipped()
+	{
+		Game(() => PlayerEquipManager.WEAPON_EQUIP_DATA = "5027,2,1", "5027,2,1");
+		ItemData.SetItemIndex(5027, 2);
+		UITrainingManager.m_iTrainingLevel[118] = 7;
+		Assert.True(ui.g_ObjectAttackBTN.activeSelf);
+		var deer = Animal(12, 50, 10f);
+		var stone = Shoot(Quiver(5027));
+		Assert.Equal("5027,1,1", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal(1, ItemData.GetItemIndex(5027));
+		Host.Trigger(stone.gameObject, deer._collider);
+		Assert.True(deer.hp < 50);
+		Vector3 at = deer.transform.position;
+		Host.Run(2f);
+		Assert.Equal(at, deer.transform.position); // stunned: it does not run
+		Assert.Equal("5027,1,1", PlayerEquipManager.WEAPON_EQUIP_DATA); // a hit does not use up a stone
+		Shoot(Quiver(5027));
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[1]);
+		Host.Run(0.6f);
+		Assert.Equal(0, ItemData.GetItemIndex(5027));
+		Assert.Equal(WeaponManager.WeaponType.NONE, WeaponManager._WeaponType);
+		Assert.True(ui.g_PunchBTN.activeSelf);
+		Clean();
+	}
+
+	[Fact]
+	public void A_shark_out_of_reach_patrols_and_a_dead_player_is_not_bitten()
+	{
+		Game();
+		var far = Shark(6f);
+		Host.Run(0.5f);
+		Assert.Null(Host.LastPlayedState(far.mAnimator));
+		Assert.Equal(60, PlayerStatus.Instance.PlayerHpValue);
+		MyCharacter.m_bCharacterDeadState = true;
+		var near = Shark(0.5f);
+		Host.Run(0.5f);
+		Assert.Null(Host.LastPlayedState(near.mAnimator));
+		MyCharacter.m_bCharacterDeadState = false;
+		Clean();
+	}
+
+	[Fact]
+	public void Untrained_archers_miss_sometimes()
+	{
+		Game(() => { PlayerEquipManager.WEAPON_EQUIP_DATA = "1201,100,1"; PlayerEquipManager.SUB_WEAPON_EQUIP_DATA = "5029,50,1"; }, "1201,100,1", "5029,50,1");
+		var deer = Animal(12, 1000, 10f);
+		var arrow = Shoot(Quiver(5029));
+		int misses = 0;
+		for (int i = 0; i < 20; i++) { int hp = deer.hp; Host.Trigger(arrow.gameObject, deer._collider); if (deer.hp == hp) misses++; }
+		Assert.InRange(misses, 1, 10);
+		Assert.Contains("빗나감", Texts(ui._ObjPool_FieldObjectText));
+		Clean();
+	}
+
+	[Fact]
+	public void Spear_and_held_stone_attacks()
+	{
+		Game(() => PlayerEquipManager.WEAPON_EQUIP_DATA = "1101,100,1", "1101,100,1", "5027,3,0");
+		var deer = Animal(12, 100);
+		AnimalAI.m_fAnimalStunDuration = 9f; deer._animalAI.Animal_Stun();
+		Host.Frame();
+		Assert.True(ui.g_SpearBTN.activeSelf);
+		Host.Tap(Button(ui.g_SpearBTN, "SpearBTN")); Host.Frame();
+		Host.Run(0.3f);
+		Assert.Equal("2Hand-Spear-Attack1", Host.LastPlayedState(me._playerAnim));
+		Assert.Equal(88, deer.hp); // spear 1101: 12
+		PlayerEquipManager.SetWeaponEquipData("5027,3,1"); WeaponManager.m_iEquipedWeaponInvenIndex = 2;
+		me._weaponManager.SetEquip(5027, 1);
+		Assert.True(ui.g_ObjectAttackBTN.activeSelf);
+		Host.Run(1f);
+		Host.Tap(Button(ui.g_ObjectAttackBTN, "ObjectAttackBTN")); Host.Frame();
+		Host.Run(0.4f);
+		Assert.Equal("1HAttack", Host.LastPlayedState(me._playerAnim));
+		Assert.Equal(82, deer.hp); // stone 5027: 6
+		Assert.Equal("5027,3,1", PlayerEquipManager.WEAPON_EQUIP_DATA); // hitting with a stone keeps it
+		Clean();
+	}
+}

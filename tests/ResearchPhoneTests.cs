@@ -1,0 +1,557 @@
+// G48-G58: boats, islands, research, NPCs, the phone and the tutorial.
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class ResearchPhoneTests
+{
+	static string Log() { return string.Join("\n", Host.Log); }
+
+	// nothing the job ran threw (the log is cleared after the boot)
+	static void Clean() { Assert.False(Host.Log.Exists(l => l.StartsWith("Exception")), Log()); }
+
+	// a saved game (keys written by `save`) continued: the lobby loads it into the statics, then the Game level
+	static void NewGame(System.Action save = null)
+	{
+		Play.NewSave(() => { LobbyManager.LOGIN_INDEX = 1; save?.Invoke(); });
+		Play.Load("Lobby");
+		Play.Load("Game");
+		Host.Log.Clear();
+	}
+
+	static Collider PlayerCollider()
+	{
+		var c = MyCharacter._myCharacter._collider;
+		c.gameObject.tag = "Player";
+		return c;
+	}
+
+	static BuildInfo Boat(int index)
+	{
+		// the scene keeps the player under the world's root, where a boat left behind goes back to
+		var me = MyCharacter._myCharacter;
+		if (me.transform.parent == null) me.transform.parent = new GameObject("World").transform;
+		me._transform = me.transform;
+		var b = new GameObject("Boat" + index).AddComponent<BuildInfo>();
+		b.Itemindex = index;
+		b.gameObject.AddComponent<Rigidbody>();
+		Host.Fill(b);
+		b._transform = b.transform;
+		b._rigidBody = b.GetComponent<Rigidbody>();
+		b.MakeBuild(false);
+		return b;
+	}
+
+	static T Button<T>(System.Action<T> set) where T : MonoBehaviour
+	{
+		var b = new GameObject(typeof(T).Name).AddComponent<T>();
+		set(b);
+		Host.Fill(b);
+		return b;
+	}
+
+	[Fact]
+	public void G48_board_paddle_dock_and_leave_a_boat()
+	{
+		NewGame();
+		var boat = Boat(8001);
+		boat.transform.position = new Vector3(10f, 0f, 20f);
+		Host.Trigger(boat.gameObject, PlayerCollider());
+		Assert.Same(boat, BuildInfo.Current_BuildInfo);
+		Assert.True(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
+
+		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_BOARDING), "OnClick");
+		Assert.True(MyCharacter.m_bPlayerShipBoarding, Log());
+		Assert.Same(boat, MyCharacter.BuildInfo_MyShip);
+		Assert.Equal(5f + 3.7f, MyCharacter.m_fCharacterDefaultSpeed(), 3);
+		Assert.True(UIManager._uiManager.Obj_UIShipDroping.activeSelf);
+
+		MyCharacter._myCharacter.PlayBoatPadding();
+		Assert.True(MyCharacter._myCharacter.bPaddFlag);
+		var island = new GameObject("Island").AddComponent<BoxCollider>();
+		island.gameObject.tag = "ISLAND";
+		Host.Collide(boat.gameObject, island);
+		Assert.True(BuildManager.m_bShipDoking);
+
+		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_DROPING), "OnClick");
+		Assert.False(MyCharacter.m_bPlayerShipBoarding, Log());
+		Assert.False(BuildManager.m_bShipDoking);
+		Assert.StartsWith("10,-14.5,20,", BuildManager.BOAT_TRANSFORM_8001);
+		Host.Run(0.2f);
+		Assert.True(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
+		Clean();
+	}
+
+	[Fact]
+	public void G49_an_island_sets_the_respawn_island()
+	{
+		NewGame(() => { Global.SAVE_MAP_INDEX = 1; });
+		var island = new GameObject("Island3").AddComponent<IslandCollider>();
+		island.iMapIndex = 3;
+		Host.Fill(island);
+		var shark = new GameObject("Shark").AddComponent<BoxCollider>();
+		Host.Trigger(island.gameObject, shark);
+		Assert.Equal(1, Global.SAVE_MAP_INDEX);
+		Host.Trigger(island.gameObject, PlayerCollider());
+		Assert.Equal(3, Global.SAVE_MAP_INDEX);
+		Assert.True(island.g_AnimalGroup.activeSelf && island.g_RockGroup.activeSelf && island.g_PickObjectGroup.activeSelf);
+		Host.Trigger(island.gameObject, PlayerCollider(), false);
+		Assert.False(island.g_AnimalGroup.activeSelf || island.g_RockGroup.activeSelf || island.g_PickObjectGroup.activeSelf);
+		Play.Load("Game");
+		Assert.Equal(new Vector3(150f, -12.2f, -263f), MyCharacter._myCharacter.transform.localPosition);
+		Clean();
+	}
+
+	// a floating-text pool as the scene fills it: labels that tween up
+	static ObjectPool Labels(ObjectPool p)
+	{
+		if (p.g_Object.Length > 0) return p;
+		p.g_Object = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			var go = new GameObject("Label" + i);
+			go.AddComponent<UILabel>(); go.AddComponent<TweenPosition>();
+			go.SetActive(false);
+			go.transform.parent = p.transform;
+			p.g_Object[i] = go;
+		}
+		return p;
+	}
+
+	static string Said() { foreach (var g in Labels(UIManager._uiManager._ObjPool_PlayerText).g_Object) if (g.activeSelf) return g.GetComponent<UILabel>().text; return ""; }
+
+	// a research spot as the scene places it: tag Research, a trigger, ResearchObject and ResearchInfo
+	static GameObject Spot(int index, int step)
+	{
+		var go = new GameObject("Research" + index);
+		go.tag = "Research";
+		go.AddComponent<BoxCollider>();
+		var info = go.AddComponent<ResearchInfo>();
+		info.iResearchIndex = index; info.iResearchStep = step; info.iResearchType = 1;
+		go.AddComponent<ResearchObject>()._researchInfo = info;
+		Host.Fill(info);
+		return go;
+	}
+
+	// the reward list window as the scene has it: g_ResearchList carries UIResearchItemList
+	static UIResearchItemList RewardList()
+	{
+		var g = UIManager._uiManager._researchManager.g_ResearchList;
+		var list = g.GetComponent<UIResearchItemList>();
+		if (list != null) return list;
+		g.SetActive(false);
+		list = g.AddComponent<UIResearchItemList>();
+		for (int i = 0; i < 4; i++)
+		{
+			var row = new GameObject("Row" + i).AddComponent<UIResearchItemListInfo>();
+			row.transform.parent = g.transform;
+			row._uiResearchItemList = list; row.iListFlowNum = i + 1;
+			row._uiResearchGetBTN_GEM = new GameObject("GemBTN").AddComponent<UIResearchGetBTN>();
+			row._uiResearchGetBTN_GEM.transform.parent = row.transform;
+			row._uiResearchGetBTN_GEM._uiResearchItemListInfo = row;
+			Host.Fill(row._uiResearchGetBTN_GEM); Host.Fill(row);
+			list._ItemListInfo[i] = row;
+		}
+		Host.Fill(list);
+		return list;
+	}
+
+	// approach the spot and hold a finger on it
+	static void Investigate(GameObject spot, float seconds)
+	{
+		Labels(UIManager._uiManager._ObjPool_PlayerText);
+		Host.Trigger(spot, PlayerCollider());
+		Collider c = spot.GetComponent<Collider>();
+		Host.RayHit = r => c;
+		Host.MouseDown(new Vector2(640f, 360f));
+		Host.SetTouch(new Vector2(640f, 360f));
+		Host.Run(seconds);
+		Host.ClearTouches();
+		Host.RayHit = null;
+	}
+
+	[Fact]
+	public void G50_investigate_a_research_spot()
+	{
+		NewGame(() => TutorialManager.TUTORIAL_INDEX = 10);
+		var list = RewardList();
+		var farm = Spot(11, 0);
+		Investigate(farm, 5f); // too early in the tutorial: the player refuses
+		Assert.Equal("지금은 이럴 시간이 없어..", Said());
+		Assert.False(list.gameObject.activeSelf);
+		TutorialManager.m_iTutorialIndex = 11;
+		Investigate(farm, 5f);
+		Assert.True(list.gameObject.activeSelf, Log());
+		Assert.Equal(12, TutorialManager.TUTORIAL_INDEX);
+		Assert.Equal(11, list._ItemListInfo[0].iItemIndex);
+		Assert.Equal(2101, list._ItemListInfo[3].iItemIndex);
+
+		// the cabin door opens with the storage key (item 41), which it uses up
+		UIResearchMng.m_iResearch_ItemState[41] = 1;
+		InventoryData.SetInventoryValue(5, "41,1,0");
+		Investigate(Spot(41, 3), 2.5f);
+		Assert.Equal(3, UIResearchMng.RSC_STATE_INDEX_41);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[5]);
+		Assert.False(GameManager._gameManager._researchManager.g_Collider_CabinDoor41.activeSelf);
+		Clean();
+	}
+
+	// the confirm popups as the scene has them: A (notice) and B (price), each with its confirm button
+	static SystempPopup Popups()
+	{
+		var p = SystempPopup._systemPopup;
+		if (p.g_SystemPopup.Length > 0) return p;
+		Levels.Sized(p, 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm");
+		for (int i = 0; i < 2; i++) { p.g_SystemPopup[i].SetActive(false); p._systemPopupConfirm[i].g_SystemPopup = p.g_SystemPopup[i]; }
+		return p;
+	}
+
+	static void Claim(UIResearchItemListInfo row)
+	{
+		Play.Send(Button<UIResearchGetBTN>(b => b._uiResearchItemListInfo = row), "OnClick");
+	}
+
+	[Fact]
+	public void G51_claim_research_rewards_and_pay_gems()
+	{
+		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 12; Global.MY_GEM = 50; });
+		var list = RewardList();
+		var popup = Popups();
+		Investigate(Spot(11, 0), 5f);
+		Claim(list._ItemListInfo[0]);
+		Claim(list._ItemListInfo[1]);
+		Assert.Equal(1, UIResearchMng.RSC_STATE_INDEX_11);
+		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_11);
+		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_12);
+		Assert.Equal(5, ItemData.GetItemIndex(5057));
+		list.gameObject.SetActive(false); // the list's close button
+
+		Investigate(Spot(21, 0), 5f);
+		var suit = list._ItemListInfo[2];
+		Assert.Equal(2001, suit.iItemIndex);
+		Play.Send(suit._uiResearchGetBTN_GEM, "OnClick");
+		Assert.True(popup.g_SystemPopup[1].activeSelf);
+		Play.Send(popup._systemPopupConfirm[1], "OnClick"); // 50 gems: refused, offered the shop
+		Assert.Equal(SystemPopupConfirm.PopupConfirm.SHOP_BUY_GO, popup._systemPopupConfirm[0]._popupConfirm);
+		Assert.Equal(50, Global.MY_GEM);
+		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_23);
+
+		UIManager._uiManager.SetGem(50);
+		Play.Send(suit._uiResearchGetBTN_GEM, "OnClick");
+		Play.Send(popup._systemPopupConfirm[1], "OnClick");
+		Assert.Equal(20, Global.MY_GEM);
+		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_23);
+		Assert.Contains(InventoryData.m_Inventory_Data_ItemDataCostume, s => s != null && s.StartsWith("2001,"));
+		Clean();
+	}
+
+	[Fact]
+	public void G52_a_research_hint_after_a_watched_ad()
+	{
+		NewGame();
+		var ui = UIManager._uiManager;
+		ui.g_UIResearch_Hint_11.SetActive(false); ui.g_UIResearch_Hint_21.SetActive(false);
+		var hint21 = Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_21);
+		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
+		try { Play.Send(hint21, "OnClick"); }
+		finally { UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Finished; }
+		Assert.False(ui.g_UIResearch_Hint_21.activeSelf);
+		Play.Send(hint21, "OnClick");
+		Assert.True(ui.g_UIResearch_Hint_21.activeSelf);
+		Assert.False(ui.g_UIResearch_Hint_11.activeSelf);
+		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_11), "OnClick");
+		Assert.True(ui.g_UIResearch_Hint_11.activeSelf);
+		Clean();
+	}
+
+	static string Toast()
+	{
+		var t = GlobalToast.Instance;
+		if (t.lbl_Msg == null) Host.Fill(t);
+		return t.lbl_Msg.text;
+	}
+
+	// a lock panel as the scene has it: its LockManager with four dials
+	static LockManager Lock(int index)
+	{
+		var m = new GameObject("Lock" + index).AddComponent<LockManager>();
+		m.iLockIndex = index;
+		m._lockLine = new LockLine[4];
+		for (int i = 0; i < 4; i++)
+		{
+			var line = new GameObject("Line" + i).AddComponent<LockLine>();
+			line.transform.parent = m.transform;
+			line._lockManager = m;
+			line.lbl_Number = new UILabel[3];
+			Host.Fill(line);
+			m._lockLine[i] = line;
+		}
+		Host.Fill(m);
+		return m;
+	}
+
+	static void Dial(LockManager m, int line, int times)
+	{
+		var b = Button<LockLineBTN>(x => { x.iLineNumber = line; x._lockManager = m; });
+		for (int i = 0; i < times; i++) { Play.Send(b, "OnClick"); Host.Run(0.4f); }
+	}
+
+	[Fact]
+	public void G53_dial_lock_11_opens_on_its_code_only()
+	{
+		NewGame(() => UIResearchMng.RSC_STATE_INDEX_11 = 2);
+		var list = RewardList();
+		Toast();
+		InventoryData.SetInventoryValue(7, "11,1,0");
+		LockManager.m_iCurrentSelectLockInvenIndex = 7; // the lock opened by using research item 11 in slot 7
+		var lock11 = Lock(11);
+		Dial(lock11, 1, 3); // 3000: a wrong code stays locked
+		Host.Run(2f);
+		Assert.False(lock11.bLockClearState);
+		Dial(lock11, 1, 9); // 2000
+		Dial(lock11, 3, 3); // 2330
+		Dial(lock11, 2, 3); // 2630
+		Dial(lock11, 4, 7); // 2637
+		Assert.True(lock11.bLockClearState);
+		Host.Run(2f);
+		Assert.False(lock11.g_LockContainer.activeSelf);
+		Assert.True(list.gameObject.activeSelf, Log());
+		Assert.Equal(12, list._ItemListInfo[0].iItemIndex);
+		Assert.Equal(6101, list._ItemListInfo[1].iItemIndex);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[7]);
+		Clean();
+	}
+
+	[Fact]
+	public void G53_item_lock_31_and_material_lock_41()
+	{
+		NewGame(() => UIResearchMng.RSC_STATE_INDEX_31 = 3);
+		var list = RewardList();
+		var lock31 = Lock(31);
+		InventoryData.SetInventoryValue(9, "31,1,0");
+		LockManager.m_iCurrentSelectLockInvenIndex = 9;
+		for (int i = 31; i <= 33; i++) UIResearchMng.m_iResearch_ItemState[i] = 1; // wolf pieces 131-133 picked up
+		InventoryData.SetInventoryValue(10, "131,1,0");
+		var slot4 = Button<LockItemBTN>(b => { b.iButtonIndex = 4; b._lockManager = lock31; });
+		Play.Send(slot4, "OnClick");
+		Assert.Equal("늑대 이빨이 없습니다", Toast());
+		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_34);
+		InventoryData.SetItemAmountInventory(6048, 2);
+		for (int i = 1; i <= 5; i++) Play.Send(Button<LockItemBTN>(b => { b.iButtonIndex = i; b._lockManager = lock31; }), "OnClick");
+		Assert.Equal(2, UIResearchMng.RSC_ITEM_STATE_31);
+		Assert.Equal(2, UIResearchMng.RSC_ITEM_STATE_35);
+		Assert.Equal(0, ItemData.GetItemIndex(6048));
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[10]);
+		Host.Run(3f);
+		Assert.True(list.gameObject.activeSelf, Log());
+		Assert.Equal(37, list._ItemListInfo[0].iItemIndex);
+		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[9]);
+		list.gameObject.SetActive(false);
+
+		// lock 41 takes 3 each of 6021, 6022 and 6096
+		UIResearchMng.m_iResearch_State_Index[41] = 4;
+		var lock41 = Lock(41);
+		lock41.gameObject.SetActive(false);
+		var pay = Button<LockItemBTN>(b => { b.iButtonIndex = 41; b._lockManager = lock41; });
+		pay.transform.parent = lock41.transform;
+		InventoryData.SetItemAmountInventory(6021, 3); InventoryData.SetItemAmountInventory(6022, 3); InventoryData.SetItemAmountInventory(6096, 2);
+		lock41.gameObject.SetActive(true);
+		Play.Send(pay, "OnClick");
+		Assert.Equal("재료가 부족합니다", Toast());
+		Assert.Equal("2/3", lock41.lbl_material41[2].text);
+		lock41.gameObject.SetActive(false);
+		InventoryData.SetItemAmountInventory(6096, 1);
+		lock41.gameObject.SetActive(true);
+		Play.Send(pay, "OnClick");
+		Host.Run(1.5f);
+		Assert.Equal(0, ItemData.GetItemIndex(6021));
+		Assert.Equal(0, ItemData.GetItemIndex(6096));
+		Assert.True(list.gameObject.activeSelf, Log());
+		Assert.Equal(46, list._ItemListInfo[0].iItemIndex);
+		Clean();
+	}
+
+	// an NPC as the scene places it: its ResearchInfo (talk type 2) on the body, the collider tagged Research below it
+	static ResearchInfo Npc(int index)
+	{
+		var info = new GameObject("Npc" + index).AddComponent<ResearchInfo>();
+		info.iResearchIndex = index; info.iResearchStep = 1; info.iResearchType = 2;
+		Host.Fill(info);
+		var body = new GameObject("Body").AddComponent<BoxCollider>();
+		body.tag = "Research";
+		body.transform.parent = info.transform;
+		var me = MyCharacter._myCharacter;
+		info.transform.position = me._transform.position + new Vector3(0f, 0f, 2f);
+		Host.BoxCastHit = (c, d) => body; // the player stays facing the NPC
+		Host.Frame();
+		return info;
+	}
+
+	static void Talk(UITalkBTN.TalkButtonType kind, float wait)
+	{
+		Play.Send(Button<UITalkBTN>(b => b._talkButtonType = kind), "OnClick");
+		Host.Run(wait);
+	}
+
+	[Fact]
+	public void G54_talk_to_the_npcs_and_do_their_quests()
+	{
+		NewGame();
+		var talk = Levels.Root<UITalkManager>();
+		var fireman = Npc(31);
+		Assert.Same(fireman, MyCharacter._myCharacter._currectReseachInfo);
+		Assert.True(UIManager._uiManager.Obj_UITalkBtn.activeSelf);
+		Talk(UITalkBTN.TalkButtonType.TALK_START, 1.8f);
+		Assert.Equal("조나단", talk.lbl_TalkName.text);
+		Assert.InRange(talk.lbl_TalkDetail.text.Length, 10, 50); // typed out halfway
+		Host.Run(2f);
+		Assert.StartsWith("이게 얼마만에", talk.lbl_TalkDetail.text);
+		Assert.True(talk.g_NextBTN.activeSelf);
+		Talk(UITalkBTN.TalkButtonType.TALK_NEXT, 4f);
+		Assert.True(talk.g_ConfirmBTN.activeSelf);
+		Talk(UITalkBTN.TalkButtonType.TALK_CONFIRM, 0f);
+		Assert.Equal(1, UIResearchMng.RSC_STATE_INDEX_31);
+		InventoryData.SetItemAmountInventory(6052, 3); // one sting short: the quest stays open
+		Talk(UITalkBTN.TalkButtonType.TALK_START, 2.5f);
+		Assert.StartsWith("아직 독침이", talk.lbl_TalkDetail.text);
+		Talk(UITalkBTN.TalkButtonType.TALK_EXIT, 0f);
+		Assert.Equal(1, UIResearchMng.RSC_STATE_INDEX_31);
+		InventoryData.SetItemAmountInventory(6052, 1);
+		Talk(UITalkBTN.TalkButtonType.TALK_START, 2.5f);
+		Talk(UITalkBTN.TalkButtonType.TALK_EXIT, 0f);
+		Assert.Equal(2, UIResearchMng.RSC_STATE_INDEX_31);
+		Assert.Equal(0, ItemData.GetItemIndex(6052));
+		Assert.True(GameManager._gameManager._researchManager.g_ResearchCollider[36].activeSelf);
+
+		Npc(41);
+		Talk(UITalkBTN.TalkButtonType.TALK_START, 4f);
+		Talk(UITalkBTN.TalkButtonType.TALK_NEXT, 4f);
+		Talk(UITalkBTN.TalkButtonType.TALK_CONFIRM, 0f);
+		Assert.Equal(1, UIResearchMng.RSC_STATE_INDEX_41);
+		InventoryData.SetItemAmountInventory(5015, 2);
+		Talk(UITalkBTN.TalkButtonType.TALK_START, 2.5f);
+		Talk(UITalkBTN.TalkButtonType.TALK_EXIT, 0f);
+		Assert.Equal(2, UIResearchMng.RSC_STATE_INDEX_41);
+		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_41);
+		Assert.True(InventoryData.GetItemInventoryPosition(41) > 0);
+		Assert.Equal(0, ItemData.GetItemIndex(5015));
+	}
+
+	static void Press(GameButtonManager.ButtonKind kind)
+	{
+		Play.Send(Button<GameButtonManager>(b => b._buttonKind = kind), "OnClick");
+	}
+
+	[Fact]
+	public void G55_open_and_close_the_phone()
+	{
+		NewGame(() => TutorialManager.TUTORIAL_INDEX = 1);
+		var ui = UIManager._uiManager;
+		var tm = GameManager._gameManager._tutorialManager;
+		tm.g_SelectEffect_Phone.SetActive(true);
+		ui.g_SmartPhone.SetActive(true); // the phone's main button
+		Assert.False(GameManager.m_bJoystickState);
+		Assert.False(tm.g_SelectEffect_Phone.activeSelf);
+		Host.Run(1.2f);
+		Assert.Equal(380f, ui.g_SmartPhone.transform.localPosition.x, 1);
+		var close = Button<ScreenTouchUIHide>(b => b.str_Name = "phone");
+		Play.Send(close, "OnClick");
+		Play.Send(close, "OnClick"); // a second tap while it slides out changes nothing
+		Assert.True(GameManager.m_bJoystickState);
+		Host.Run(2f);
+		Assert.False(ui.g_SmartPhone.activeSelf);
+		Assert.Equal(2, TutorialManager.TUTORIAL_INDEX);
+		Assert.True(tm.g_SelectEffect_Phone.activeSelf);
+		Assert.True(ui._uiPhoneManager.g_NoticeImage_MailIcon.activeSelf);
+		Clean();
+	}
+
+	[Fact]
+	public void G56_phone_mail_lists_the_missions()
+	{
+		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 5; TutorialManager.TUTORIAL_VALUE_04 = 3; });
+		var ui = UIManager._uiManager;
+		var phone = ui._uiPhoneManager;
+		ui.g_SmartPhone.SetActive(true);
+		Press(GameButtonManager.ButtonKind.PHONE_MAIL);
+		Assert.True(phone.g_PhoneMailList.activeSelf);
+		Assert.False(phone.g_PhoneMain.activeSelf);
+		Assert.True(phone.g_MailTalkList[1].activeSelf && phone.g_MailTalkList[2].activeSelf);
+		var mails = phone._uiPhoneMailMng;
+		Assert.True(mails.g_MailDetailList02[4].activeSelf);
+		Assert.False(mails.g_MailDetailList02[5].activeSelf);
+		Assert.Equal("- 돌 획득 (3/5)", mails.lbl_MailDetail_TutorialDetail02[4].text);
+		Play.Send(Button<UIPhoneList>(b => { b._listType = UIPhoneList.ListType.MAIL; b.iListIndex = 2; }), "OnClick");
+		Assert.True(phone.g_phoneMail.activeSelf && phone.g_MailTalkListDetail[2].activeSelf);
+		Press(GameButtonManager.ButtonKind.PHONE_MAILSEND);
+		Assert.Equal("요금이 미납되어 발신은 불가능합니다", Toast());
+		Press(GameButtonManager.ButtonKind.PHONE_BACK);
+		Assert.True(phone.g_PhoneMailList.activeSelf);
+		Assert.False(phone.g_MailTalkListDetail[2].activeSelf);
+		Clean();
+	}
+
+	[Fact]
+	public void G57_phone_memo_lists_the_research_notes()
+	{
+		NewGame(() => { UIResearchMng.RSC_STATE_INDEX_11 = 2; UIResearchMng.RSC_STATE_INDEX_41 = 4; UIResearchMng.RSC_ITEM_STATE_42 = 1; });
+		var ui = UIManager._uiManager;
+		var phone = ui._uiPhoneManager;
+		var memo = phone._uiPhoneMemoMng;
+		ui.g_SmartPhone.SetActive(true);
+		Press(GameButtonManager.ButtonKind.PHONE_MEMO);
+		Assert.True(phone.g_PhoneMemoList.activeSelf);
+		Assert.True(memo.g_MemoSubjectList[11].activeSelf && memo.g_MemoSubjectList[41].activeSelf);
+		Assert.False(memo.g_MemoSubjectList[21].activeSelf);
+		Assert.True(memo.g_MemoDetailList_Research11[2].activeSelf);
+		Assert.False(memo.g_MemoDetailList_Research11[3].activeSelf);
+		Assert.True(memo.g_Research_Paper41_01[1].activeSelf);
+		Assert.False(memo.g_Research_Paper41_01[2].activeSelf);
+		Play.Send(Button<UIPhoneList>(b => { b._listType = UIPhoneList.ListType.MEMO; b.iListIndex = 11; }), "OnClick");
+		Assert.True(phone.g_phoneMemo.activeSelf && phone.g_MemoListDetail[11].activeSelf);
+		Press(GameButtonManager.ButtonKind.PHONE_EXIT);
+		Assert.True(phone.g_PhoneMain.activeSelf);
+		Assert.False(phone.g_phoneMemo.activeSelf || phone.g_MemoListDetail[11].activeSelf);
+		Clean();
+	}
+
+	[Fact]
+	public void G58_tutorial_steps_and_the_start_guide()
+	{
+		NewGame(() => TutorialManager.TUTORIAL_INDEX = 2);
+		var tm = GameManager._gameManager._tutorialManager;
+		Levels.Sized(tm, 2, "g_StartGuide", "g_StartGuide_ArrowPivot", "g_StartGuideTitle");
+		var close = Button<StartGuideBTN>(b => b.iButtonIndex = -1);
+		Play.Send(Button<StartGuideBTN>(b => b.iButtonIndex = 1), "OnClick");
+		Assert.True(tm.g_StartGuideBlockImage.activeSelf);
+		Play.Send(close, "OnClick"); // before the guide has finished showing: ignored
+		Assert.Equal(2, TutorialManager.TUTORIAL_INDEX);
+		Host.Run(4f);
+		Assert.True(tm.g_StartGuideTitle[1].activeSelf);
+		Play.Send(close, "OnClick");
+		Assert.False(tm.g_StartGuideBlockImage.activeSelf);
+		Assert.Equal(3, TutorialManager.TUTORIAL_INDEX);
+
+		// at step 5 the sky stands still until the first campfire
+		TutorialManager.m_iTutorialIndex = TutorialManager.TUTORIAL_INDEX = 5;
+		tm._skyboxManager.Paused = true;
+		float clock = DailyManager.m_fSurvivalDateValue;
+		var items = GameManager._gameManager._itemManager;
+		for (int i = 0; i < 4; i++) items.GetItem(6011, 1);
+		Assert.Equal(5, TutorialManager.TUTORIAL_INDEX);
+		Assert.Equal(" 돌 획득 (4/5)", tm.lbl_TutorialDetail.text);
+		items.GetItem(6011, 1);
+		Assert.Equal(6, TutorialManager.TUTORIAL_INDEX);
+		items.GetItem(5046, 1); items.GetItem(5046, 1);
+		Assert.Equal(7, TutorialManager.TUTORIAL_INDEX);
+		Host.Run(1f);
+		Assert.Equal(clock, DailyManager.m_fSurvivalDateValue);
+		var fire = Object.Instantiate(BuildManager._buildManager.g_Build[1]).GetComponent<BuildInfo>();
+		fire.MakeBuild(true);
+		Assert.Equal(8, TutorialManager.TUTORIAL_INDEX);
+		Assert.False(tm._skyboxManager.Paused);
+		Host.Run(1f);
+		Assert.True(DailyManager.m_fSurvivalDateValue > clock);
+		Clean();
+	}
+}

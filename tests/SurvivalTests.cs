@@ -1,0 +1,409 @@
+// G10-G23: the survival loop in the Game level.
+using System;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class SurvivalTests
+{
+	// The Game level after the lobby: its save keys and statics, Global kept from the lobby (DontDestroyOnLoad).
+	static PlayerStatus Game(Action save = null)
+	{
+		Play.NewSave(() =>
+		{
+			Global.NEW_PLAYER_01 = 1; Global.SAVE_DATA = 1; Global.SAVE_MAP_INDEX = 1; Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1;
+			PlayerStatus.PLYAER_HP = 60; PlayerStatus.PLYAER_TEMPERATURE = 100; PlayerStatus.PLYAER_FATIGUE = 100; PlayerStatus.PLYAER_HUNGRY = 100;
+			DailyManager.SURVIVAL_DAY = 2; DailyManager.SURVIVAL_TIME = 50; TutorialManager.TUTORIAL_INDEX = 14;
+			save?.Invoke();
+		});
+		MyCharacter.m_bCharacterDeadState = MyCharacter.m_bCharacterSleepState = MyCharacter.m_bCharacterRunState = MyCharacter.m_bCharacterMovingState = false;
+		MyCharacter.m_bCharacterSwimState = MyCharacter.m_bCharacterSwimDownState = MyCharacter.bSwimFlag = MyCharacter.m_bPlayerShipBoarding = false;
+		MyCharacter.m_bFoodEatingFlag = false; MyCharacter.grounded = true; MyCharacter.m_CharacterCampFireCount = 0;
+		GameManager.m_bRainState = GameManager.m_bAimDrag = BuildManager.m_bBuildCraftFlag = false; BGM_Sound.m_iInvokeRainRemainDay = 2; BGM_Sound.m_iInvokeRainRemainHour = 12;
+		TutorialManager.m_iTutorialIndex = 14; UIManager.m_iNoticeSurvivalDay = 2;
+		Array.Clear(UITrainingManager.m_iTrainingLevel, 0, UITrainingManager.m_iTrainingLevel.Length);
+		var g = new GameObject("Global");
+		g.AddComponent<Global>();
+		UnityEngine.Object.DontDestroyOnLoad(g);
+		Host.LoadLevel("Game");
+		// the scene's pools (tweened labels, effects) and the two system popups with their confirm buttons
+		foreach (ObjectPool p in UnityEngine.Object.FindObjectsOfType<ObjectPool>())
+			if (p.g_Object == null || p.g_Object.Length == 0)
+			{
+				p.g_Object = new GameObject[4];
+				for (int i = 0; i < 4; i++) { p.g_Object[i] = new GameObject(p.name + i, typeof(UILabel), typeof(TweenPosition)); p.g_Object[i].SetActive(false); }
+			}
+		var popup = SystempPopup._systemPopup;
+		Levels.Sized(popup, "g_SystemPopup", 2); Levels.Sized(popup, "lbl_Text", 2); Levels.Sized(popup, "lbl_CurrencyValue", 2); Levels.Sized(popup, "_systemPopupConfirm", 2);
+		for (int i = 0; i < 2; i++) { popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i]; popup.g_SystemPopup[i].SetActive(false); }
+		Host.Frame();
+		return PlayerStatus.Instance;
+	}
+
+	static T Widget<T>(string name, Action<T> set) where T : Component
+	{
+		var w = new GameObject(name).AddComponent<T>();
+		set(w);
+		Host.Fill(w);
+		return w;
+	}
+
+	static MyCharacter Me => MyCharacter._myCharacter;
+
+	[Fact]
+	public void G10_status_falls_hunger_hurts_and_the_status_is_saved_every_8s()
+	{
+		var ps = Game(() => PlayerStatus.PLYAER_HUNGRY = 5);
+		Host.Run(8.1f);
+		float saved = PlayerStatus.PLYAER_TEMPERATURE;
+		Assert.True(saved < 100f && saved > ps.m_fStatus_Temperature - 0.01f);
+		Assert.Equal(ps.m_fStatus_Hungry, PlayerStatus.PLYAER_HUNGRY, 1);
+		Assert.True(DailyManager.SURVIVAL_TIME > 200f);
+		Host.Run(2f);
+		Assert.True(ps.m_fStatus_Fatigue < 100f && ps.m_fStatus_Hungry < 5f);
+		Assert.Equal(55f, ps.fCurrentHP);
+		Assert.Equal(55f, PlayerStatus.PLYAER_HP);
+		Assert.True(ps.g_PlayerStatus[5].activeSelf);
+	}
+
+	[Fact]
+	public void Night_and_rain_chill_faster_and_bleeding_costs_2_HP_every_6s()
+	{
+		var ps = Game();
+		Host.Run(10f);
+		float day = 100f - ps.m_fStatus_Temperature;
+		GameManager._gameManager.ShowRainTime();
+		DailyManager.m_fSurvivalDateValue = 80f;
+		float t = ps.m_fStatus_Temperature;
+		ps.SetBleeding();
+		Host.Run(10f);
+		Assert.InRange((t - ps.m_fStatus_Temperature) / day, 2.4f, 2.7f);
+		Assert.Equal(58f, ps.fCurrentHP);
+		Host.Run(20.5f);
+		Assert.Equal(50f, ps.fCurrentHP);
+		Assert.False(ps.m_bBleedingState);
+	}
+
+	static CampFireGauge Campfire(float fuel, out Collider fire)
+	{
+		var cf = Widget<CampFireGauge>("Campfire", c => { });
+		cf.sprite_Gauge.fillAmount = fuel;
+		var f = new GameObject("Fire") { tag = "Fire" };
+		f.transform.parent = cf.transform;
+		fire = f.AddComponent<BoxCollider>();
+		return cf;
+	}
+
+	[Fact]
+	public void G11_a_lit_campfire_warms_until_the_player_leaves()
+	{
+		var ps = Game(() => PlayerStatus.PLYAER_TEMPERATURE = 50);
+		Campfire(1f, out Collider fire);
+		Host.Trigger(ps.gameObject, fire);
+		Host.Run(1f);
+		Assert.Equal(1, MyCharacter.m_CharacterCampFireCount);
+		Assert.True(ps.m_fStatus_Temperature > 52f);
+		Host.Trigger(ps.gameObject, fire, false);
+		float t = ps.m_fStatus_Temperature;
+		Host.Run(1f);
+		Assert.Equal(0, MyCharacter.m_CharacterCampFireCount);
+		Assert.True(ps.m_fStatus_Temperature < t);
+	}
+
+	[Fact]
+	public void An_unlit_campfire_gives_no_warmth()
+	{
+		var ps = Game(() => PlayerStatus.PLYAER_TEMPERATURE = 50);
+		var cf = Campfire(0f, out Collider fire);
+		Host.Trigger(ps.gameObject, fire);
+		Host.Run(1f);
+		Assert.Equal(0, MyCharacter.m_CharacterCampFireCount);
+		Assert.False(cf.bCharacterOnCheck);
+		Assert.True(ps.m_fStatus_Temperature < 50f);
+	}
+
+	[Fact]
+	public void G12_swim_dive_run_out_of_oxygen_and_drown()
+	{
+		var ps = Game();
+		Me._transform.localPosition = new Vector3(0, -16f, 0);
+		Host.Frame();
+		Assert.True(MyCharacter.m_bCharacterSwimState && MyCharacter.bSwimFlag);
+		Assert.Equal(-15.3f, Me._transform.localPosition.y, 3);
+		Assert.True(Me._uiManager.g_SwimUpBTN.activeSelf);
+		Me.SwimUp(); // already at the surface
+		Assert.Equal(0f, Me._rigidbody.velocity.y);
+		Me.SwimDown();
+		Me._transform.localPosition = new Vector3(0, -18f, 0);
+		Host.Frame();
+		Assert.True(MyCharacter.m_bCharacterSwimDownState && Me._uiManager.g_PlayerSwim.activeSelf);
+		ps.m_fStatus_Swim = 0.02f;
+		Host.Run(10.5f);
+		Assert.True(ps.m_fStatus_Swim <= 0f);
+		Assert.Equal(0f, Me._uiManager._statusGauge_Swim.sprite_Gauge.fillAmount);
+		Assert.Equal(55f, ps.fCurrentHP);
+		Me.SwimUp();
+		Assert.True(Me._rigidbody.velocity.y > 0);
+		Me._transform.localPosition = new Vector3(0, -15f, 0);
+		Host.Run(1f);
+		Assert.False(MyCharacter.m_bCharacterSwimState || MyCharacter.m_bCharacterSwimDownState);
+		Assert.True(ps.m_fStatus_Swim > 0f);
+		Assert.False(Me._uiManager.g_SwimUpBTN.activeSelf);
+	}
+
+	[Fact]
+	public void G13_run_drains_stamina_while_moving_and_walking_recovers_it()
+	{
+		Game();
+		var run = Widget<GameButtonManager>("RunBTN", b => b._buttonKind = GameButtonManager.ButtonKind.RUN);
+		var gauge = Me._runGauge.sprite_Gauge;
+		gauge.fillAmount = 1f;
+		Play.Send(run, "OnClick");
+		Assert.True(MyCharacter.m_bCharacterRunState && Me._uiManager.g_RunEnable.activeSelf);
+		MyCharacter.m_bCharacterMovingState = true; // the absent joystick
+		Host.Run(2f);
+		Assert.InRange(gauge.fillAmount, 0.75f, 0.85f);
+		Play.Send(run, "OnClick");
+		Assert.False(MyCharacter.m_bCharacterRunState);
+		float f = gauge.fillAmount;
+		Host.Run(1f);
+		Assert.True(gauge.fillAmount > f);
+		MyCharacter.bSwimFlag = true; // no running while swimming
+		Play.Send(run, "OnClick");
+		Assert.False(MyCharacter.m_bCharacterRunState);
+	}
+
+	[Fact]
+	public void G14_jump_plays_the_jump_but_not_when_dead()
+	{
+		Game();
+		var jump = Widget<GameButtonManager>("JumpBTN", b => b._buttonKind = GameButtonManager.ButtonKind.JUMP);
+		Play.Send(jump, "OnClick");
+		Host.Frame();
+		Assert.True(Me.hasJumped);
+		Assert.Equal("Jump", Host.LastPlayedState(Me._playerAnim));
+		Me.hasJumped = false;
+		Host.Run(1.1f);
+		MyCharacter.m_bCharacterDeadState = true;
+		Play.Send(jump, "OnClick");
+		Host.Run(0.1f);
+		Assert.False(Me.hasJumped);
+	}
+
+	[Fact]
+	public void G15_dawn_ends_the_night_and_a_new_day_gives_a_training_point()
+	{
+		Game(() => { DailyManager.SURVIVAL_DAY = 3; DailyManager.SURVIVAL_TIME = 23.9f; UITrainingManager.TRAINING_POINT = 4; });
+		var phone = Levels.Root<UIPhoneManager>();
+		phone.g_PhoneMain.SetActive(true);
+		Host.Frame();
+		Assert.True(GameManager.m_bNightState);
+		Assert.True(Host.RunUntil(() => UIManager.m_iNoticeSurvivalDay == 3, 15f));
+		Assert.False(GameManager.m_bNightState);
+		Assert.Equal(5, UITrainingManager.TRAINING_POINT);
+		Assert.Equal("생존 3일 차", Levels.Root<UIManager>().Lb_SurvivalDayNotice.text);
+		Assert.Equal("06:00", phone.lbl_CurrentTime_Phone.text);
+		Assert.Equal("DAY 3", phone.lbl_SurvivalDays_Phone.text);
+	}
+
+	[Fact]
+	public void G16_rain_starts_at_the_booked_hour_and_stops_next_morning()
+	{
+		Game(() => DailyManager.SURVIVAL_TIME = 29f);
+		BGM_Sound.m_iInvokeRainRemainDay = 0; BGM_Sound.m_iInvokeRainRemainHour = 7;
+		var gm = GameManager._gameManager;
+		Assert.True(Host.RunUntil(() => GameManager.m_bRainState, 3f));
+		Assert.True(gm._RainEffect.gameObject.activeSelf && gm._RainEffectDrop.gameObject.activeSelf);
+		Assert.True(BGM_Sound.m_iInvokeRainRemainHour > 0); // the next rain is booked
+		DailyManager.m_iSurvivalDays++; DailyManager.m_fSurvivalDateValue = 24.9f; // the sky cycle passes midnight
+		Assert.True(Host.RunUntil(() => !GameManager.m_bRainState, 3f));
+		Assert.False(gm._RainEffectDrop.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void G17_sleep_restores_fatigue_advances_time_and_wakes_up()
+	{
+		var ps = Game(() => PlayerStatus.PLYAER_FATIGUE = 40);
+		var bed = Widget<UICommonBtn>("SleepBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
+		float start = DailyManager.m_fSurvivalDateValue;
+		Play.Send(bed, "OnClick");
+		Assert.True(Host.RunUntil(() => MyCharacter.m_bCharacterSleepState, 2f));
+		Assert.True(Host.RunUntil(() => !MyCharacter.m_bCharacterSleepState, 20f));
+		Assert.True(ps.m_fStatus_Fatigue > 85f);
+		Assert.InRange(DailyManager.m_fSurvivalDateValue - start, 33.3f, 36f);
+		Assert.Equal(720f, DailyManager.CycleDuration);
+		Assert.Equal("Laydown-Getup", Host.LastPlayedState(Me._playerAnim));
+	}
+
+	[Fact]
+	public void Sleep_is_refused_when_rested_and_the_wake_up_button_ends_it()
+	{
+		var ps = Game();
+		var bed = Widget<UICommonBtn>("SleepBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
+		Play.Send(bed, "OnClick");
+		Host.Run(2f);
+		Assert.False(MyCharacter.m_bCharacterSleepState);
+		Assert.Equal("잠이 안와..", UIManager._uiManager._ObjPool_PlayerText.g_Object[0].GetComponent<UILabel>().text);
+		ps.m_fStatus_Fatigue = 50f;
+		Play.Send(bed, "OnClick");
+		Host.Run(2f);
+		var wake = Widget<UISleep_WakeUpBTN>("WakeBTN", b => b._uiSleepManager = Me._uiSleepManager);
+		Play.Send(wake, "OnClick");
+		Assert.False(MyCharacter.m_bCharacterSleepState);
+		Assert.Equal(720f, DailyManager.CycleDuration);
+	}
+
+	static UIItemObj Item(string data, int invenIndex)
+	{
+		var inv = Levels.Root<UIInventory>();
+		if (inv._itemObj.Length == 0) Levels.Sized(inv, "_itemObj", 54);
+		inv.gameObject.SetActive(true);
+		return Widget<UIItemObj>("Item", o => { o._inventory = inv; o.m_ItemData = data; o.iDragItemInvenIndex = invenIndex; o.iQuickSlotInvenIndex = 1; });
+	}
+
+	[Fact]
+	public void G18_eat_from_the_quick_slot_and_by_a_double_tap()
+	{
+		var ps = Game(() => { PlayerStatus.PLYAER_HUNGRY = 50; PlayerStatus.PLYAER_HP = 40; });
+		InventoryData.m_Inventory_Data_ItemData[1] = "5007,3"; ItemData.m_iItemData_SaveCount_5000[7] = 3;
+		InventoryData.m_Inventory_Data_ItemData[2] = "5003,2"; ItemData.m_iItemData_SaveCount_5000[3] = 2;
+		Play.Send(Item("5007,3", -101), "OnClick");
+		Assert.Equal(61f, ps.m_fStatus_Hungry, 1);
+		Assert.Equal(44f, ps.fCurrentHP);
+		Assert.Equal("5007,2", InventoryData.m_Inventory_Data_ItemData[1]);
+		Assert.Equal(2, ItemData.GetItemIndex(5007));
+		Assert.Equal(ps.m_fStatus_Hungry, PlayerStatus.PLYAER_HUNGRY);
+		Host.Run(3f);
+		ps.SetBleeding();
+		var mint = Item("5003,2", 2);
+		Play.Send(mint, "OnClick");
+		Host.Frame();
+		Play.Send(mint, "OnClick");
+		Host.Run(0.1f);
+		Assert.False(ps.m_bBleedingState);
+		Assert.Equal("5003,1", InventoryData.m_Inventory_Data_ItemData[2]);
+	}
+
+	[Fact]
+	public void Food_buffs_cures_and_refusals()
+	{
+		var ps = Game();
+		InventoryData.m_Inventory_Data_ItemData[1] = "5015,2"; ItemData.m_iItemData_SaveCount_5000[15] = 2;
+		MyCharacter.bSwimFlag = true;
+		Play.Send(Item("5015,2", -101), "OnClick");
+		Assert.Equal(2, ItemData.GetItemIndex(5015)); // not while swimming
+		MyCharacter.bSwimFlag = false;
+		Play.Send(Item("5015,2", -101), "OnClick");
+		Assert.True(ps.m_bFoodDamageUp && ps.g_PlayerStatus[11].activeSelf);
+		Assert.Equal(3, ps.m_iFoodDamageUpValue);
+		Host.Run(30.1f);
+		Assert.False(ps.m_bFoodDamageUp);
+		ItemData.m_iItemData_SaveCount_5000[4] = 0;
+		ps.SetPoison();
+		Play.Send(Item("5004,1", -101), "OnClick");
+		Assert.True(ps.m_bPoisonState); // none left
+		ItemData.m_iItemData_SaveCount_5000[4] = 1;
+		Play.Send(Item("5004,1", -101), "OnClick");
+		Assert.False(ps.m_bPoisonState);
+	}
+
+	[Fact]
+	public void G19_the_headlight_drains_while_worn_and_recharges()
+	{
+		Game(() => UIInventory.HEADLIGHT_DURA = 100);
+		InventoryData.m_Inventory_Data_ItemDataCostume[1] = "2108,1";
+		var hat = Item("2108,1", 101);
+		Play.Send(hat, "OnClick");
+		Host.Frame();
+		Play.Send(hat, "OnClick");
+		Host.Run(0.1f);
+		Assert.True(Me.bHeadLightEnable && GameManager._gameManager._currentPlayerContainer.g_HeadLight.activeSelf);
+		Host.Run(8.1f);
+		Assert.InRange(MyCharacter.m_fHeadLightDuration, 91f, 92.5f);
+		Assert.InRange(UIInventory.HEADLIGHT_DURA, 91, 92);
+		MyCharacter.m_fHeadLightDuration = 0.5f;
+		Host.Run(1f);
+		Assert.False(Me.bHeadLightEnable || GameManager._gameManager._currentPlayerContainer.g_HeadLight.activeSelf);
+		Assert.True(MyCharacter.m_fHeadLightDuration > 0.1f);
+	}
+
+	static void Die(PlayerStatus ps)
+	{
+		ps.SetHP(-100, "굶주림", 0);
+		Assert.True(Host.RunUntil(() => Levels.Root<UIManager>().Obj_UIDeadPopup.activeSelf, 3f));
+	}
+
+	[Fact]
+	public void G20_death_saves_the_game_over_and_shows_the_dead_popup()
+	{
+		var ps = Game();
+		Die(ps);
+		Assert.Equal(1, Global.GAME_OVER);
+		Assert.True(MyCharacter.m_bCharacterDeadState);
+		var dead = Levels.Root<UIManager>()._UiPlayerDeadMng;
+		Assert.Equal("2일 생존..", dead.Lb_PlayerSuriveDay.text);
+		Assert.Contains("굶주림", dead.Lb_DeadText.text);
+		Assert.Equal("x 30", dead.lbl_Button_PayReviveValue.text);
+	}
+
+	[Fact]
+	public void G21_a_watched_ad_revives_a_skipped_one_does_not()
+	{
+		var ps = Game();
+		Die(ps);
+		var ads = Widget<UICommonBtn>("AdsBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.ADS_REVIVAL);
+		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
+		Play.Send(ads, "OnClick");
+		Assert.True(MyCharacter.m_bCharacterDeadState); // a skipped ad gives nothing
+		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Finished;
+		Play.Send(ads, "OnClick");
+		Assert.False(MyCharacter.m_bCharacterDeadState);
+		Assert.Equal(0, Global.GAME_OVER);
+		Assert.Equal(1, Global.REVIVE_COUNT_ADS);
+		Assert.Equal(60f, ps.fCurrentHP);
+		Assert.False(Levels.Root<UIManager>().Obj_UIDeadPopup.activeSelf);
+		Assert.True(Levels.Root<UIManager>()._UiPlayerDeadMng.g_ReviveButton_Ads_Block.activeSelf);
+	}
+
+	[Fact]
+	public void G22_gems_revive_at_30_then_40_and_too_few_are_refused()
+	{
+		var ps = Game(() => Global.MY_GEM = 100);
+		var pay = Widget<UICommonBtn>("PayBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PAY_REVIVAL);
+		var popup = SystempPopup._systemPopup;
+		foreach (int price in new[] { 30, 40 })
+		{
+			Die(ps);
+			Play.Send(pay, "OnClick");
+			Assert.True(popup.g_SystemPopup[1].activeSelf);
+			Assert.Equal("x " + price, popup.lbl_CurrencyValue[1].text);
+			Play.Send(popup._systemPopupConfirm[1], "OnClick");
+			Assert.False(MyCharacter.m_bCharacterDeadState);
+		}
+		Assert.Equal(30, Global.m_iMyGem);
+		Assert.Equal(30, Global.MY_GEM);
+		Assert.Equal(2, Global.REVIVE_COUNT_PAY);
+		Die(ps);
+		Play.Send(pay, "OnClick");
+		Play.Send(popup._systemPopupConfirm[1], "OnClick");
+		Assert.True(MyCharacter.m_bCharacterDeadState);
+		Assert.Equal(30, Global.m_iMyGem);
+		Assert.Equal(SystemPopupConfirm.PopupConfirm.SHOP_BUY_GO, popup._systemPopupConfirm[0]._popupConfirm);
+		Assert.True(popup.g_SystemPopup[0].activeSelf);
+	}
+
+	[Fact]
+	public void G23_give_up_goes_to_the_lobby_and_wipes_the_save()
+	{
+		var ps = Game();
+		InventoryData.INVENTORY_DATA_03 = "5001,7";
+		Die(ps);
+		Play.Send(Widget<UICommonBtn>("GiveUpBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.GIVE_UP), "OnClick");
+		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
+		Assert.True(Host.RunUntil(() => Host.CurrentLevel == "Lobby", 1f));
+		Host.Run(1f);
+		Assert.Equal(0, Global.GAME_OVER);
+		Assert.Equal(0, LobbyManager.LOGIN_INDEX);
+		Assert.Equal("", InventoryData.INVENTORY_DATA_03);
+	}
+}
