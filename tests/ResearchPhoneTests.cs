@@ -102,23 +102,8 @@ public class ResearchPhoneTests
 		Clean();
 	}
 
-	// a floating-text pool as the scene fills it: labels that tween up
-	static ObjectPool Labels(ObjectPool p)
-	{
-		if (p.g_Object.Length > 0) return p;
-		p.g_Object = new GameObject[3];
-		for (int i = 0; i < 3; i++)
-		{
-			var go = new GameObject("Label" + i);
-			go.AddComponent<UILabel>(); go.AddComponent<TweenPosition>();
-			go.SetActive(false);
-			go.transform.parent = p.transform;
-			p.g_Object[i] = go;
-		}
-		return p;
-	}
-
-	static string Said() { foreach (var g in Labels(UIManager._uiManager._ObjPool_PlayerText).g_Object) if (g.activeSelf) return g.GetComponent<UILabel>().text; return ""; }
+	// what the player last said (the floating text over his head)
+	static string Said() { foreach (var g in UIManager._uiManager._ObjPool_PlayerText.g_Object) if (g.activeSelf) return g.GetComponent<UILabel>().text; return ""; }
 
 	// a research spot as the scene places it: tag Research, a trigger, ResearchObject and ResearchInfo
 	static GameObject Spot(int index, int step)
@@ -159,7 +144,6 @@ public class ResearchPhoneTests
 	// approach the spot and hold a finger on it
 	static void Investigate(GameObject spot, float seconds)
 	{
-		Labels(UIManager._uiManager._ObjPool_PlayerText);
 		Host.Trigger(spot, PlayerCollider());
 		Collider c = spot.GetComponent<Collider>();
 		Host.RayHit = r => c;
@@ -214,7 +198,8 @@ public class ResearchPhoneTests
 	[Fact]
 	public void G51_claim_research_rewards_and_pay_gems()
 	{
-		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 12; Global.MY_GEM = 50; });
+		NewGame(() => TutorialManager.TUTORIAL_INDEX = 12);
+		Global.m_iMyGem = Global.MY_GEM = 50;
 		var list = RewardList();
 		var popup = Popups();
 		Investigate(Spot(11, 0), 5f);
@@ -552,6 +537,71 @@ public class ResearchPhoneTests
 		Assert.False(tm._skyboxManager.Paused);
 		Host.Run(1f);
 		Assert.True(DailyManager.m_fSurvivalDateValue > clock);
+		Clean();
+	}
+
+	// ---- the rules and branches these jobs rest on ----
+
+	[Fact]
+	public void Boats_walking_away_hides_boarding_and_the_motor_boat_runs_on_its_motor()
+	{
+		NewGame();
+		var boat = Boat(8008);
+		var board = Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_BOARDING);
+		Play.Send(board, "OnClick"); // no boat nearby: nothing happens
+		Assert.False(MyCharacter.m_bPlayerShipBoarding);
+		Host.Trigger(boat.gameObject, PlayerCollider());
+		Host.Trigger(boat.gameObject, PlayerCollider(), false);
+		Assert.False(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
+		Host.Trigger(boat.gameObject, PlayerCollider());
+		Play.Send(board, "OnClick");
+		Assert.Equal(5f + 9.8f, MyCharacter.m_fCharacterDefaultSpeed(), 3);
+		MyCharacter._myCharacter.PlayBoatPadding(); // a motor boat has no paddle
+		Assert.False(MyCharacter._myCharacter.bPaddFlag);
+		MyCharacter._myCharacter.PlayBoatMotor(100f);
+		Assert.NotEqual(0f, boat.t_Motor.localEulerAngles.z);
+		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_DROPING), "OnClick");
+		Assert.False(string.IsNullOrEmpty(BuildManager.BOAT_TRANSFORM_8008));
+		Clean();
+	}
+
+	[Fact]
+	public void Research_letting_go_early_resets_the_gauge_and_the_broken_safe_refuses()
+	{
+		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 12; UIResearchMng.RSC_STATE_INDEX_11 = 1; }); // the vines are there
+		var mng = UIManager._uiManager._researchManager;
+		var vines = Spot(11, 1);
+		Investigate(vines, 2f);
+		Assert.True(mng.sprite_RSCGaugeTypeA.fillAmount > 0.4f);
+		Play.Send(Button<UIResearchBtn>(b => b._researchManager = mng), "OnPress", false);
+		Assert.Equal(0f, mng.sprite_RSCGaugeTypeA.fillAmount);
+		Assert.True(GameManager._gameManager._researchManager.g_ResearchCollider[11].activeSelf);
+
+		UIResearchMng.m_iResearch_ItemState[42] = 1; // one blueprint piece of four
+		Investigate(Spot(42, 4), 5f);
+		Assert.Equal("수리가 필요해..", Said());
+		Assert.Equal(0f, mng.sprite_RSCGaugeTypeA.fillAmount);
+		Clean();
+	}
+
+	[Fact]
+	public void Research_rewards_and_the_key_wait_for_room_in_the_bag()
+	{
+		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 12; UIResearchMng.RSC_STATE_INDEX_41 = 1; });
+		for (int i = 1; i <= 48; i++) InventoryData.SetInventoryValue(i, "1001,100,0");
+		var list = RewardList();
+		Investigate(Spot(11, 0), 5f);
+		Claim(list._ItemListInfo[1]);
+		Assert.Equal("공간이 부족합니다", Toast());
+		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_12);
+		Assert.Equal(0, ItemData.GetItemIndex(5057));
+
+		ItemData.SetItemIndex(5015, 2); // two coconut steaks, but no room for the key
+		Npc(41);
+		Talk(UITalkBTN.TalkButtonType.TALK_EXIT, 0f);
+		Assert.Equal("가방에 공간이 부족합니다", Toast());
+		Assert.Equal(1, UIResearchMng.RSC_STATE_INDEX_41);
+		Assert.Equal(2, ItemData.GetItemIndex(5015));
 		Clean();
 	}
 }

@@ -194,7 +194,8 @@ public class SurvivalTests
 	public void G15_dawn_ends_the_night_and_a_new_day_gives_a_training_point()
 	{
 		Game(() => { DailyManager.SURVIVAL_DAY = 3; DailyManager.SURVIVAL_TIME = 23.9f; UITrainingManager.TRAINING_POINT = 4; });
-		var phone = Levels.Root<UIPhoneManager>();
+		var phone = UIManager._uiManager._uiPhoneManager;
+		UIManager._uiManager.g_SmartPhone.SetActive(true); // the player opens the phone to read its clock
 		phone.g_PhoneMain.SetActive(true);
 		Host.Frame();
 		Assert.True(GameManager.m_bNightState);

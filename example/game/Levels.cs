@@ -93,7 +93,7 @@ public static class Levels
 		Sized(Root<PlayerStatus>(), "g_PlayerStatus", 12);
 		Sized(Root<UIManager>(), "_statusGauge_HP", 6);
 		var inv = Root<UIInventory>();
-		Sized(inv, 49, "_itemObj"); Sized(inv, 48, "_DragDropContainer_Inventory"); Sized(inv, 24, "_itemObj_Costume", "_DragDropContainer_CostumeInven");
+		Sized(inv, 56, "_itemObj"); Sized(inv, 48, "_DragDropContainer_Inventory"); Sized(inv, 24, "_itemObj_Costume", "_DragDropContainer_CostumeInven");
 		Sized(inv, 6, "_itemObj_QuickSlot", "g_QuickSlotInven", "_DragDropContainer_QuickSlot"); Sized(inv, 13, "g_EquipSelect", "_DragDropContainer_MainEquipSlot");
 		Sized(UnityEngine.Object.FindObjectOfType<UIPhoneMailMng>(), 13, "g_MailDetailList02", "g_MailDetailList02_Notice", "_tweenScale_List02", "lbl_MailDetail_TutorialDetail02");
 		var tr = Root<UITrainingManager>();
@@ -120,6 +120,7 @@ public static class Levels
 		Sized(Root<UICookMng>(), 5, "Sprt_CookingItem_START", "Sprt_CookingItem_COMPLETE", "Sprt_CookingGauge", "lbl_CookingGaugeText", "g_CookBTN_EMPTY", "g_CookBTN_START", "g_CookBTN_COMPLETE");
 		Sized(Root<UICraftStandMng>(), 3, "CraftStandReceiveInfo");
 		Sized(Root<UILoomManager>(), 3, "LoomReceiveInfo");
+		Sized(Root<SystempPopup>(), 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm"); // confirm popups A and B (with a price)
 		Phone(Root<UIManager>(), Root<UIPhoneManager>());
 	}
 
