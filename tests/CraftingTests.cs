@@ -45,11 +45,6 @@ public class CraftingTests
 			if (type == 13 || type == 2) ItemData.SetItemIndex(item, ItemData.GetItemIndex(item) + InventoryData.GetItemDurabilityParse(data));
 		}
 		UIManager._uiManager._QuickSlotManager.InitQuickSlot();
-		foreach (var pool in Object.FindObjectsOfType<ObjectPool>())
-			if (pool.g_Object.Length == 0)
-				pool.g_Object = Enumerable.Range(0, 3).Select(_ => Pooled(pool.transform)).ToArray();
-		var popup = SystempPopup._systemPopup;
-		foreach (var f in new[] { "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm" }) Levels.Sized(popup, f, 2);
 		if (GlobalToast.Instance.lbl_Msg == null) Host.Fill(GlobalToast.Instance);
 		Host.Run(0.5f);
 		Host.Log.Clear();
@@ -57,16 +52,6 @@ public class CraftingTests
 	}
 
 	// A pooled label/effect as the pool's prefab carries it.
-	static GameObject Pooled(Transform pool)
-	{
-		var g = new GameObject("pooled", typeof(TweenPosition), typeof(TweenAlpha), typeof(TweenScale), typeof(UILabel), typeof(UISprite), typeof(pool_child));
-		g.transform.parent = pool;
-		new GameObject("Sprite", typeof(UISprite)).transform.parent = g.transform;
-		Host.Fill(g.GetComponent<pool_child>());
-		g.SetActive(false);
-		return g;
-	}
-
 	static string Log() { return string.Join("\n", Host.Log); }
 
 	[Fact]

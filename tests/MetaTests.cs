@@ -80,7 +80,7 @@ public class MetaTests
 		Play.Send(TrainingBtn(UITrainingBTN.ButtonKind.TRAINING_ICON, 112), "OnClick");
 		Play.Send(TrainingBtn(UITrainingBTN.ButtonKind.TRAINING_START), "OnClick");
 		Assert.Equal("앞의 훈련을 모두 배워야 합니다", Toast());
-		var popup = Popup();
+		var popup = SystempPopup._systemPopup;
 		Play.Send(TrainingBtn(UITrainingBTN.ButtonKind.SLOT_BUY_POPUP, 0, 3), "OnClick");	// 600 gems
 		Play.Send(popup._systemPopupConfirm[1], "OnClick");
 		Assert.Equal(SystemPopupConfirm.PopupConfirm.SHOP_BUY_GO, popup._systemPopupConfirm[0]._popupConfirm);
@@ -121,21 +121,13 @@ public class MetaTests
 
 	// ---- G61 shop ----
 
-	static SystempPopup Popup()
-	{
-		var p = Levels.Root<SystempPopup>();	// windows A (confirm) and B (confirm with a price)
-		foreach (var f in new[] { "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm" }) Levels.Sized(p, f, 2);
-		for (int i = 0; i < 2; i++) { p._systemPopupConfirm[i].g_SystemPopup = p.g_SystemPopup[i]; p.g_SystemPopup[i].SetActive(false); }
-		return p;
-	}
-
 	[Fact]
 	public void G61_shop_purchases_answer_unpaid_and_credit_nothing()
 	{
 		Game(() => Global.MY_GEM = 40);
 		var shop = Levels.Root<ShopManager>();
 		shop.gameObject.SetActive(false);
-		var popup = Popup();
+		var popup = SystempPopup._systemPopup;
 		var open = new GameObject("ShopPopup").AddComponent<ShopPopup>();
 		open._PopupType = ShopPopup.PopupType.SHOW_UI_TOGETHER_BLUR;
 		open.g_Popup = shop.gameObject;

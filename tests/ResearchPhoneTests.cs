@@ -180,16 +180,6 @@ public class ResearchPhoneTests
 		Clean();
 	}
 
-	// the confirm popups as the scene has them: A (notice) and B (price), each with its confirm button
-	static SystempPopup Popups()
-	{
-		var p = SystempPopup._systemPopup;
-		if (p.g_SystemPopup.Length > 0) return p;
-		Levels.Sized(p, 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm");
-		for (int i = 0; i < 2; i++) { p.g_SystemPopup[i].SetActive(false); p._systemPopupConfirm[i].g_SystemPopup = p.g_SystemPopup[i]; }
-		return p;
-	}
-
 	static void Claim(UIResearchItemListInfo row)
 	{
 		Play.Send(Button<UIResearchGetBTN>(b => b._uiResearchItemListInfo = row), "OnClick");
@@ -201,7 +191,7 @@ public class ResearchPhoneTests
 		NewGame(() => TutorialManager.TUTORIAL_INDEX = 12);
 		Global.m_iMyGem = Global.MY_GEM = 50;
 		var list = RewardList();
-		var popup = Popups();
+		var popup = SystempPopup._systemPopup;
 		Investigate(Spot(11, 0), 5f);
 		Claim(list._ItemListInfo[0]);
 		Claim(list._ItemListInfo[1]);

@@ -26,16 +26,6 @@ public class SurvivalTests
 		g.AddComponent<Global>();
 		UnityEngine.Object.DontDestroyOnLoad(g);
 		Host.LoadLevel("Game");
-		// the scene's pools (tweened labels, effects) and the two system popups with their confirm buttons
-		foreach (ObjectPool p in UnityEngine.Object.FindObjectsOfType<ObjectPool>())
-			if (p.g_Object == null || p.g_Object.Length == 0)
-			{
-				p.g_Object = new GameObject[4];
-				for (int i = 0; i < 4; i++) { p.g_Object[i] = new GameObject(p.name + i, typeof(UILabel), typeof(TweenPosition)); p.g_Object[i].SetActive(false); }
-			}
-		var popup = SystempPopup._systemPopup;
-		Levels.Sized(popup, "g_SystemPopup", 2); Levels.Sized(popup, "lbl_Text", 2); Levels.Sized(popup, "lbl_CurrencyValue", 2); Levels.Sized(popup, "_systemPopupConfirm", 2);
-		for (int i = 0; i < 2; i++) { popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i]; popup.g_SystemPopup[i].SetActive(false); }
 		Host.Frame();
 		return PlayerStatus.Instance;
 	}

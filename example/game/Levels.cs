@@ -110,9 +110,9 @@ public static class Levels
 				pool.g_Object = new GameObject[5];
 				for (int i = 0; i < 5; i++)
 				{
-					var o = pool.g_Object[i] = Child(pool.gameObject, "pooled" + i, typeof(TweenPosition), typeof(UILabel), typeof(pool_child));
+					var o = pool.g_Object[i] = Child(pool.gameObject, "pooled" + i, typeof(TweenPosition), typeof(TweenAlpha), typeof(TweenScale), typeof(UILabel), typeof(UISprite), typeof(pool_child));
 					Host.Fill(o.GetComponent<pool_child>());
-					Child(o, "Sprite");
+					Child(o, "Sprite", typeof(UISprite));
 					o.SetActive(false);
 				}
 			}
@@ -120,7 +120,10 @@ public static class Levels
 		Sized(Root<UICookMng>(), 5, "Sprt_CookingItem_START", "Sprt_CookingItem_COMPLETE", "Sprt_CookingGauge", "lbl_CookingGaugeText", "g_CookBTN_EMPTY", "g_CookBTN_START", "g_CookBTN_COMPLETE");
 		Sized(Root<UICraftStandMng>(), 3, "CraftStandReceiveInfo");
 		Sized(Root<UILoomManager>(), 3, "LoomReceiveInfo");
-		Sized(Root<SystempPopup>(), 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm"); // confirm popups A and B (with a price)
+		// the confirm popups A and B (with a price), closed, each with its confirm button
+		var popup = Root<SystempPopup>();
+		Sized(popup, 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm");
+		for (int i = 0; i < 2; i++) { popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i]; popup.g_SystemPopup[i].SetActive(false); }
 		Phone(Root<UIManager>(), Root<UIPhoneManager>());
 	}
 
