@@ -89,6 +89,9 @@ public static class Levels
 		for (int i = 0; i < 12; i++) bm.Obj_Ship[i] = Building(8000 + i);
 		Child(Root<UIManager>().g_GameExitPopup, "EXIT_GAME", typeof(GameButtonManager)).GetComponent<GameButtonManager>()._buttonKind = GameButtonManager.ButtonKind.EXIT_GAME;
 		Root<UIManager>().g_GameExitPopup.SetActive(false);
+		// the death popup carries UIPlayerDeadMng and opens on death
+		Root<UIManager>().Obj_UIDeadPopup = Root<UIPlayerDeadMng>().gameObject;
+		Root<UIPlayerDeadMng>().gameObject.SetActive(false);
 		// the HUD and panels as the boot indexes them
 		Sized(Root<PlayerStatus>(), "g_PlayerStatus", 12);
 		Sized(Root<UIManager>(), "_statusGauge_HP", 6);
