@@ -26,18 +26,9 @@ public class CraftingTests
 		Play.Load("Game");
 		var inv = Levels.Root<UIInventory>();
 		inv.gameObject.SetActive(false);
-		Levels.Sized(inv, "_itemObj", 56);
-		Levels.Sized(inv, "_itemObj_Costume", 24);
-		Levels.Sized(inv, "_itemObj_QuickSlot", 6);
-		Levels.Sized(inv, "g_QuickSlotInven", 6);
-		Levels.Sized(inv, "_DragDropContainer_Inventory", 48);
-		Levels.Sized(inv, "_DragDropContainer_CostumeInven", 24);
-		Levels.Sized(inv, "_DragDropContainer_MainEquipSlot", 13);
-		Levels.Sized(inv, "g_EquipSelect", 13);
 		Levels.Sized(inv, "g_AddInventoryTap", 2);
 		Levels.Sized(inv, "g_CostumeInventoryTap", 2);
-		Levels.Sized(inv, "_UsedChk_ItemObj", 20);
-		for (int i = 0; i < 20; i++) inv._UsedChk_ItemObj[i] = null;
+		inv._UsedChk_ItemObj = new UIItemObj[20];
 		foreach (var o in inv._itemObj.Concat(inv._itemObj_Costume).Concat(inv._itemObj_QuickSlot)) o._inventory = inv;
 		foreach (var data in slots.Select(s => s.Split('=')[1]))	// the ITEM_DATA_* counts, as the lobby loads them
 		{
@@ -45,21 +36,17 @@ public class CraftingTests
 			if (type == 13 || type == 2) ItemData.SetItemIndex(item, ItemData.GetItemIndex(item) + InventoryData.GetItemDurabilityParse(data));
 		}
 		UIManager._uiManager._QuickSlotManager.InitQuickSlot();
-		if (GlobalToast.Instance.lbl_Msg == null) Host.Fill(GlobalToast.Instance);
 		Host.Run(0.5f);
 		Host.Log.Clear();
 		return inv;
 	}
-
-	// A pooled label/effect as the pool's prefab carries it.
-	static string Log() { return string.Join("\n", Host.Log); }
 
 	[Fact]
 	public void G34_inventory_shows_icons_per_tab_and_the_equip_panel()
 	{
 		var inv = Game("1=1001,80,1", "2=5001,3", "101=2001,1");
 		inv.gameObject.SetActive(true);
-		Assert.True(inv._itemObj[1].gameObject.activeSelf, Log());
+		Assert.True(inv._itemObj[1].gameObject.activeSelf, Play.Log());
 		Assert.Equal("1001", inv._itemObj[1].sprite_itemImage.spriteName);
 		Assert.Equal("80%", inv._itemObj[1].lbl_itemCount.text);
 		Assert.Equal("3", inv._itemObj[2].lbl_itemCount.text);
@@ -75,8 +62,8 @@ public class CraftingTests
 		Play.Send(tab, "OnClick");
 		Assert.False(tab.g_Window[0].activeSelf);
 		Assert.True(tab.g_Window[1].activeSelf);
-		Assert.True(inv._itemObj[1].gameObject.activeSelf, Log());
-		Assert.DoesNotContain("Exception", Log());
+		Assert.True(inv._itemObj[1].gameObject.activeSelf, Play.Log());
+		Assert.DoesNotContain("Exception", Play.Log());
 	}
 
 	[Fact]
@@ -92,7 +79,7 @@ public class CraftingTests
 		Assert.Equal("1001,80", PlayerEquipManager.WEAPON_EQUIP_DATA);
 		Assert.Equal("1001,80,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("1011,100,0", InventoryData.m_Inventory_Data_ItemData[2]);
-		Assert.True(hand.g_WeaponRight[0].activeSelf, Log());
+		Assert.True(hand.g_WeaponRight[0].activeSelf, Play.Log());
 		Assert.False(hand.g_WeaponRight[1].activeSelf);
 
 		inv.gameObject.SetActive(true);
@@ -126,7 +113,7 @@ public class CraftingTests
 		Play.Send(inv._itemObj[2], "OnPress", true);
 		Assert.True(inv.g_EquipSelect[1].activeSelf);
 		Host.Run(0.5f);
-		Assert.True(ui.g_ItemTooltip.activeSelf, Log());
+		Assert.True(ui.g_ItemTooltip.activeSelf, Play.Log());
 		Assert.Equal(ItemTable.GetItemName(1001), ui.lbl_ItemName_Tooltip.text);
 		Assert.Contains("80%", ui.lbl_ItemOption_Tooltip.text);
 		Play.Send(inv._itemObj[2], "OnPress", false);
@@ -178,65 +165,35 @@ public class CraftingTests
 		Assert.Contains(ItemTable.GetItemName(2103), ui.lbl_GetRecipeText.text);
 		Assert.True(ui._alphaGetRecipeNotice.gameObject.activeSelf);
 		ui.ShowGetRecipeNotice(7027);
-		Assert.True(ui._uiCraft.g_NewImage02[7].activeSelf, Log());
+		Assert.True(ui._uiCraft.g_NewImage02[7].activeSelf, Play.Log());
 		Assert.Contains("[ 제작 ]", ui.lbl_GetRecipeText.text);
 		Host.Run(3f);
 		Assert.Equal(0f, ui._alphaGetRecipeNotice.to);
-	}
-
-	static T Button<T>(System.Action<T> set) where T : Component
-	{
-		var b = new GameObject(typeof(T).Name).AddComponent<T>();
-		set(b);
-		Host.Fill(b);
-		return b;
-	}
-
-	// A building's prefab as the scene's BuildManager holds it.
-	static GameObject Building(int index)
-	{
-		var g = Host.Prefab(index.ToString(), typeof(BuildInfo), typeof(Rigidbody));
-		var b = g.GetComponent<BuildInfo>();
-		b.Itemindex = index;
-		b._transform = g.transform;
-		b._rigidBody = g.GetComponent<Rigidbody>();
-		b._BuildInfoBonfire.transform.parent = null;
-		b._BuildInfoBonfire = null;
-		return g;
-	}
-
-	static void Buildings(params int[] indices)
-	{
-		var bm = BuildManager._buildManager;
-		bm.g_Build = new GameObject[30];
-		bm.Obj_Ship = new GameObject[12];
-		foreach (int i in indices)
-			if (i < 8000) bm.g_Build[i - 7000] = Building(i); else bm.Obj_Ship[i - 8000] = Building(i);
 	}
 
 	[Fact]
 	public void G39_hand_craft_adds_the_item_and_takes_the_materials()
 	{
 		Game("1=6006,4", "2=6062,2", "3=6070,3", "4=6003,2");
-		var spear = Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; });
+		var spear = Play.Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; });
 		Play.Send(spear, "OnClick");
 		Assert.Equal("1101,100", InventoryData.m_Inventory_Data_ItemData[5]);
 		Assert.Equal("6006,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
 		Assert.Equal(1, ItemData.GetItemIndex(6006));
-		var fire = Button<UICraftListBTN>(b => { b.index = 5001; b.iFlowNumber = 1; });
+		var fire = Play.Button<UICraftListBTN>(b => { b.index = 5001; b.iFlowNumber = 1; });
 		Play.Send(fire, "OnClick");
 		Assert.Equal("5001,1", InventoryData.m_Inventory_Data_ItemData[2]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[3] + InventoryData.m_Inventory_Data_ItemData[4]);
 		Host.Run(2f);
-		Assert.DoesNotContain("at UICraft", Log());
+		Assert.DoesNotContain("at UICraft", Play.Log());
 	}
 
 	[Fact]
 	public void G39_without_materials_nothing_is_made()
 	{
 		Game("1=6006,2", "2=6062,2");
-		Play.Send(Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; }), "OnClick");
+		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; }), "OnClick");
 		Assert.Equal("재료가 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal("6006,2", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.True(string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[3]));
@@ -246,9 +203,8 @@ public class CraftingTests
 	public void G40_G41_build_a_stand_and_a_boat_then_destroy_the_stand()
 	{
 		Game("1=6001,30", "2=6002,10", "3=6101,2", "4=6062,6");
-		Buildings(7021, 8001);
-		var make = Button<UIBuildBTN>(b => b._buttonType = 1);
-		Play.Send(Button<UICraftListBTN>(b => { b.index = 7021; b.iFlowNumber = 6; }), "OnClick");
+		var make = Play.Button<UIBuildBTN>(b => b._buttonType = 1);
+		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 7021; b.iFlowNumber = 6; }), "OnClick");
 		var stand = BuildManager._currentBuildInfo;
 		Assert.Equal(7021, stand.Itemindex);
 		Assert.True(BuildManager.m_bBuildCraftFlag);
@@ -262,7 +218,7 @@ public class CraftingTests
 		Host.Frame();
 		Assert.NotEqual("", BuildManager.BUILD_TRANSFORM_7021);
 
-		Play.Send(Button<UICraftListBTN>(b => { b.index = 7021; b.iFlowNumber = 6; }), "OnClick");
+		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 7021; b.iFlowNumber = 6; }), "OnClick");
 		Assert.Same(stand, BuildManager._currentBuildInfo);
 		Assert.True(SystempPopup._systemPopup.g_SystemPopup[0].activeSelf);
 		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
@@ -273,25 +229,25 @@ public class CraftingTests
 		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[21]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
 
-		Play.Send(Button<UICraftListBTN>(b => { b.index = 8001; b.iFlowNumber = 9; }), "OnClick");
+		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 8001; b.iFlowNumber = 9; }), "OnClick");
 		Assert.Equal(8001, BuildManager._currentBuildInfo.Itemindex);
 		Play.Send(make, "OnClick");
 		Assert.StartsWith("0,-14.5,", BuildManager.BOAT_TRANSFORM_8001.Replace("0.", "0"));
 		Assert.Equal("6001,8", InventoryData.m_Inventory_Data_ItemData[1]);
 
 		MyCharacter._myCharacter._currectTargetBuildInfo = stand;
-		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.BUILD_DESTROY), "OnClick");
+		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.BUILD_DESTROY), "OnClick");
 		Host.Frame();
 		Assert.True(stand == null);
-		Assert.True(!Log().Contains("Exception"), Log());
+		Assert.True(!Play.Log().Contains("Exception"), Play.Log());
 	}
 
 	// Crafts and places a building through the craft menu and the make button.
 	static BuildInfo Place(int index, int flow)
 	{
-		Play.Send(Button<UICraftListBTN>(b => { b.index = index; b.iFlowNumber = flow; }), "OnClick");
+		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = index; b.iFlowNumber = flow; }), "OnClick");
 		var placed = BuildManager._currentBuildInfo;
-		Play.Send(Button<UIBuildBTN>(b => b._buttonType = 1), "OnClick");
+		Play.Send(Play.Button<UIBuildBTN>(b => b._buttonType = 1), "OnClick");
 		return placed;
 	}
 
@@ -303,7 +259,7 @@ public class CraftingTests
 		var m = panel.AddComponent<UIOnEnableManager>();
 		m._MANAGER_TYPE = kind;
 		Host.Fill(m);
-		return Button<UICommonBtn>(b => { b._BUTTON_TYPE = button; b.ObjEnableUI = panel; });
+		return Play.Button<UICommonBtn>(b => { b._BUTTON_TYPE = button; b.ObjEnableUI = panel; });
 	}
 
 	// The player faces a building: the host's box cast answers its collider, as the targeting sees it.
@@ -321,7 +277,6 @@ public class CraftingTests
 	public void G42_fuel_items_feed_the_targeted_campfire()
 	{
 		var inv = Game("1=6001,7", "2=6011,3", "3=6006,2");
-		Buildings(7001);
 		var fire = Place(7001, 1);
 		Assert.Equal(1, fire.buildNumberCount);
 		fire._campFireGauge.sprite_Gauge.fillAmount = 0f;
@@ -342,8 +297,6 @@ public class CraftingTests
 		var cook = Levels.Root<UICookMng>();
 		Levels.Sized(cook, "_UICookInfo", 5);
 		foreach (var c in cook._UICookInfo) Levels.Sized(c, "Lb_MatAmount", 2);
-		foreach (var f in new[] { "g_CookBTN_EMPTY", "g_CookBTN_START", "g_CookBTN_COMPLETE", "Sprt_CookingGauge", "lbl_CookingGaugeText", "Sprt_CookingItem_START", "Sprt_CookingItem_COMPLETE" })
-			Levels.Sized(cook, f, 5);
 		return cook;
 	}
 
@@ -351,7 +304,6 @@ public class CraftingTests
 	public void G43_cook_on_the_campfire_while_it_burns_then_take_the_food()
 	{
 		var inv = Game("1=6001,5", "2=6011,3", "3=5046,2", "4=6006,1");
-		Buildings(7001);
 		var fire = Place(7001, 1);
 		fire._campFireGauge.sprite_Gauge.fillAmount = 0f;
 		Aim(fire);
@@ -362,7 +314,7 @@ public class CraftingTests
 		Assert.False(cook._UICookInfo[3].gameObject.activeSelf);
 		Assert.Equal("2/1", cook._UICookInfo[0].Lb_MatAmount[0].text);
 
-		Play.Send(Button<UICookBtn>(b => { b.m_iCookIndex = 0; b.m_iItemIndex = 5007; }), "OnClick");
+		Play.Send(Play.Button<UICookBtn>(b => { b.m_iCookIndex = 0; b.m_iItemIndex = 5007; }), "OnClick");
 		Assert.Equal(5007, UICookMng.COOKING_INDEX_01);
 		Assert.Equal("5046,1", InventoryData.m_Inventory_Data_ItemData[3]);
 		Assert.True(cook.g_CookBTN_START[0].activeSelf);
@@ -372,7 +324,7 @@ public class CraftingTests
 		Host.Run(12f);
 		Assert.Equal(1, UICookMng.COOKING_COMPLETE_01);
 		Assert.True(cook.g_CookBTN_COMPLETE[0].activeSelf);
-		Play.Send(Button<UICookReceiveBtn>(b => { }), "OnClick");
+		Play.Send(Play.Button<UICookReceiveBtn>(b => { }), "OnClick");
 		Assert.Equal(0, UICookMng.COOKING_INDEX_01);
 		Assert.Equal(1, ItemData.GetItemIndex(5007));
 		Assert.Contains("5007,1", InventoryData.m_Inventory_Data_ItemData);
@@ -385,26 +337,25 @@ public class CraftingTests
 		var stand = Levels.Root<UICraftStandMng>();
 		Levels.Sized(stand, "CraftStandInfo_01", 7);
 		Levels.Sized(stand, "CraftStandInfo_02", 8);
-		Levels.Sized(stand, "CraftStandReceiveInfo", 3);
 		foreach (var c in stand.CraftStandInfo_01.Concat(stand.CraftStandInfo_02)) { Levels.Sized(c, "Lb_MatAmount", 3); Levels.Sized(c, "lbl_AddMatAmount", 3); }
 		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.CRAFT_STAND, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
-		Play.Send(Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 1; b.m_iCraftIndex = 1; b.m_iSelectMatNumber = 1; }), "OnClick");
+		Play.Send(Play.Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 1; b.m_iCraftIndex = 1; b.m_iSelectMatNumber = 1; }), "OnClick");
 		Assert.Equal(1002, UICraftStandMng.CRAFTING_INDEX_7021_01);
 		Assert.Equal(1, UICraftStandMng.CRAFTING_AMOUNT_7021_01);
 		Assert.Equal("6032,3", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[3]);
-		Play.Send(Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Play.Send(Play.Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
 		Assert.Equal("제작 가능한 슬롯이 없습니다", GlobalToast.Instance.lbl_Msg.text);
 		Host.Run(11f);
 		Assert.Equal(1, UICraftStandMng.CRAFTING_COMPLETE_7021_01);
-		var receive = Button<UICraftStandReceiveBtn>(b => b._BUTTON_TYPE = UICraftStandReceiveBtn.BUTTON_TYPE.RECEIVE);
+		var receive = Play.Button<UICraftStandReceiveBtn>(b => b._BUTTON_TYPE = UICraftStandReceiveBtn.BUTTON_TYPE.RECEIVE);
 		Play.Send(receive, "OnClick");
 		Assert.Equal("1002,100", InventoryData.m_Inventory_Data_ItemData[3]);
 		Assert.Equal(0, UICraftStandMng.CRAFTING_INDEX_7021_01);
 
-		Play.Send(Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Play.Send(Play.Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
 		Assert.Equal(5030, UICraftStandMng.CRAFTING_INDEX_7021_01);
-		Play.Send(Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Play.Send(Play.Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
 		Assert.Equal("재료가 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Host.Run(11f);
 		Play.Send(receive, "OnClick");
@@ -421,7 +372,6 @@ public class CraftingTests
 		Levels.Sized(loom, "LoomInfo_01", 6);
 		Levels.Sized(loom, "LoomInfo_02", 4);
 		Levels.Sized(loom, "LoomInfo_03", 5);
-		Levels.Sized(loom, "LoomReceiveInfo", 3);
 		foreach (var c in loom.LoomInfo_01.Concat(loom.LoomInfo_02).Concat(loom.LoomInfo_03)) Levels.Sized(c, "Lb_MatAmount", 2);
 		foreach (var f in new[] { "g_CraftList02", "g_NewImage02", "g_CaftComplete02" }) Levels.Sized(loom, f, 5);
 		foreach (var f in new[] { "g_CraftList03", "g_NewImage03", "g_CaftComplete03" }) Levels.Sized(loom, f, 6);
@@ -430,9 +380,9 @@ public class CraftingTests
 		bags.g_Bag = new[] { new GameObject("bag0"), new GameObject("bag1"), new GameObject("bag2") };
 		bags.g_UIBag = new GameObject[3];
 		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.LOOM, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
-		var receive = Button<UILoomReceiveBtn>(b => b._BUTTON_TYPE = UILoomReceiveBtn.BUTTON_TYPE.RECEIVE);
+		var receive = Play.Button<UILoomReceiveBtn>(b => b._BUTTON_TYPE = UILoomReceiveBtn.BUTTON_TYPE.RECEIVE);
 
-		Play.Send(Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 1; b.m_iCraftIndex = 1; }), "OnClick");
+		Play.Send(Play.Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 1; b.m_iCraftIndex = 1; }), "OnClick");
 		Assert.Equal(2201, UILoomManager.CRAFTING_INDEX_7023_01);
 		Assert.Equal("6064,2", InventoryData.m_Inventory_Data_ItemData[2]);
 		Host.Run(11f);
@@ -440,7 +390,7 @@ public class CraftingTests
 		Play.Send(receive, "OnClick");
 		Assert.Equal("2201,100", InventoryData.m_Inventory_Data_ItemData[1]);
 
-		Play.Send(Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 3; b.m_iCraftIndex = 4; }), "OnClick");
+		Play.Send(Play.Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 3; b.m_iCraftIndex = 4; }), "OnClick");
 		Assert.Equal(9002, UILoomManager.CRAFTING_INDEX_7023_01);
 		Host.Run(11f);
 		Play.Send(receive, "OnClick");
@@ -450,7 +400,7 @@ public class CraftingTests
 		Assert.True(loom.g_CaftComplete03[4].activeSelf);
 		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
 
-		Play.Send(Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 3; b.m_iCraftIndex = 4; }), "OnClick");
+		Play.Send(Play.Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 3; b.m_iCraftIndex = 4; }), "OnClick");
 		Assert.Equal("이미 제작한 아이템입니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
 	}
@@ -459,7 +409,6 @@ public class CraftingTests
 	public void G46_the_kiln_burns_coal_to_turn_ore_into_ingots()
 	{
 		Game("1=6011,15", "2=6012,15", "3=6001,12", "4=6013,2", "5=6014,1");
-		Buildings(7027);
 		var kiln = Place(7027, 8);
 		Aim(kiln);
 		var mng = Levels.Root<UIKilnManager>();
@@ -469,7 +418,7 @@ public class CraftingTests
 		Levels.Sized(mng, "Sprt_Mat", 1);
 		Levels.Sized(mng, "Lb_MatAmount", 1);
 		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.KILN, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
-		UIKilnItemInfo Kiln(UIKilnItemInfo.BUTTON_TYPE t, int i = 0) => Button<UIKilnItemInfo>(b => { b._BUTTON_TYPE = t; b.m_iproccesingIndex = i; });
+		UIKilnItemInfo Kiln(UIKilnItemInfo.BUTTON_TYPE t, int i = 0) => Play.Button<UIKilnItemInfo>(b => { b._BUTTON_TYPE = t; b.m_iproccesingIndex = i; });
 
 		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.PROCCESING), "OnClick");
 		Assert.Equal(6021, UIKilnManager.KILN_INDEX_SAVE_7027);
@@ -499,12 +448,11 @@ public class CraftingTests
 	public void Cooking_again_on_a_busy_fire_restarts_its_timer_once()
 	{
 		var inv = Game("1=6001,5", "2=6011,3", "3=5046,2", "4=6006,1");
-		Buildings(7001);
 		var fire = Place(7001, 1);
 		Aim(fire);
 		CookPanel();
 		Play.Send(inv._itemObj_QuickSlot[3], "OnClick");
-		var meat = Button<UICookBtn>(b => { b.m_iCookIndex = 0; b.m_iItemIndex = 5007; });
+		var meat = Play.Button<UICookBtn>(b => { b.m_iCookIndex = 0; b.m_iItemIndex = 5007; });
 		Play.Send(meat, "OnClick");
 		Host.Run(5f);
 		Play.Send(meat, "OnClick");
@@ -519,7 +467,7 @@ public class CraftingTests
 	{
 		var full = Enumerable.Range(3, 10).Select(p => p + "=1001,100").ToArray();
 		Game(new[] { "1=6006,6", "2=6062,4" }.Concat(full).ToArray());
-		var spear = Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; });
+		var spear = Play.Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; });
 		Play.Send(spear, "OnClick");
 		Assert.Equal("공간이 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal("6006,6", InventoryData.m_Inventory_Data_ItemData[1]);
@@ -532,7 +480,7 @@ public class CraftingTests
 	public void A_full_stack_spills_into_a_new_slot()
 	{
 		Game("1=5001,50", "2=6070,3", "3=6003,2");
-		Play.Send(Button<UICraftListBTN>(b => { b.index = 5001; b.iFlowNumber = 1; }), "OnClick");
+		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 5001; b.iFlowNumber = 1; }), "OnClick");
 		Assert.Equal("5001,50", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("5001,1", InventoryData.m_Inventory_Data_ItemData[4]);
 		Assert.Equal(51, ItemData.GetItemIndex(5001));
@@ -542,9 +490,8 @@ public class CraftingTests
 	public void The_workbench_waits_for_the_tutorial()
 	{
 		Game("1=6001,8", "2=6011,5");
-		Buildings(7006);
 		TutorialManager.m_iTutorialIndex = 7;
-		Play.Send(Button<UICraftListBTN>(b => { b.index = 7006; b.iFlowNumber = 3; }), "OnClick");
+		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 7006; b.iFlowNumber = 3; }), "OnClick");
 		Assert.Equal("아직은 불가능합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.False(BuildManager.m_bBuildCraftFlag);
 		TutorialManager.m_iTutorialIndex = 8;

@@ -118,8 +118,6 @@ public class GatherCombatTests
 		return b;
 	}
 
-	static void Clean() { var e = Host.Log.FindAll(l => l.StartsWith("Exception")); Assert.True(e.Count == 0, string.Join("\n", e)); }
-
 	[Fact]
 	public void G24_box_cast_sets_the_target_and_its_button()
 	{
@@ -143,7 +141,7 @@ public class GatherCombatTests
 		Assert.Null(me._currectTargetRockInfo);
 		Assert.Null(me._currectTargetPickInfo);
 		Assert.True(ui.g_PunchBTN.activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -168,7 +166,7 @@ public class GatherCombatTests
 		Assert.Equal("1301,98,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("1301,98,1", PlayerEquipManager.COLLECT_AXE_EQUIP_DATA);
 		Assert.False(tree._collider.enabled);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -193,7 +191,7 @@ public class GatherCombatTests
 		Assert.True(Active(ItemManager._itemManager.Pool_DropItem_Rock[4]) >= 2);
 		Assert.False(rock._meshRenderer.enabled);
 		Assert.Equal("1401,98,1", InventoryData.m_Inventory_Data_ItemData[1]);
-		Clean();
+		Play.Clean();
 	}
 
 	static CollectBTN PickUpButton()
@@ -217,7 +215,6 @@ public class GatherCombatTests
 		Game();
 		TutorialManager.m_iTutorialIndex = 0;
 		var pm = ui._uiPhoneManager;
-		if (pm.g_MailTalkList == null || pm.g_MailTalkList.Length == 0) Levels.Sized(pm, 10, "g_MailTalkList", "g_MailTalkListDetail");
 		var phone = Pick(1);
 		Play.Send(PickUpButton(), "OnClick");
 		Assert.False(phone.gameObject.activeSelf);
@@ -234,7 +231,7 @@ public class GatherCombatTests
 		Assert.True(berry.gameObject.activeSelf);
 		Assert.True(berry._collider.enabled);
 		Assert.False(phone.gameObject.activeSelf); // the phone never comes back
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -262,7 +259,7 @@ public class GatherCombatTests
 		Assert.Equal(2, UIResearchMng.RSC_STATE_INDEX_11);
 		Assert.Equal("11,1", InventoryData.m_Inventory_Data_ItemData[2]);
 		Host.Run(1f);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -294,7 +291,7 @@ public class GatherCombatTests
 		Assert.Equal("Sword-Attack-R3", Host.LastPlayedState(me._playerAnim));
 		Host.Run(0.3f);
 		Assert.Equal(79, deer.hp);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -317,7 +314,7 @@ public class GatherCombatTests
 		Host.Run(0.5f);
 		Assert.Equal(2, Active(ItemManager._itemManager.Pool_DropItem_MeatLarge));
 		Assert.True(Active(ItemManager._itemManager.Pool_DropItem_Leather02) >= 1);
-		Clean();
+		Play.Clean();
 	}
 
 	// The bow's quiver as the scene's arrow pool holds it.
@@ -368,7 +365,7 @@ public class GatherCombatTests
 		Assert.Equal(32, deer.hp);
 		Host.Run(3.1f);
 		Assert.Equal(17, deer.hp);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -403,7 +400,7 @@ public class GatherCombatTests
 		Assert.Same(trap.gameObject, rabbit._animalAI.g_CatchTrap);
 		Host.Run(4f); // 3.6 s in the trap, then it is gone
 		Assert.True(trap == null);
-		Clean();
+		Play.Clean();
 	}
 
 	static FishAI Shark(float dist)
@@ -427,7 +424,7 @@ public class GatherCombatTests
 		Assert.Equal(PlayerStatus.Instance.PlayerHpValue, PlayerStatus.PLYAER_HP);
 		Assert.Equal("2201,99,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("2201,99,1", PlayerEquipManager.INSHIRT_EQUIP_DATA);
-		Clean();
+		Play.Clean();
 	}
 
 	// ---- rules and branches ----
@@ -447,7 +444,7 @@ public class GatherCombatTests
 		Assert.Null(me._currectTargetBuildInfo);
 		Assert.False(fire._outLine.enabled);
 		Assert.True(ui.g_PunchBTN.activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -473,7 +470,7 @@ public class GatherCombatTests
 		Host.Run(0.3f);
 		Assert.Equal("곡괭이가 필요합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal(42, rock.hp);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -489,7 +486,7 @@ public class GatherCombatTests
 		Host.Trigger(me.g_TargetCollider, rabbit._collider);
 		Assert.Same(rabbit, me._currectTargetAnimalInfo);
 		Assert.False(me.g_TargetCollider.activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -504,7 +501,7 @@ public class GatherCombatTests
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("", PlayerEquipManager.COLLECT_AXE_EQUIP_DATA);
 		Assert.Contains("장비가 파손됐어", Texts(ui._ObjPool_PlayerText));
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -527,7 +524,7 @@ public class GatherCombatTests
 		Host.Collide(pool.g_Object[0], me._collider);
 		Assert.False(pool.g_Object[0].activeSelf);
 		Assert.Equal("6001,1", InventoryData.m_Inventory_Data_ItemData[12]);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -553,7 +550,7 @@ public class GatherCombatTests
 		Assert.Equal(0, ItemData.GetItemIndex(5027));
 		Assert.Equal(WeaponManager.WeaponType.NONE, WeaponManager._WeaponType);
 		Assert.True(ui.g_PunchBTN.activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -569,7 +566,7 @@ public class GatherCombatTests
 		Host.Run(0.5f);
 		Assert.Null(Host.LastPlayedState(near.mAnimator));
 		MyCharacter.m_bCharacterDeadState = false;
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -582,7 +579,7 @@ public class GatherCombatTests
 		for (int i = 0; i < 20; i++) { int hp = deer.hp; Host.Trigger(arrow.gameObject, deer._collider); if (deer.hp == hp) misses++; }
 		Assert.InRange(misses, 1, 10);
 		Assert.Contains("빗나감", Texts(ui._ObjPool_FieldObjectText));
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -606,6 +603,6 @@ public class GatherCombatTests
 		Assert.Equal("1HAttack", Host.LastPlayedState(me._playerAnim));
 		Assert.Equal(82, deer.hp); // stone 5027: 6
 		Assert.Equal("5027,3,1", PlayerEquipManager.WEAPON_EQUIP_DATA); // hitting with a stone keeps it
-		Clean();
+		Play.Clean();
 	}
 }

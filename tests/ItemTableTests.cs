@@ -1,30 +1,14 @@
 // Issue 4: the rules the jobs rest on, through the game code that reads ItemTable.
-using UnityEngine;
 using Xunit;
 
 [Collection("Engine")]
 public class ItemTableTests
 {
-	// A fresh save read by the lobby (inventory and item counts come from it), then the game scene.
-	static void Game()
-	{
-		Play.NewSave();
-		Play.Load("Lobby");
-		Play.Load("Game");
-	}
-
-	static T Make<T>() where T : Component
-	{
-		T c = new GameObject(typeof(T).Name).AddComponent<T>();
-		Host.Fill(c);
-		return c;
-	}
-
 	[Fact]
 	public void Item_type_decides_the_inventory_tab()
 	{
-		Game();
-		var reward = Make<UIResearchItemListInfo>();
+		Play.Continue();
+		var reward = Play.Button<UIResearchItemListInfo>();
 
 		reward.iItemIndex = 2108;	// hat: costume inventory
 		reward.GetResearchItem();
@@ -39,17 +23,15 @@ public class ItemTableTests
 	[Fact]
 	public void Item_type_decides_the_equip_slot()
 	{
-		Game();
+		Play.Continue();
 		var inv = Levels.Root<UIInventory>();
-		Levels.Sized(inv, "_DragDropContainer_Inventory", 48);
-		Levels.Sized(inv, "_DragDropContainer_CostumeInven", 24);
 		InventoryData.SetInventoryValue(1, "1301,100,1");	// axe, equipped
 		InventoryData.SetInventoryValue(2, "5029,8,2");		// arrows, equipped
 		InventoryData.SetInventoryValue(101, "2110,1,1");	// hat, equipped
 
-		var axe = Make<UIItemObj>();
-		var arrows = Make<UIItemObj>();
-		var hat = Make<UIItemObj>();
+		var axe = Play.Button<UIItemObj>();
+		var arrows = Play.Button<UIItemObj>();
+		var hat = Play.Button<UIItemObj>();
 		inv.SetInventoryIcon(axe, 1);
 		inv.SetInventoryIcon(arrows, 2);
 		inv.SetInventoryIcon_Costume(hat, 101);
@@ -64,11 +46,11 @@ public class ItemTableTests
 	// The hand-craft menu's first weapon row: 1001 from 6031 x2, 6002 x2, 6062 x2.
 	static UICraftListBTN Weapon1001(int grass)
 	{
-		Game();
+		Play.Continue();
 		ItemData.SetItemIndex(6031, 2); InventoryData.SetInventoryValue(1, "6031,2");
 		ItemData.SetItemIndex(6002, 3); InventoryData.SetInventoryValue(2, "6002,3");
 		ItemData.SetItemIndex(6062, grass); InventoryData.SetInventoryValue(3, "6062," + grass);
-		var btn = Make<UICraftListBTN>();
+		var btn = Play.Button<UICraftListBTN>();
 		btn._uiCraft = Levels.Root<UICraft>();
 		btn.index = 1001;
 		btn.iFlowNumber = 1;

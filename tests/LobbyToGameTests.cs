@@ -93,7 +93,7 @@ public class LobbyToGameTests
 	[Fact]
 	public void G9_the_game_restores_a_campfire_a_running_craft_and_a_worn_shirt()
 	{
-		Play.NewSave(() =>
+		Play.Continue(() =>
 		{
 			Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1; LobbyManager.PLAYER_CHAR_INDEX = 1;
 			BuildManager.BUILD_TRANSFORM_7001_01 = "3,0,4,0,90,0";
@@ -102,8 +102,6 @@ public class LobbyToGameTests
 			UICraftStandMng.CRAFTING_AMOUNT_7021_01 = 2;
 			PlayerEquipManager.INSHIRT_EQUIP_DATA = "2201,80,1";
 		});
-		Play.Load("Lobby");
-		Play.Load("Game");
 		BuildInfo fire = BuildManager._CompleteBuildObject_Campfire[0];
 		Assert.Equal(7001, fire.Itemindex);
 		Assert.Equal(new Vector3(3, 0, 4), fire.transform.localPosition);

@@ -7,14 +7,8 @@ public class MetaTests
 {
 	static UICommonBtn Common(UICommonBtn.BUTTON_TYPE kind, GameObject open = null)
 	{
-		var b = new GameObject(kind.ToString()).AddComponent<UICommonBtn>();
-		b._BUTTON_TYPE = kind;
-		b.ObjEnableUI = open;
-		Host.Fill(b);
-		return b;
+		return Play.Button<UICommonBtn>(b => { b._BUTTON_TYPE = kind; b.ObjEnableUI = open; });
 	}
-
-	static string Toast() { return GlobalToast.Instance.lbl_Msg.text; }
 
 	static void Game(System.Action save = null)
 	{
@@ -74,12 +68,12 @@ public class MetaTests
 		OpenTraining();
 		Play.Send(TrainingBtn(UITrainingBTN.ButtonKind.TRAINING_ICON, 102), "OnClick");
 		Play.Send(TrainingBtn(UITrainingBTN.ButtonKind.TRAINING_START), "OnClick");
-		Assert.Equal("훈련포인트가 부족합니다", Toast());
+		Assert.Equal("훈련포인트가 부족합니다", Play.Toast());
 		Assert.Equal(0, UITrainingManager.TRAINING_LEARNINDEX01);
 		Assert.Equal(1, UITrainingManager.TRAINING_POINT);
 		Play.Send(TrainingBtn(UITrainingBTN.ButtonKind.TRAINING_ICON, 112), "OnClick");
 		Play.Send(TrainingBtn(UITrainingBTN.ButtonKind.TRAINING_START), "OnClick");
-		Assert.Equal("앞의 훈련을 모두 배워야 합니다", Toast());
+		Assert.Equal("앞의 훈련을 모두 배워야 합니다", Play.Toast());
 		var popup = SystempPopup._systemPopup;
 		Play.Send(TrainingBtn(UITrainingBTN.ButtonKind.SLOT_BUY_POPUP, 0, 3), "OnClick");	// 600 gems
 		Play.Send(popup._systemPopupConfirm[1], "OnClick");
@@ -172,7 +166,7 @@ public class MetaTests
 	{
 		c.input_coupon.value = code;
 		Play.Send(c, "OnClick");
-		return Toast();
+		return Play.Toast();
 	}
 
 	[Fact]
@@ -320,7 +314,7 @@ public class MetaTests
 		Play.Send(b, "OnClick");
 		Assert.False(go.activeSelf);
 		Play.Send(Common(UICommonBtn.BUTTON_TYPE.COMINGSOON), "OnClick");
-		Assert.Equal("작업 진행 중 입니다", Toast());
+		Assert.Equal("작업 진행 중 입니다", Play.Toast());
 		var map = new GameObject("UIWorldMap");
 		map.SetActive(false);
 		Play.Send(Common(UICommonBtn.BUTTON_TYPE.WORLD_MAP, map), "OnClick");

@@ -27,6 +27,30 @@ public static class Play
 		Host.Frame();
 	}
 
+	// A saved game (keys written by `save`) continued: the lobby loads it into the statics, then the Game level.
+	public static void Continue(Action save = null)
+	{
+		NewSave(save);
+		Load("Lobby");
+		Load("Game");
+	}
+
+	// A widget as the scene places it: `set` gives what the scene sets, the rest are placeholders.
+	public static T Button<T>(Action<T> set = null) where T : Component
+	{
+		var b = new GameObject(typeof(T).Name).AddComponent<T>();
+		set?.Invoke(b);
+		Host.Fill(b);
+		return b;
+	}
+
+	public static string Log() { return string.Join("\n", Host.Log); }
+
+	public static string Toast() { return GlobalToast.Instance.lbl_Msg.text; }
+
+	// nothing the job ran threw
+	public static void Clean() { var e = Host.Log.FindAll(l => l.StartsWith("Exception")); Assert.True(e.Count == 0, string.Join("\n", e)); }
+
 	// NGUI's OnClick/OnPress, sent to a component as the touched widget would.
 	public static void Send(Component c, string message, params object[] args)
 	{

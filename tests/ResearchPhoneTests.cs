@@ -5,17 +5,10 @@ using Xunit;
 [Collection("Engine")]
 public class ResearchPhoneTests
 {
-	static string Log() { return string.Join("\n", Host.Log); }
-
-	// nothing the job ran threw (the log is cleared after the boot)
-	static void Clean() { Assert.False(Host.Log.Exists(l => l.StartsWith("Exception")), Log()); }
-
-	// a saved game (keys written by `save`) continued: the lobby loads it into the statics, then the Game level
+	// a saved game continued, the log cleared after the boot
 	static void NewGame(System.Action save = null)
 	{
-		Play.NewSave(() => { LobbyManager.LOGIN_INDEX = 1; save?.Invoke(); });
-		Play.Load("Lobby");
-		Play.Load("Game");
+		Play.Continue(() => { LobbyManager.LOGIN_INDEX = 1; save?.Invoke(); });
 		Host.Log.Clear();
 	}
 
@@ -42,14 +35,6 @@ public class ResearchPhoneTests
 		return b;
 	}
 
-	static T Button<T>(System.Action<T> set) where T : MonoBehaviour
-	{
-		var b = new GameObject(typeof(T).Name).AddComponent<T>();
-		set(b);
-		Host.Fill(b);
-		return b;
-	}
-
 	[Fact]
 	public void G48_board_paddle_dock_and_leave_a_boat()
 	{
@@ -60,8 +45,8 @@ public class ResearchPhoneTests
 		Assert.Same(boat, BuildInfo.Current_BuildInfo);
 		Assert.True(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
 
-		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_BOARDING), "OnClick");
-		Assert.True(MyCharacter.m_bPlayerShipBoarding, Log());
+		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_BOARDING), "OnClick");
+		Assert.True(MyCharacter.m_bPlayerShipBoarding, Play.Log());
 		Assert.Same(boat, MyCharacter.BuildInfo_MyShip);
 		Assert.Equal(5f + 3.7f, MyCharacter.m_fCharacterDefaultSpeed(), 3);
 		Assert.True(UIManager._uiManager.Obj_UIShipDroping.activeSelf);
@@ -73,13 +58,13 @@ public class ResearchPhoneTests
 		Host.Collide(boat.gameObject, island);
 		Assert.True(BuildManager.m_bShipDoking);
 
-		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_DROPING), "OnClick");
-		Assert.False(MyCharacter.m_bPlayerShipBoarding, Log());
+		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_DROPING), "OnClick");
+		Assert.False(MyCharacter.m_bPlayerShipBoarding, Play.Log());
 		Assert.False(BuildManager.m_bShipDoking);
 		Assert.StartsWith("10,-14.5,20,", BuildManager.BOAT_TRANSFORM_8001);
 		Host.Run(0.2f);
 		Assert.True(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -99,7 +84,7 @@ public class ResearchPhoneTests
 		Assert.False(island.g_AnimalGroup.activeSelf || island.g_RockGroup.activeSelf || island.g_PickObjectGroup.activeSelf);
 		Play.Load("Game");
 		Assert.Equal(new Vector3(150f, -12.2f, -263f), MyCharacter._myCharacter.transform.localPosition);
-		Clean();
+		Play.Clean();
 	}
 
 	// what the player last said (the floating text over his head)
@@ -165,7 +150,7 @@ public class ResearchPhoneTests
 		Assert.False(list.gameObject.activeSelf);
 		TutorialManager.m_iTutorialIndex = 11;
 		Investigate(farm, 5f);
-		Assert.True(list.gameObject.activeSelf, Log());
+		Assert.True(list.gameObject.activeSelf, Play.Log());
 		Assert.Equal(12, TutorialManager.TUTORIAL_INDEX);
 		Assert.Equal(11, list._ItemListInfo[0].iItemIndex);
 		Assert.Equal(2101, list._ItemListInfo[3].iItemIndex);
@@ -177,12 +162,12 @@ public class ResearchPhoneTests
 		Assert.Equal(3, UIResearchMng.RSC_STATE_INDEX_41);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[5]);
 		Assert.False(GameManager._gameManager._researchManager.g_Collider_CabinDoor41.activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	static void Claim(UIResearchItemListInfo row)
 	{
-		Play.Send(Button<UIResearchGetBTN>(b => b._uiResearchItemListInfo = row), "OnClick");
+		Play.Send(Play.Button<UIResearchGetBTN>(b => b._uiResearchItemListInfo = row), "OnClick");
 	}
 
 	[Fact]
@@ -217,7 +202,7 @@ public class ResearchPhoneTests
 		Assert.Equal(20, Global.MY_GEM);
 		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_23);
 		Assert.Contains(InventoryData.m_Inventory_Data_ItemDataCostume, s => s != null && s.StartsWith("2001,"));
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -226,7 +211,7 @@ public class ResearchPhoneTests
 		NewGame();
 		var ui = UIManager._uiManager;
 		ui.g_UIResearch_Hint_11.SetActive(false); ui.g_UIResearch_Hint_21.SetActive(false);
-		var hint21 = Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_21);
+		var hint21 = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_21);
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
 		try { Play.Send(hint21, "OnClick"); }
 		finally { UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Finished; }
@@ -234,16 +219,9 @@ public class ResearchPhoneTests
 		Play.Send(hint21, "OnClick");
 		Assert.True(ui.g_UIResearch_Hint_21.activeSelf);
 		Assert.False(ui.g_UIResearch_Hint_11.activeSelf);
-		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_11), "OnClick");
+		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_11), "OnClick");
 		Assert.True(ui.g_UIResearch_Hint_11.activeSelf);
-		Clean();
-	}
-
-	static string Toast()
-	{
-		var t = GlobalToast.Instance;
-		if (t.lbl_Msg == null) Host.Fill(t);
-		return t.lbl_Msg.text;
+		Play.Clean();
 	}
 
 	// a lock panel as the scene has it: its LockManager with four dials
@@ -267,7 +245,7 @@ public class ResearchPhoneTests
 
 	static void Dial(LockManager m, int line, int times)
 	{
-		var b = Button<LockLineBTN>(x => { x.iLineNumber = line; x._lockManager = m; });
+		var b = Play.Button<LockLineBTN>(x => { x.iLineNumber = line; x._lockManager = m; });
 		for (int i = 0; i < times; i++) { Play.Send(b, "OnClick"); Host.Run(0.4f); }
 	}
 
@@ -276,7 +254,6 @@ public class ResearchPhoneTests
 	{
 		NewGame(() => UIResearchMng.RSC_STATE_INDEX_11 = 2);
 		var list = RewardList();
-		Toast();
 		InventoryData.SetInventoryValue(7, "11,1,0");
 		LockManager.m_iCurrentSelectLockInvenIndex = 7; // the lock opened by using research item 11 in slot 7
 		var lock11 = Lock(11);
@@ -290,11 +267,11 @@ public class ResearchPhoneTests
 		Assert.True(lock11.bLockClearState);
 		Host.Run(2f);
 		Assert.False(lock11.g_LockContainer.activeSelf);
-		Assert.True(list.gameObject.activeSelf, Log());
+		Assert.True(list.gameObject.activeSelf, Play.Log());
 		Assert.Equal(12, list._ItemListInfo[0].iItemIndex);
 		Assert.Equal(6101, list._ItemListInfo[1].iItemIndex);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[7]);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -307,18 +284,18 @@ public class ResearchPhoneTests
 		LockManager.m_iCurrentSelectLockInvenIndex = 9;
 		for (int i = 31; i <= 33; i++) UIResearchMng.m_iResearch_ItemState[i] = 1; // wolf pieces 131-133 picked up
 		InventoryData.SetInventoryValue(10, "131,1,0");
-		var slot4 = Button<LockItemBTN>(b => { b.iButtonIndex = 4; b._lockManager = lock31; });
+		var slot4 = Play.Button<LockItemBTN>(b => { b.iButtonIndex = 4; b._lockManager = lock31; });
 		Play.Send(slot4, "OnClick");
-		Assert.Equal("늑대 이빨이 없습니다", Toast());
+		Assert.Equal("늑대 이빨이 없습니다", Play.Toast());
 		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_34);
 		InventoryData.SetItemAmountInventory(6048, 2);
-		for (int i = 1; i <= 5; i++) Play.Send(Button<LockItemBTN>(b => { b.iButtonIndex = i; b._lockManager = lock31; }), "OnClick");
+		for (int i = 1; i <= 5; i++) Play.Send(Play.Button<LockItemBTN>(b => { b.iButtonIndex = i; b._lockManager = lock31; }), "OnClick");
 		Assert.Equal(2, UIResearchMng.RSC_ITEM_STATE_31);
 		Assert.Equal(2, UIResearchMng.RSC_ITEM_STATE_35);
 		Assert.Equal(0, ItemData.GetItemIndex(6048));
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[10]);
 		Host.Run(3f);
-		Assert.True(list.gameObject.activeSelf, Log());
+		Assert.True(list.gameObject.activeSelf, Play.Log());
 		Assert.Equal(37, list._ItemListInfo[0].iItemIndex);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[9]);
 		list.gameObject.SetActive(false);
@@ -327,12 +304,12 @@ public class ResearchPhoneTests
 		UIResearchMng.m_iResearch_State_Index[41] = 4;
 		var lock41 = Lock(41);
 		lock41.gameObject.SetActive(false);
-		var pay = Button<LockItemBTN>(b => { b.iButtonIndex = 41; b._lockManager = lock41; });
+		var pay = Play.Button<LockItemBTN>(b => { b.iButtonIndex = 41; b._lockManager = lock41; });
 		pay.transform.parent = lock41.transform;
 		InventoryData.SetItemAmountInventory(6021, 3); InventoryData.SetItemAmountInventory(6022, 3); InventoryData.SetItemAmountInventory(6096, 2);
 		lock41.gameObject.SetActive(true);
 		Play.Send(pay, "OnClick");
-		Assert.Equal("재료가 부족합니다", Toast());
+		Assert.Equal("재료가 부족합니다", Play.Toast());
 		Assert.Equal("2/3", lock41.lbl_material41[2].text);
 		lock41.gameObject.SetActive(false);
 		InventoryData.SetItemAmountInventory(6096, 1);
@@ -341,9 +318,9 @@ public class ResearchPhoneTests
 		Host.Run(1.5f);
 		Assert.Equal(0, ItemData.GetItemIndex(6021));
 		Assert.Equal(0, ItemData.GetItemIndex(6096));
-		Assert.True(list.gameObject.activeSelf, Log());
+		Assert.True(list.gameObject.activeSelf, Play.Log());
 		Assert.Equal(46, list._ItemListInfo[0].iItemIndex);
-		Clean();
+		Play.Clean();
 	}
 
 	// an NPC as the scene places it: its ResearchInfo (talk type 2) on the body, the collider tagged Research below it
@@ -364,7 +341,7 @@ public class ResearchPhoneTests
 
 	static void Talk(UITalkBTN.TalkButtonType kind, float wait)
 	{
-		Play.Send(Button<UITalkBTN>(b => b._talkButtonType = kind), "OnClick");
+		Play.Send(Play.Button<UITalkBTN>(b => b._talkButtonType = kind), "OnClick");
 		Host.Run(wait);
 	}
 
@@ -414,7 +391,7 @@ public class ResearchPhoneTests
 
 	static void Press(GameButtonManager.ButtonKind kind)
 	{
-		Play.Send(Button<GameButtonManager>(b => b._buttonKind = kind), "OnClick");
+		Play.Send(Play.Button<GameButtonManager>(b => b._buttonKind = kind), "OnClick");
 	}
 
 	[Fact]
@@ -429,7 +406,7 @@ public class ResearchPhoneTests
 		Assert.False(tm.g_SelectEffect_Phone.activeSelf);
 		Host.Run(1.2f);
 		Assert.Equal(380f, ui.g_SmartPhone.transform.localPosition.x, 1);
-		var close = Button<ScreenTouchUIHide>(b => b.str_Name = "phone");
+		var close = Play.Button<ScreenTouchUIHide>(b => b.str_Name = "phone");
 		Play.Send(close, "OnClick");
 		Play.Send(close, "OnClick"); // a second tap while it slides out changes nothing
 		Assert.True(GameManager.m_bJoystickState);
@@ -438,7 +415,7 @@ public class ResearchPhoneTests
 		Assert.Equal(2, TutorialManager.TUTORIAL_INDEX);
 		Assert.True(tm.g_SelectEffect_Phone.activeSelf);
 		Assert.True(ui._uiPhoneManager.g_NoticeImage_MailIcon.activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -456,14 +433,14 @@ public class ResearchPhoneTests
 		Assert.True(mails.g_MailDetailList02[4].activeSelf);
 		Assert.False(mails.g_MailDetailList02[5].activeSelf);
 		Assert.Equal("- 돌 획득 (3/5)", mails.lbl_MailDetail_TutorialDetail02[4].text);
-		Play.Send(Button<UIPhoneList>(b => { b._listType = UIPhoneList.ListType.MAIL; b.iListIndex = 2; }), "OnClick");
+		Play.Send(Play.Button<UIPhoneList>(b => { b._listType = UIPhoneList.ListType.MAIL; b.iListIndex = 2; }), "OnClick");
 		Assert.True(phone.g_phoneMail.activeSelf && phone.g_MailTalkListDetail[2].activeSelf);
 		Press(GameButtonManager.ButtonKind.PHONE_MAILSEND);
-		Assert.Equal("요금이 미납되어 발신은 불가능합니다", Toast());
+		Assert.Equal("요금이 미납되어 발신은 불가능합니다", Play.Toast());
 		Press(GameButtonManager.ButtonKind.PHONE_BACK);
 		Assert.True(phone.g_PhoneMailList.activeSelf);
 		Assert.False(phone.g_MailTalkListDetail[2].activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -482,12 +459,12 @@ public class ResearchPhoneTests
 		Assert.False(memo.g_MemoDetailList_Research11[3].activeSelf);
 		Assert.True(memo.g_Research_Paper41_01[1].activeSelf);
 		Assert.False(memo.g_Research_Paper41_01[2].activeSelf);
-		Play.Send(Button<UIPhoneList>(b => { b._listType = UIPhoneList.ListType.MEMO; b.iListIndex = 11; }), "OnClick");
+		Play.Send(Play.Button<UIPhoneList>(b => { b._listType = UIPhoneList.ListType.MEMO; b.iListIndex = 11; }), "OnClick");
 		Assert.True(phone.g_phoneMemo.activeSelf && phone.g_MemoListDetail[11].activeSelf);
 		Press(GameButtonManager.ButtonKind.PHONE_EXIT);
 		Assert.True(phone.g_PhoneMain.activeSelf);
 		Assert.False(phone.g_phoneMemo.activeSelf || phone.g_MemoListDetail[11].activeSelf);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -496,8 +473,8 @@ public class ResearchPhoneTests
 		NewGame(() => TutorialManager.TUTORIAL_INDEX = 2);
 		var tm = GameManager._gameManager._tutorialManager;
 		Levels.Sized(tm, 2, "g_StartGuide", "g_StartGuide_ArrowPivot", "g_StartGuideTitle");
-		var close = Button<StartGuideBTN>(b => b.iButtonIndex = -1);
-		Play.Send(Button<StartGuideBTN>(b => b.iButtonIndex = 1), "OnClick");
+		var close = Play.Button<StartGuideBTN>(b => b.iButtonIndex = -1);
+		Play.Send(Play.Button<StartGuideBTN>(b => b.iButtonIndex = 1), "OnClick");
 		Assert.True(tm.g_StartGuideBlockImage.activeSelf);
 		Play.Send(close, "OnClick"); // before the guide has finished showing: ignored
 		Assert.Equal(2, TutorialManager.TUTORIAL_INDEX);
@@ -527,7 +504,7 @@ public class ResearchPhoneTests
 		Assert.False(tm._skyboxManager.Paused);
 		Host.Run(1f);
 		Assert.True(DailyManager.m_fSurvivalDateValue > clock);
-		Clean();
+		Play.Clean();
 	}
 
 	// ---- the rules and branches these jobs rest on ----
@@ -537,7 +514,7 @@ public class ResearchPhoneTests
 	{
 		NewGame();
 		var boat = Boat(8008);
-		var board = Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_BOARDING);
+		var board = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_BOARDING);
 		Play.Send(board, "OnClick"); // no boat nearby: nothing happens
 		Assert.False(MyCharacter.m_bPlayerShipBoarding);
 		Host.Trigger(boat.gameObject, PlayerCollider());
@@ -550,9 +527,9 @@ public class ResearchPhoneTests
 		Assert.False(MyCharacter._myCharacter.bPaddFlag);
 		MyCharacter._myCharacter.PlayBoatMotor(100f);
 		Assert.NotEqual(0f, boat.t_Motor.localEulerAngles.z);
-		Play.Send(Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_DROPING), "OnClick");
+		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_DROPING), "OnClick");
 		Assert.False(string.IsNullOrEmpty(BuildManager.BOAT_TRANSFORM_8008));
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -563,7 +540,7 @@ public class ResearchPhoneTests
 		var vines = Spot(11, 1);
 		Investigate(vines, 2f);
 		Assert.True(mng.sprite_RSCGaugeTypeA.fillAmount > 0.4f);
-		Play.Send(Button<UIResearchBtn>(b => b._researchManager = mng), "OnPress", false);
+		Play.Send(Play.Button<UIResearchBtn>(b => b._researchManager = mng), "OnPress", false);
 		Assert.Equal(0f, mng.sprite_RSCGaugeTypeA.fillAmount);
 		Assert.True(GameManager._gameManager._researchManager.g_ResearchCollider[11].activeSelf);
 
@@ -571,7 +548,7 @@ public class ResearchPhoneTests
 		Investigate(Spot(42, 4), 5f);
 		Assert.Equal("수리가 필요해..", Said());
 		Assert.Equal(0f, mng.sprite_RSCGaugeTypeA.fillAmount);
-		Clean();
+		Play.Clean();
 	}
 
 	[Fact]
@@ -582,16 +559,16 @@ public class ResearchPhoneTests
 		var list = RewardList();
 		Investigate(Spot(11, 0), 5f);
 		Claim(list._ItemListInfo[1]);
-		Assert.Equal("공간이 부족합니다", Toast());
+		Assert.Equal("공간이 부족합니다", Play.Toast());
 		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_12);
 		Assert.Equal(0, ItemData.GetItemIndex(5057));
 
 		ItemData.SetItemIndex(5015, 2); // two coconut steaks, but no room for the key
 		Npc(41);
 		Talk(UITalkBTN.TalkButtonType.TALK_EXIT, 0f);
-		Assert.Equal("가방에 공간이 부족합니다", Toast());
+		Assert.Equal("가방에 공간이 부족합니다", Play.Toast());
 		Assert.Equal(1, UIResearchMng.RSC_STATE_INDEX_41);
 		Assert.Equal(2, ItemData.GetItemIndex(5015));
-		Clean();
+		Play.Clean();
 	}
 }

@@ -30,14 +30,6 @@ public class SurvivalTests
 		return PlayerStatus.Instance;
 	}
 
-	static T Widget<T>(string name, Action<T> set) where T : Component
-	{
-		var w = new GameObject(name).AddComponent<T>();
-		set(w);
-		Host.Fill(w);
-		return w;
-	}
-
 	static MyCharacter Me => MyCharacter._myCharacter;
 
 	[Fact]
@@ -76,7 +68,7 @@ public class SurvivalTests
 
 	static CampFireGauge Campfire(float fuel, out Collider fire)
 	{
-		var cf = Widget<CampFireGauge>("Campfire", c => { });
+		var cf = Play.Button<CampFireGauge>();
 		cf.sprite_Gauge.fillAmount = fuel;
 		var f = new GameObject("Fire") { tag = "Fire" };
 		f.transform.parent = cf.transform;
@@ -145,7 +137,7 @@ public class SurvivalTests
 	public void G13_run_drains_stamina_while_moving_and_walking_recovers_it()
 	{
 		Game();
-		var run = Widget<GameButtonManager>("RunBTN", b => b._buttonKind = GameButtonManager.ButtonKind.RUN);
+		var run = Play.Button<GameButtonManager>(b => b._buttonKind = GameButtonManager.ButtonKind.RUN);
 		var gauge = Me._runGauge.sprite_Gauge;
 		gauge.fillAmount = 1f;
 		Play.Send(run, "OnClick");
@@ -167,7 +159,7 @@ public class SurvivalTests
 	public void G14_jump_plays_the_jump_but_not_when_dead()
 	{
 		Game();
-		var jump = Widget<GameButtonManager>("JumpBTN", b => b._buttonKind = GameButtonManager.ButtonKind.JUMP);
+		var jump = Play.Button<GameButtonManager>(b => b._buttonKind = GameButtonManager.ButtonKind.JUMP);
 		Play.Send(jump, "OnClick");
 		Host.Frame();
 		Assert.True(Me.hasJumped);
@@ -215,7 +207,7 @@ public class SurvivalTests
 	public void G17_sleep_restores_fatigue_advances_time_and_wakes_up()
 	{
 		var ps = Game(() => PlayerStatus.PLYAER_FATIGUE = 40);
-		var bed = Widget<UICommonBtn>("SleepBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
+		var bed = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
 		float start = DailyManager.m_fSurvivalDateValue;
 		Play.Send(bed, "OnClick");
 		Assert.True(Host.RunUntil(() => MyCharacter.m_bCharacterSleepState, 2f));
@@ -230,7 +222,7 @@ public class SurvivalTests
 	public void Sleep_is_refused_when_rested_and_the_wake_up_button_ends_it()
 	{
 		var ps = Game();
-		var bed = Widget<UICommonBtn>("SleepBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
+		var bed = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
 		Play.Send(bed, "OnClick");
 		Host.Run(2f);
 		Assert.False(MyCharacter.m_bCharacterSleepState);
@@ -238,7 +230,7 @@ public class SurvivalTests
 		ps.m_fStatus_Fatigue = 50f;
 		Play.Send(bed, "OnClick");
 		Host.Run(2f);
-		var wake = Widget<UISleep_WakeUpBTN>("WakeBTN", b => b._uiSleepManager = Me._uiSleepManager);
+		var wake = Play.Button<UISleep_WakeUpBTN>(b => b._uiSleepManager = Me._uiSleepManager);
 		Play.Send(wake, "OnClick");
 		Assert.False(MyCharacter.m_bCharacterSleepState);
 		Assert.Equal(720f, DailyManager.CycleDuration);
@@ -247,9 +239,8 @@ public class SurvivalTests
 	static UIItemObj Item(string data, int invenIndex)
 	{
 		var inv = Levels.Root<UIInventory>();
-		if (inv._itemObj.Length == 0) Levels.Sized(inv, "_itemObj", 54);
 		inv.gameObject.SetActive(true);
-		return Widget<UIItemObj>("Item", o => { o._inventory = inv; o.m_ItemData = data; o.iDragItemInvenIndex = invenIndex; o.iQuickSlotInvenIndex = 1; });
+		return Play.Button<UIItemObj>(o => { o._inventory = inv; o.m_ItemData = data; o.iDragItemInvenIndex = invenIndex; o.iQuickSlotInvenIndex = 1; });
 	}
 
 	[Fact]
@@ -342,7 +333,7 @@ public class SurvivalTests
 	{
 		var ps = Game();
 		Die(ps);
-		var ads = Widget<UICommonBtn>("AdsBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.ADS_REVIVAL);
+		var ads = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.ADS_REVIVAL);
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
 		Play.Send(ads, "OnClick");
 		Assert.True(MyCharacter.m_bCharacterDeadState); // a skipped ad gives nothing
@@ -360,7 +351,7 @@ public class SurvivalTests
 	public void G22_gems_revive_at_30_then_40_and_too_few_are_refused()
 	{
 		var ps = Game(() => Global.MY_GEM = 100);
-		var pay = Widget<UICommonBtn>("PayBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PAY_REVIVAL);
+		var pay = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PAY_REVIVAL);
 		var popup = SystempPopup._systemPopup;
 		foreach (int price in new[] { 30, 40 })
 		{
@@ -389,7 +380,7 @@ public class SurvivalTests
 		var ps = Game();
 		InventoryData.INVENTORY_DATA_03 = "5001,7";
 		Die(ps);
-		Play.Send(Widget<UICommonBtn>("GiveUpBTN", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.GIVE_UP), "OnClick");
+		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.GIVE_UP), "OnClick");
 		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
 		Assert.True(Host.RunUntil(() => Host.CurrentLevel == "Lobby", 1f));
 		Host.Run(1f);

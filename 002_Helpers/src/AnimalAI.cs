@@ -81,10 +81,6 @@ public class AnimalAI : MonoBehaviour {
 	public void SetDie()
 	{
 		mIsDead = true;
-		fStunTime = 0f;
-		fTrapTime = 0f;
-		fPoisonTime = 0f;
-		iMoveCount++;
 
 		if (mAnimator != null)
 			mAnimator.SetBool("isDead3", true);

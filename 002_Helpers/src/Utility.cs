@@ -17,15 +17,18 @@ public static class Utility
 	// 버튼 터치 막기 (NGUI 버튼은 Collider 로 터치를 받는다)
 	public static void ButtonDisable(GameObject button)
 	{
-		Collider _collider = button.GetComponent<Collider>();
-		if (_collider != null)
-			_collider.enabled = false;
+		SetButtonTouch(button, false);
 	}
 
 	public static void ButtonEnable(GameObject button)
 	{
+		SetButtonTouch(button, true);
+	}
+
+	static void SetButtonTouch(GameObject button, bool _enable)
+	{
 		Collider _collider = button.GetComponent<Collider>();
 		if (_collider != null)
-			_collider.enabled = true;
+			_collider.enabled = _enable;
 	}
 }

@@ -40,7 +40,7 @@ public static class Levels
 			c.name = "Character" + (i + 1);
 		}
 		Sized(lobby, "_playerContainer", 2);
-		foreach (var pc in lobby._playerContainer) { pc.bLobbyState = true; Sized(pc, "_HairDesign", 4); Sized(pc, "Mat_Hair", 6); Sized(pc, "Mat_Skin", 6); }
+		foreach (var pc in lobby._playerContainer) { pc.bLobbyState = true; Looks(pc); }
 		Sized(lobby, "_characterMeshRender_Skin", 2);
 		Sized(lobby, "g_HairDesignSelectImage", 3);
 		Sized(lobby, "g_HairColorSelectImage", 6);
@@ -50,12 +50,10 @@ public static class Levels
 		Sized(lobby, "g_GenderIcon", 2);
 		Sized(lobby, "sprite_HairDesign_Man01", 3);
 		Sized(lobby, "sprite_HairDesign_Woman02", 3);
-		lobby._gameStart = Root<GameStart>();
+		var start = lobby._gameStart = Root<GameStart>();
 		lobby.g_GameStartButton.SetActive(false);
-		lobby.g_GameExitPopup.SetActive(false);
 		lobby.g_UISelectCharacterDetail.SetActive(false);
 		lobby.lbl_LoadData.gameObject.SetActive(false);
-		var start = Root<GameStart>();
 		start._lobbyManager = lobby;
 		start._startCollider = start.gameObject.AddComponent<BoxCollider>();
 		// the selection panel's buttons, named by their kind (three hair styles a character), and the exit popup's OK
@@ -66,7 +64,7 @@ public static class Levels
 				b._buttonKind = k;
 				b._lobbyManager = lobby;
 			}
-		Child(lobby.g_GameExitPopup, "EXIT_GAME", typeof(GameButtonManager)).GetComponent<GameButtonManager>()._buttonKind = GameButtonManager.ButtonKind.EXIT_GAME;
+		ExitPopup(lobby.g_GameExitPopup);
 	}
 
 	static void SetupGame()
@@ -87,8 +85,7 @@ public static class Levels
 		for (int i = 0; i < 30; i++) bm.g_Build[i] = Building(7000 + i);
 		bm.Obj_Ship = new GameObject[12];
 		for (int i = 0; i < 12; i++) bm.Obj_Ship[i] = Building(8000 + i);
-		Child(Root<UIManager>().g_GameExitPopup, "EXIT_GAME", typeof(GameButtonManager)).GetComponent<GameButtonManager>()._buttonKind = GameButtonManager.ButtonKind.EXIT_GAME;
-		Root<UIManager>().g_GameExitPopup.SetActive(false);
+		ExitPopup(Root<UIManager>().g_GameExitPopup);
 		// the death popup carries UIPlayerDeadMng and opens on death
 		Root<UIManager>().Obj_UIDeadPopup = Root<UIPlayerDeadMng>().gameObject;
 		Root<UIPlayerDeadMng>().gameObject.SetActive(false);
@@ -130,6 +127,13 @@ public static class Levels
 		Phone(Root<UIManager>(), Root<UIPhoneManager>());
 	}
 
+	// the exit popup, closed, with its OK button
+	static void ExitPopup(GameObject popup)
+	{
+		Child(popup, "EXIT_GAME", typeof(GameButtonManager)).GetComponent<GameButtonManager>()._buttonKind = GameButtonManager.ButtonKind.EXIT_GAME;
+		popup.SetActive(false);
+	}
+
 	// the phone window (UIManager.g_SmartPhone), closed at the start: it carries UIPhoneManager and the tween that slides it
 	// in and out (On Finished: ComplteHideUI_PHONE); its mail and memo lists carry their managers; mail 1-2, memo pages by research
 	static void Phone(UIManager ui, UIPhoneManager phone)
@@ -152,7 +156,7 @@ public static class Levels
 	static PlayerContainer PlayerContainer()
 	{
 		var pc = Host.Prefab("PlayerContainer", typeof(PlayerContainer)).GetComponent<PlayerContainer>();
-		Sized(pc, "g_Padd", 2); Sized(pc, "_HairDesign", 4); Sized(pc, "Mat_Hair", 6); Sized(pc, "Mat_Skin", 6);
+		Sized(pc, "g_Padd", 2); Looks(pc);
 		Sized(pc._bagContainer, "g_Bag", 3);
 		Sized(pc._HeadContainer, "g_Head", 13);
 		// hand-held weapons are named by item number; bows in the left hand
@@ -161,6 +165,9 @@ public static class Levels
 		pc.L_WeaponContainer.g_Weapon = new[] { 1201, 1202, 1203, 1204 }.Select(w => PrefabChild(pc.L_WeaponContainer, w.ToString())).ToArray();
 		return pc;
 	}
+
+	// the hair styles, hair colours and skins a character can wear
+	static void Looks(PlayerContainer pc) { Sized(pc, "_HairDesign", 4); Sized(pc, "Mat_Hair", 6); Sized(pc, "Mat_Skin", 6); }
 
 	static GameObject PrefabChild(Component parent, string name)
 	{

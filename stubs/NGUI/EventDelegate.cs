@@ -11,8 +11,6 @@ public class EventDelegate
 	MonoBehaviour mTarget;
 	string mMethodName;
 
-	public EventDelegate(Callback call) { mCallback = call; }
-
 	public EventDelegate(MonoBehaviour target, string methodName) { mTarget = target; mMethodName = methodName; }
 
 	public bool Execute()
@@ -30,12 +28,5 @@ public class EventDelegate
 		if (list == null) return;
 		foreach (EventDelegate del in list.ToArray())
 			if (del != null) del.Execute();
-	}
-
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback)
-	{
-		EventDelegate del = new EventDelegate(callback);
-		list.Add(del);
-		return del;
 	}
 }

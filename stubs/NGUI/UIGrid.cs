@@ -12,9 +12,6 @@ public class UIGrid : MonoBehaviour
 	public float cellHeight = 200f;
 	public bool hideInactive = true;
 
-	// As in NGUI: setting it re-enables the grid, which repositions in its next Update and disables itself.
-	public bool repositionNow { set { if (value) enabled = true; } }
-
 	protected virtual void Start()
 	{
 		Reposition();

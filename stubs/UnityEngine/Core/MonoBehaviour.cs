@@ -32,11 +32,8 @@ namespace UnityEngine
 		public void StopCoroutine(IEnumerator routine) { if (routine != null) Host.StopCoroutines(this, c => ReferenceEquals(c.m_Root, routine)); }
 		public void StopCoroutine(Coroutine routine) { if ((object)routine != null) Host.StopCoroutines(this, c => ReferenceEquals(c, routine)); }
 		public void StopCoroutine(string methodName) { Host.StopCoroutines(this, c => c.m_Name == methodName); }
-		public void StopAllCoroutines() { Host.StopCoroutines(this, null); }
 
 		public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time); }
-		public void CancelInvoke() { Host.s_Invokes.RemoveAll(i => ReferenceEquals(i.Target, this)); }
-		public void CancelInvoke(string methodName) { Host.s_Invokes.RemoveAll(i => ReferenceEquals(i.Target, this) && i.Name == methodName); }
 	}
 
 	public class YieldInstruction { }
@@ -60,12 +57,10 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { m_Seconds = seconds; }
 	}
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	public static class Time
@@ -73,10 +68,7 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get { return (float)Host.s_Time; } }
-		public static float unscaledTime { get { return (float)Host.s_Unscaled; } }
-		public static float realtimeSinceStartup { get { return (float)Host.s_Unscaled; } }
 		public static float timeScale { get; set; } = 1f;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static int frameCount { get; internal set; }
 	}
 }

@@ -22,7 +22,6 @@ namespace UnityEngine
 			set { var c = this as Component; if (c != null && (object)c.m_GameObject != null) c.m_GameObject.m_Name = value; else m_Name = value; }
 		}
 
-		public int GetInstanceID() { return m_InstanceID; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		internal static bool IsNull(Object o) { return (object)o == null || o.m_Destroyed; }
@@ -44,7 +43,6 @@ namespace UnityEngine
 			return o;
 		}
 
-		public static Object Instantiate(Object original) { return Host.Clone(original); }
 		public static T Instantiate<T>(T original) where T : Object { return (T)Host.Clone(original); }
 
 		public static void Destroy(Object obj) { Host.Destroy(obj, 0f); }
@@ -61,7 +59,6 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType(Type type) { var l = Host.FindAll(type, true); return l.Count > 0 ? l[0] : null; }
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-		public static Object[] FindObjectsOfType(Type type) { return Host.FindAll(type, false).ToArray(); }
 		public static T[] FindObjectsOfType<T>() where T : Object { return Host.FindAll(typeof(T), false).ConvertAll(o => (T)o).ToArray(); }
 	}
 
@@ -75,11 +72,8 @@ namespace UnityEngine
 		public bool CompareTag(string tag) { return m_GameObject.CompareTag(tag); }
 
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
 		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 		public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(false); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 	}
@@ -94,12 +88,9 @@ namespace UnityEngine
 			get { return m_Enabled; }
 			set { if (m_Enabled == value) return; m_Enabled = value; if (this is MonoBehaviour b) Host.Sync(b); }
 		}
-		public bool isActiveAndEnabled { get { return m_Enabled && (object)m_GameObject != null && m_GameObject.activeInHierarchy; } }
 	}
 
 	public class ScriptableObject : Object
 	{
-		public static ScriptableObject CreateInstance(Type type) { return (ScriptableObject)Activator.CreateInstance(type, true); }
-		public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
 	}
 }

@@ -33,7 +33,6 @@ namespace UnityEngine
 		public Vector3 lossyScale { get { return (object)m_Parent == null ? m_LocalScale : Mul(m_Parent.lossyScale, m_LocalScale); } }
 
 		public Vector3 forward { get { return rotation * new Vector3(0f, 0f, 1f); } }
-		public Vector3 right { get { return rotation * new Vector3(1f, 0f, 0f); } }
 		public Vector3 up { get { return rotation * new Vector3(0f, 1f, 0f); } }
 
 		public Matrix4x4 localToWorldMatrix
@@ -56,7 +55,6 @@ namespace UnityEngine
 			return Div(Inv(m_LocalRotation) * (p - m_LocalPosition), m_LocalScale);
 		}
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Inv(rotation) * d; }
 
 		public Transform parent { get { return m_Parent; } set { SetParent(value, true); } }
 		public void SetParent(Transform parent) { SetParent(parent, true); }

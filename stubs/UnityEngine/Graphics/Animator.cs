@@ -8,9 +8,6 @@ namespace UnityEngine
 		internal string state;
 		internal float start, duration;
 		public bool IsName(string name) => name == state;
-		public int shortNameHash => Animator.StringToHash(state ?? "");
-		public float length => duration;
-		public float normalizedTime => duration > 0f ? (Time.time - start) / duration : 0f;
 	}
 
 	public class Animator : Behaviour
@@ -22,15 +19,8 @@ namespace UnityEngine
 		internal string played;
 		float playedAt;
 
-		public float speed { get; set; } = 1f;
-
-		public static int StringToHash(string name) => name.GetHashCode();
-
 		public void Play(string stateName) => Play(stateName, -1, 0f);
-		public void Play(string stateName, int layer) => Play(stateName, layer, 0f);
 		public void Play(string stateName, int layer, float normalizedTime) { played = stateName; playedAt = Time.time; }
-		public void CrossFade(string stateName, float normalizedTransitionDuration) => Play(stateName);
-		public void CrossFade(string stateName, float normalizedTransitionDuration, int layer) => Play(stateName, layer);
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
@@ -43,15 +33,8 @@ namespace UnityEngine
 		}
 
 		public void SetBool(string name, bool value) { values[name] = value; }
-		public bool GetBool(string name) => values.TryGetValue(name, out object v) && v is bool b && b;
 		public void SetFloat(string name, float value) { values[name] = value; }
-		public float GetFloat(string name) => values.TryGetValue(name, out object v) && v is float f ? f : 0f;
-		public void SetInteger(string name, int value) { values[name] = value; }
-		public int GetInteger(string name) => values.TryGetValue(name, out object v) && v is int i ? i : 0;
-		public void SetTrigger(string name) { values[name] = true; }
-		public void ResetTrigger(string name) { values[name] = false; }
 		public void SetLayerWeight(int layerIndex, float weight) { layerWeights[layerIndex] = weight; }
-		public float GetLayerWeight(int layerIndex) => layerWeights.TryGetValue(layerIndex, out float w) ? w : (layerIndex == 0 ? 1f : 0f);
 	}
 
 	public static partial class Host

@@ -32,32 +32,20 @@ namespace UnityEngine
 		internal static Material Default() => new Material { name = "Default-Material" };
 
 		public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
-		public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
-		public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
-		public Vector2 mainTextureScale { get => GetTextureScale("_MainTex"); set => SetTextureScale("_MainTex", value); }
 
 		public bool HasProperty(string name) => props.ContainsKey(name);
-		public bool HasProperty(int nameID) => HasProperty(Shader.IDToName(nameID));
 
 		public Color GetColor(string name) => props.TryGetValue(name, out object v) && v is Color c ? c : default(Color);
-		public Color GetColor(int nameID) => GetColor(Shader.IDToName(nameID));
 		public void SetColor(string name, Color value) { Own(); props[name] = value; }
-		public void SetColor(int nameID, Color value) => SetColor(Shader.IDToName(nameID), value);
 
-		public float GetFloat(string name) => props.TryGetValue(name, out object v) && v is float f ? f : 0f;
-		public float GetFloat(int nameID) => GetFloat(Shader.IDToName(nameID));
 		public void SetFloat(string name, float value) { Own(); props[name] = value; }
 		public void SetFloat(int nameID, float value) => SetFloat(Shader.IDToName(nameID), value);
 
 		public Texture GetTexture(string name) => props.TryGetValue(name, out object v) ? v as Texture : null;
-		public Texture GetTexture(int nameID) => GetTexture(Shader.IDToName(nameID));
 		public void SetTexture(string name, Texture value) { Own(); props[name] = value; }
-		public void SetTexture(int nameID, Texture value) => SetTexture(Shader.IDToName(nameID), value);
 
 		public Vector2 GetTextureScale(string name) => scales.TryGetValue(name, out Vector2 v) ? v : new Vector2(1f, 1f);
 		public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out Vector2 v) ? v : new Vector2(0f, 0f);
-		public void SetTextureScale(string name, Vector2 value) { Own(); scales[name] = value; if (!props.ContainsKey(name)) props[name] = null; }
-		public void SetTextureOffset(string name, Vector2 value) { Own(); offsets[name] = value; if (!props.ContainsKey(name)) props[name] = null; }
 	}
 
 	public sealed class Shader : Object

@@ -6,14 +6,6 @@ namespace UnityEngine
 {
 	public struct BoneWeight
 	{
-		public float weight0 { get; set; }
-		public float weight1 { get; set; }
-		public float weight2 { get; set; }
-		public float weight3 { get; set; }
-		public int boneIndex0 { get; set; }
-		public int boneIndex1 { get; set; }
-		public int boneIndex2 { get; set; }
-		public int boneIndex3 { get; set; }
 	}
 
 	public struct CombineInstance
@@ -37,11 +29,7 @@ namespace UnityEngine
 
 		public Mesh() { name = ""; }
 
-		internal Mesh Copy() => new Mesh { verts = verts, norms = norms, tans = tans, cols = cols, uvs = uvs, weights = weights, poses = poses, subs = subs, bounds = bounds, readable = readable };
-
 		public bool isReadable => readable;
-		public void UploadMeshData(bool markNoLongerReadable) { if (markNoLongerReadable) readable = false; }
-		public void MarkDynamic() { }
 		public Bounds bounds { get; set; }
 		public int vertexCount => verts.Length;
 
@@ -78,7 +66,6 @@ namespace UnityEngine
 		public Vector3[] normals { get => Get(norms, "normals"); set => norms = Set(value, "normals", norms); }
 		public Vector4[] tangents { get => Get(tans, "tangents"); set => tans = Set(value, "tangents", tans); }
 		public Color[] colors { get => Get(cols, "colors"); set => cols = Set(value, "colors", cols); }
-		public Color32[] colors32 { get => Array.ConvertAll(colors, c => (Color32)c); set => colors = value == null ? null : Array.ConvertAll(value, c => (Color)c); }
 		public BoneWeight[] boneWeights { get => Get(weights, "boneWeights"); set => weights = Set(value, "boneWeights", weights); }
 		public Matrix4x4[] bindposes { get => Get(poses, "bindposes"); set => poses = value == null ? new Matrix4x4[0] : (Matrix4x4[])value.Clone(); }
 		public Vector2[] uv { get => GetUV2(0); set => SetUV2(0, value); }
@@ -92,8 +79,6 @@ namespace UnityEngine
 
 		public void GetUVs(int channel, List<Vector4> uvs) { uvs.Clear(); uvs.AddRange(Get(this.uvs[channel], "uv")); }
 		public void SetUVs(int channel, List<Vector4> uvs) => SetUV(channel, Set(uvs?.ToArray(), "uv", this.uvs[channel]));
-		public void GetUVs(int channel, List<Vector2> uvs) { uvs.Clear(); uvs.AddRange(GetUV2(channel)); }
-		public void SetUVs(int channel, List<Vector2> uvs) => SetUV2(channel, uvs?.ToArray());
 
 		public int subMeshCount
 		{
@@ -134,7 +119,6 @@ namespace UnityEngine
 			if (!Valid(triangles)) return;
 			int[][] n = (int[][])subs.Clone(); n[submesh] = (int[])triangles.Clone(); subs = n;
 		}
-		public void SetTriangles(List<int> triangles, int submesh) => SetTriangles(triangles?.ToArray(), submesh);
 
 		// Drops all vertex data and triangles; the name stays.
 		public void Clear() => Clear(true);
@@ -170,8 +154,6 @@ namespace UnityEngine
 
 		// Appends every instance's vertices (through its matrix) and the indices of its subMeshIndex submesh; null meshes are skipped.
 		// A channel that some meshes lack is filled with white (colours) or zero.
-		public void CombineMeshes(CombineInstance[] combine) => CombineMeshes(combine, true, true);
-		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) => CombineMeshes(combine, mergeSubMeshes, true);
 		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
 		{
 			var list = new List<CombineInstance>();

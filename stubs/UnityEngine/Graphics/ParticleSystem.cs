@@ -9,15 +9,5 @@ namespace UnityEngine
 		public void Play(bool withChildren) { isPlaying = true; isPaused = false; }
 		public void Stop() => Stop(true);
 		public void Stop(bool withChildren) { isPlaying = false; isPaused = false; }
-		public void Pause() { isPlaying = false; isPaused = true; }
-		public void Clear() { }
-		public void Clear(bool withChildren) { }
-	}
-
-	public sealed class Light : Behaviour
-	{
-		public float intensity { get; set; } = 1f;
-		public Color color { get; set; } = Color.white;
-		public float range { get; set; } = 10f;
 	}
 }

@@ -40,24 +40,10 @@ namespace UnityEngine
 	public class SkinnedMeshRenderer : Renderer
 	{
 		public Mesh sharedMesh { get; set; }
-		public Transform[] bones { get; set; } = new Transform[0];
-		public Transform rootBone { get; set; }
 	}
 
 	public sealed class MeshFilter : Component
 	{
-		Mesh shared;
-		MeshFilter ownedBy;
-		public Mesh sharedMesh { get => shared; set { shared = value; ownedBy = null; } }
-		// As in Unity, reading mesh gives this filter its own copy of the shared mesh (once).
-		public Mesh mesh
-		{
-			get
-			{
-				if (shared != null && ownedBy != this) { Mesh m = shared.Copy(); m.name = shared.name + " Instance"; shared = m; ownedBy = this; }
-				return shared;
-			}
-			set { shared = value; ownedBy = this; }
-		}
+		public Mesh sharedMesh { get; set; }
 	}
 }

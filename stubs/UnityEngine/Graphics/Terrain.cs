@@ -23,21 +23,12 @@ namespace UnityEngine
 
 		// Unity rounds the resolution to 2^n+1 from 33 up; the stand-in keeps small grids (3, 5, ...) for tests. Heights are cleared.
 		public int heightmapResolution { get => res; set { res = Math.Max(2, value); heights = new float[res, res]; } }
-		public int heightmapWidth => res;
-		public int heightmapHeight => res;
 
-		public float[,] GetHeights(int xBase, int yBase, int width, int height)
-		{
-			float[,] r = new float[height, width];
-			for (int y = 0; y < height; y++) for (int x = 0; x < width; x++) r[y, x] = heights[yBase + y, xBase + x];
-			return r;
-		}
 		public void SetHeights(int xBase, int yBase, float[,] heights)
 		{
 			for (int y = 0; y < heights.GetLength(0); y++)
 				for (int x = 0; x < heights.GetLength(1); x++) this.heights[yBase + y, xBase + x] = Mathf.Clamp01(heights[y, x]);
 		}
-		public float GetHeight(int x, int y) => heights[Math.Clamp(y, 0, res - 1), Math.Clamp(x, 0, res - 1)] * size.y;
 
 		// Bilinear between heightmap samples at normalised (x, y), clamped to the terrain; in world units.
 		public float GetInterpolatedHeight(float x, float y)
@@ -66,7 +57,6 @@ namespace UnityEngine
 		public int alphamapResolution { get => alphaRes; set { alphaRes = Math.Max(1, value); ResetAlphamaps(); } }
 		public int alphamapWidth => alphaRes;
 		public int alphamapHeight => alphaRes;
-		public int alphamapLayers => splats.Length;
 
 		// Indexed [y, x, layer] as in Unity.
 		public float[,,] GetAlphamaps(int x, int y, int width, int height)
@@ -86,8 +76,6 @@ namespace UnityEngine
 	public sealed class Terrain : Behaviour
 	{
 		public TerrainData terrainData { get; set; }
-
-		public Vector3 GetPosition() => transform.position;
 
 		// Height at a world x,z (clamped to the terrain), relative to the terrain's own height; the terrain is never rotated or scaled.
 		public float SampleHeight(Vector3 worldPosition)

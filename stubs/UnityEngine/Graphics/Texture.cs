@@ -8,7 +8,6 @@ namespace UnityEngine
 
 	public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, DXT1 = 10, DXT5 = 12, BGRA32 = 14, RGBAFloat = 20 }
 	public enum TextureWrapMode { Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3 }
-	public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
 
 	public class Texture : Object
 	{
@@ -16,9 +15,6 @@ namespace UnityEngine
 		public virtual int width { get => w; set => throw new Exception("Not implemented"); }
 		public virtual int height { get => h; set => throw new Exception("Not implemented"); }
 		public TextureWrapMode wrapMode { get; set; }
-		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-		public int anisoLevel { get; set; } = 1;
-		public float mipMapBias { get; set; }
 		public virtual int mipmapCount => 1;
 	}
 
@@ -46,7 +42,6 @@ namespace UnityEngine
 		int MipW(int m) => Math.Max(1, w >> m);
 		int MipH(int m) => Math.Max(1, h >> m);
 		public override int mipmapCount => mips.Length;
-		public bool isReadable => readable;
 
 		void CheckReadable()
 		{
@@ -81,9 +76,6 @@ namespace UnityEngine
 			return (Color[])mips[miplevel].Clone();
 		}
 
-		public Color32[] GetPixels32() => GetPixels32(0);
-		public Color32[] GetPixels32(int miplevel) => Array.ConvertAll(GetPixels(miplevel), c => (Color32)c);
-
 		public void SetPixel(int x, int y, Color color)
 		{
 			CheckReadable();
@@ -104,7 +96,6 @@ namespace UnityEngine
 
 		// Rebuilds the mip chain from level 0 with a 2x2 box filter; makeNoLongerReadable drops CPU access as in Unity.
 		public void Apply() => Apply(true, false);
-		public void Apply(bool updateMipmaps) => Apply(updateMipmaps, false);
 		public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
 		{
 			CheckReadable();

@@ -9,7 +9,6 @@ namespace UnityEngine
 
 		public float fieldOfView { get; set; } = 60f;
 		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
 		public float aspect => pixelWidth / (float)pixelHeight;
@@ -36,33 +35,7 @@ namespace UnityEngine
 		}
 
 		// Camera space: x right, y up, z forward (view direction), from the transform's world pose.
-		Vector3 ToCamera(Vector3 world) => Quaternion.Inverse(transform.rotation) * (world - transform.position);
 		Vector3 FromCamera(Vector3 local) => transform.position + transform.rotation * local;
-
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			Vector3 c = ToCamera(position);
-			float halfH = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * c.z;
-			if (halfH == 0f) halfH = 1E-6f;
-			float nx = c.x / (halfH * aspect), ny = c.y / halfH;
-			return new Vector3((nx + 1f) * 0.5f * pixelWidth, (ny + 1f) * 0.5f * pixelHeight, c.z);
-		}
-
-		public Vector3 ScreenToWorldPoint(Vector3 position)
-		{
-			float nx = position.x / pixelWidth * 2f - 1f, ny = position.y / pixelHeight * 2f - 1f;
-			float halfH = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * position.z;
-			return FromCamera(new Vector3(nx * halfH * aspect, ny * halfH, position.z));
-		}
-
-		public Vector3 WorldToViewportPoint(Vector3 position)
-		{
-			Vector3 s = WorldToScreenPoint(position);
-			return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z);
-		}
-
-		public Vector3 ViewportToWorldPoint(Vector3 position)
-			=> ScreenToWorldPoint(new Vector3(position.x * pixelWidth, position.y * pixelHeight, position.z));
 
 		/// <summary>A ray from the near plane through the screen point (pixels, origin bottom-left).</summary>
 		public Ray ScreenPointToRay(Vector3 position)
@@ -77,8 +50,5 @@ namespace UnityEngine
 			Vector3 dir = transform.rotation * new Vector3(nx * t * aspect, ny * t, 1f);
 			return new Ray(transform.position + dir * nearClipPlane, dir);
 		}
-
-		public Ray ViewportPointToRay(Vector3 position)
-			=> ScreenPointToRay(new Vector3(position.x * pixelWidth, position.y * pixelHeight, position.z));
 	}
 }

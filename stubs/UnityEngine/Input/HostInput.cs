@@ -21,13 +21,6 @@ namespace UnityEngine
 		/// <summary>GetKeyDown and GetKey are true during the next frame only.</summary>
 		public static void PressKey(KeyCode k) { Input.s_Down.Add(k); }
 
-		/// <summary>GetKey stays true while held; the first frame of a hold is also a GetKeyDown, a release a GetKeyUp.</summary>
-		public static void HoldKey(KeyCode k, bool held)
-		{
-			if (held) { if (Input.s_Held.Add(k)) Input.s_Down.Add(k); }
-			else if (Input.s_Held.Remove(k)) Input.s_Up.Add(k);
-		}
-
 		/// <summary>One persistent touch (finger 0); a Began touch turns Stationary after a frame.</summary>
 		public static void SetTouch(Vector2 pos, TouchPhase phase = TouchPhase.Began)
 		{

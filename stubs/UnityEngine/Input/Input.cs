@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Vector2 position { get; set; }
 		public Vector2 rawPosition { get; set; }
 		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
 		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
 	}
@@ -41,15 +40,9 @@ namespace UnityEngine
 		public static bool multiTouchEnabled { get; set; } = true;
 		public static int touchCount => s_Touches.Count;
 		public static Touch GetTouch(int index) => s_Touches[index];
-		public static Touch[] touches => s_Touches.ToArray();
 		public static Vector3 mousePosition => s_MousePosition;
 		public static bool GetMouseButtonDown(int button) => button >= 0 && button < 3 && s_MouseDown[button];
-		public static bool GetMouseButtonUp(int button) => button >= 0 && button < 3 && s_MouseUp[button];
-		public static bool GetMouseButton(int button) => button >= 0 && button < 3 && (s_MouseHeld[button] || s_MouseDown[button]);
 		public static bool GetKey(KeyCode key) => s_Held.Contains(key) || s_Down.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
-		public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
-		public static bool anyKey => s_Held.Count > 0 || s_Down.Count > 0;
-		public static bool anyKeyDown => s_Down.Count > 0;
 	}
 }

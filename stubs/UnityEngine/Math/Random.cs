@@ -34,27 +34,5 @@ namespace UnityEngine
 			if (min > max) return min - (int)(Next() % (uint)(min - max));
 			return min;
 		}
-
-		public static Vector3 onUnitSphere
-		{
-			get
-			{
-				float z = Range(-1f, 1f), a = Range(0f, Mathf.PI * 2f), r = Mathf.Sqrt(1f - z * z);
-				return new Vector3(r * Mathf.Cos(a), r * Mathf.Sin(a), z);
-			}
-		}
-
-		public static Vector3 insideUnitSphere => onUnitSphere * Mathf.Pow(value, 1f / 3f);
-
-		public static Vector2 insideUnitCircle
-		{
-			get
-			{
-				float a = Range(0f, Mathf.PI * 2f), r = Mathf.Sqrt(value);
-				return new Vector2(r * Mathf.Cos(a), r * Mathf.Sin(a));
-			}
-		}
-
-		public static Quaternion rotation => Quaternion.Euler(Range(0f, 360f), Range(0f, 360f), Range(0f, 360f));
 	}
 }

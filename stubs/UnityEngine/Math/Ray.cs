@@ -11,8 +11,6 @@ namespace UnityEngine
 		public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
 
 		public Vector3 origin { get => m_Origin; set => m_Origin = value; }
-		public Vector3 direction { get => m_Direction; set => m_Direction = value.normalized; }
-		public Vector3 GetPoint(float distance) => m_Origin + m_Direction * distance;
 		public override string ToString() => string.Format("Origin: {0}, Dir: {1}", m_Origin, m_Direction);
 	}
 
@@ -23,7 +21,5 @@ namespace UnityEngine
 		public Vector3 point { get; set; }
 		public Vector3 normal { get; set; }
 		public float distance { get; set; }
-		public Transform transform => m_Collider != null ? m_Collider.transform : null;
-		public Rigidbody rigidbody => m_Collider != null ? m_Collider.attachedRigidbody : null;
 	}
 }

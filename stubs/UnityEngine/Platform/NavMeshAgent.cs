@@ -5,7 +5,6 @@ namespace UnityEngine.AI
 	{
 		public Vector3 velocity { get; set; }
 		public Vector3 destination { get; set; }
-		public float speed { get; set; } = 3.5f;
 
 		public bool SetDestination(Vector3 target) { destination = target; return true; }
 	}

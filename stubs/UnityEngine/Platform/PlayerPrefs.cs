@@ -72,15 +72,8 @@ namespace UnityEngine
 		public static void SetString(string key, string value) => Put(key, 's', value ?? "");
 
 		public static int GetInt(string key, int defaultValue) => TryGet(key, 'i', out string v) ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
-		public static int GetInt(string key) => GetInt(key, 0);
 		public static float GetFloat(string key, float defaultValue) => TryGet(key, 'f', out string v) ? float.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
-		public static float GetFloat(string key) => GetFloat(key, 0f);
 		public static string GetString(string key, string defaultValue) => TryGet(key, 's', out string v) ? v : defaultValue;
-		public static string GetString(string key) => GetString(key, "");
-
-		public static bool HasKey(string key) { EnsureLoaded(); return key != null && s_Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { EnsureLoaded(); if (key != null && s_Values.Remove(key)) Save(); }
-		public static void DeleteAll() { EnsureLoaded(); s_Values.Clear(); Save(); }
 
 		/// <summary>Writes the whole store (also done by every change).</summary>
 		public static void Save()
