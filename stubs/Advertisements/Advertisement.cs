@@ -15,9 +15,7 @@ namespace UnityEngine.Advertisements
 	{
 		public static bool isSupported { get { return true; } }
 
-		public static bool isInitialized { get; private set; }
-
-		public static void Initialize(string gameId) { isInitialized = true; }
+		public static void Initialize(string gameId) { }
 
 		public static bool IsReady(string placementId) { return true; }
 

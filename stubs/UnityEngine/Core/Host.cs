@@ -20,7 +20,7 @@ namespace UnityEngine
 		static List<KeyValuePair<string, AsyncOperation>> s_PendingLoads = new List<KeyValuePair<string, AsyncOperation>>();
 		static Dictionary<string, KeyValuePair<Type[], Action>> s_Levels = new Dictionary<string, KeyValuePair<Type[], Action>>();
 		static Dictionary<(Type, string), MethodInfo> s_Methods = new Dictionary<(Type, string), MethodInfo>();
-		internal static double s_Time, s_Unscaled;
+		internal static double s_Time;
 		internal static bool s_BuildingAsset;
 		static int s_Suspend; // > 0 while a level or placeholders are being built: no messages yet
 
@@ -174,7 +174,7 @@ namespace UnityEngine
 				foreach (var f in t.GetFields(All))
 				{
 					if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized) continue;
-					if (!f.IsPublic && !Has(f, "SerializeField")) continue;
+					if (!f.IsPublic) continue;
 					if (Has(f, "HideInInspector")) continue;
 					var ft = f.FieldType;
 					object v = f.GetValue(target);
@@ -527,7 +527,7 @@ namespace UnityEngine
 				root.transform.m_LocalPosition = src.transform.position;
 				root.transform.m_LocalRotation = src.transform.rotation;
 				foreach (var kv in map.ToList())
-					if (kv.Key is Component sc && !(sc is Transform)) CopyFields((Component)kv.Value, map);
+					if (kv.Key is Component sc && !(sc is Transform)) CopyFields(kv.Value, kv.Value.GetType(), map, 0, typeof(MonoBehaviour), typeof(Behaviour), typeof(Component));
 			}
 			finally { s_Suspend--; }
 			AwakeAndEnable(new List<GameObject> { root });
@@ -566,15 +566,15 @@ namespace UnityEngine
 			return g;
 		}
 
-		// every instance field of the component's own type chain: arrays, lists and serializable classes copied, references into the clone remapped
-		static void CopyFields(Component dst, Dictionary<object, object> map)
+		// every instance field of t and its bases up to a stop type: arrays, lists and serializable classes copied, references into the clone remapped
+		static void CopyFields(object dst, Type t, Dictionary<object, object> map, int depth, params Type[] stops)
 		{
-			for (var t = dst.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+			for (; t != null && Array.IndexOf(stops, t) < 0; t = t.BaseType)
 				foreach (var f in t.GetFields(All))
 				{
 					if (f.IsLiteral) continue;
 					var v = f.GetValue(dst);
-					var nv = CopyValue(v, map, 0);
+					var nv = CopyValue(v, map, depth);
 					if (!ReferenceEquals(v, nv)) f.SetValue(dst, nv);
 				}
 		}
@@ -609,14 +609,7 @@ namespace UnityEngine
 			if (IsPlainSerializable(t))
 			{
 				var c = s_MemberwiseClone.Invoke(v, null);
-				for (var bt = t; bt != null && bt != typeof(object); bt = bt.BaseType)
-					foreach (var f in bt.GetFields(All))
-					{
-						if (f.IsLiteral) continue;
-						var fv = f.GetValue(c);
-						var nfv = CopyValue(fv, map, depth + 1);
-						if (!ReferenceEquals(fv, nfv)) f.SetValue(c, nfv);
-					}
+				CopyFields(c, t, map, depth + 1, typeof(object));
 				return c;
 			}
 			return v;
@@ -630,21 +623,17 @@ namespace UnityEngine
 			s_InFrame = true;
 			try
 			{
-				Time.unscaledDeltaTime = dt;
 				Time.deltaTime = dt * Time.timeScale;
 				s_Time += Time.deltaTime;
-				s_Unscaled += dt;
 				Time.frameCount++;
 				RunPendingLoads();
 				RunDestroys(); // those requested between frames
 				foreach (var b in s_Behaviours.ToArray())
 					if (b.m_Live && !b.m_Started && !b.m_Destroyed) { b.m_Started = true; Send(b, "Start"); }
-				foreach (var b in s_Behaviours.ToArray())
-					if (b.m_Live && b.m_Started && !b.m_Destroyed) Send(b, "Update");
+				SendStarted("Update");
 				RunCoroutines(false);
 				RunInvokes();
-				foreach (var b in s_Behaviours.ToArray())
-					if (b.m_Live && b.m_Started && !b.m_Destroyed) Send(b, "LateUpdate");
+				SendStarted("LateUpdate");
 				RunCoroutines(true);
 				RunDestroys();
 				RunPendingLoads();
@@ -652,6 +641,12 @@ namespace UnityEngine
 			}
 			finally { s_InFrame = false; }
 			EndFrameInput();
+		}
+
+		static void SendStarted(string msg)
+		{
+			foreach (var b in s_Behaviours.ToArray())
+				if (b.m_Live && b.m_Started && !b.m_Destroyed) Send(b, msg);
 		}
 
 		public static void Run(float seconds, float dt = 0.02f)
@@ -687,8 +682,8 @@ namespace UnityEngine
 			s_PendingLoads.Clear();
 			CurrentLevel = null;
 			LevelsLoaded.Clear();
-			s_Time = s_Unscaled = 0;
-			Time.deltaTime = Time.unscaledDeltaTime = 0f;
+			s_Time = 0;
+			Time.deltaTime = 0f;
 			Time.frameCount = 0;
 			Time.timeScale = 1f;
 			s_Suspend = 0;
@@ -696,9 +691,7 @@ namespace UnityEngine
 			s_InFrame = false;
 			Log.Clear();
 			ResetInput();
-			if (string.IsNullOrEmpty(saveDir)) saveDir = Environment.GetEnvironmentVariable("GAME_SAVE_DIR");
-			if (string.IsNullOrEmpty(saveDir)) saveDir = "./save";
-			PlayerPrefs.SetFolder(saveDir);
+			PlayerPrefs.SetFolder(saveDir); // null: env GAME_SAVE_DIR, else ./save
 		}
 	}
 }

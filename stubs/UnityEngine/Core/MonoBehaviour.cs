@@ -66,7 +66,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
 		public static float time { get { return (float)Host.s_Time; } }
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; internal set; }

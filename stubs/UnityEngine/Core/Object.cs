@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine's object model: Object (fake-null, Instantiate, Destroy, Find), Component, Behaviour, ScriptableObject.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -9,8 +8,6 @@ namespace UnityEngine
 
 	public class Object
 	{
-		static int s_NextId;
-		internal int m_InstanceID = ++s_NextId;
 		internal bool m_Destroyed;
 		internal string m_Name = "";
 
@@ -38,7 +35,6 @@ namespace UnityEngine
 		internal Object CloneRaw()
 		{
 			var o = (Object)MemberwiseClone();
-			o.m_InstanceID = ++s_NextId;
 			o.m_Destroyed = false;
 			return o;
 		}

@@ -6,7 +6,6 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		internal string state;
-		internal float start, duration;
 		public bool IsName(string name) => name == state;
 	}
 
@@ -25,11 +24,11 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			float d = Host.AnimatorStateSeconds;
-			if (played != null && Time.time - playedAt < d) return new AnimatorStateInfo { state = played, start = playedAt, duration = d };
+			if (played != null && Time.time - playedAt < d) return new AnimatorStateInfo { state = played };
 			string s = "Idle";
 			foreach (var kv in values)
 				if (kv.Key.StartsWith("Is") && kv.Value is bool b && b) { s = kv.Key.Substring(2); break; }
-			return new AnimatorStateInfo { state = s, start = playedAt, duration = 0f };
+			return new AnimatorStateInfo { state = s };
 		}
 
 		public void SetBool(string name, bool value) { values[name] = value; }

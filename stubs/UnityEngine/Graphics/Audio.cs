@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's AudioSource and AudioClip: playback state is kept, no sound is made.
+// Stand-in for UnityEngine's AudioSource and AudioClip: no sound is made.
 namespace UnityEngine
 {
 	public sealed class AudioClip : Object
@@ -10,14 +10,8 @@ namespace UnityEngine
 	{
 		public AudioClip clip { get; set; }
 		public float volume { get; set; } = 1f;
-		public bool isPlaying { get; private set; }
-		internal AudioClip lastOneShot;
 
-		public void Play() { isPlaying = true; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
-	}
-
-	public static partial class Host
-	{
+		public void Play() { }
+		public void PlayOneShot(AudioClip clip) { }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's Mesh, CombineInstance and BoneWeight: vertex channels, submeshes, normals, bounds and combining on the CPU.
+// Stand-in for UnityEngine's Mesh, CombineInstance and BoneWeight: vertex channels, submeshes, normals and combining on the CPU.
 using System;
 using System.Collections.Generic;
 
@@ -11,7 +11,7 @@ namespace UnityEngine
 	public struct CombineInstance
 	{
 		public Mesh mesh { get; set; }
-		public int subMeshIndex { get; set; }
+		public int subMeshIndex { get; }
 		public Matrix4x4 transform { get; set; }
 	}
 
@@ -30,7 +30,6 @@ namespace UnityEngine
 		public Mesh() { name = ""; }
 
 		public bool isReadable => readable;
-		public Bounds bounds { get; set; }
 		public int vertexCount => verts.Length;
 
 		T[] Get<T>(T[] a, string what)
@@ -70,8 +69,8 @@ namespace UnityEngine
 		public Matrix4x4[] bindposes { get => Get(poses, "bindposes"); set => poses = value == null ? new Matrix4x4[0] : (Matrix4x4[])value.Clone(); }
 		public Vector2[] uv { get => GetUV2(0); set => SetUV2(0, value); }
 		public Vector2[] uv2 { get => GetUV2(1); set => SetUV2(1, value); }
-		public Vector2[] uv3 { get => GetUV2(2); set => SetUV2(2, value); }
-		public Vector2[] uv4 { get => GetUV2(3); set => SetUV2(3, value); }
+		public Vector2[] uv3 { get => GetUV2(2); }
+		public Vector2[] uv4 { get => GetUV2(3); }
 
 		Vector2[] GetUV2(int ch) => Array.ConvertAll(Get(uvs[ch], "uv"), v => new Vector2(v.x, v.y));
 		void SetUV2(int ch, Vector2[] value) => SetUV(ch, Set(value == null ? null : Array.ConvertAll(value, v => new Vector4(v.x, v.y, 0f, 0f)), "uv", uvs[ch]));
@@ -127,16 +126,9 @@ namespace UnityEngine
 			verts = new Vector3[0]; norms = new Vector3[0]; tans = new Vector4[0]; cols = new Color[0]; weights = new BoneWeight[0];
 			uvs = new Vector4[][] { new Vector4[0], new Vector4[0], new Vector4[0], new Vector4[0] };
 			subs = new int[][] { new int[0] };
-			bounds = default(Bounds);
 		}
 
-		public void RecalculateBounds()
-		{
-			if (verts.Length == 0) { bounds = default(Bounds); return; }
-			Vector3 min = verts[0], max = verts[0];
-			foreach (Vector3 v in verts) { min = Vector3.Min(min, v); max = Vector3.Max(max, v); }
-			bounds = new Bounds((min + max) * 0.5f, max - min);
-		}
+		public void RecalculateBounds() { }
 
 		// Per vertex index: the normalised sum of the (area-weighted) face normals Cross(v1-v0, v2-v0) of every triangle using it.
 		public void RecalculateNormals()

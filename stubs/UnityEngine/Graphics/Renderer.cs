@@ -11,7 +11,7 @@ namespace UnityEngine
 		public bool enabled { get; set; } = true;
 
 		public Material[] sharedMaterials { get => (Material[])mats.Clone(); set { mats = value == null ? new Material[0] : (Material[])value.Clone(); instancedFor = null; } }
-		public Material sharedMaterial { get => mats.Length > 0 ? mats[0] : null; set { Material[] m = mats.Length > 0 ? (Material[])mats.Clone() : new Material[1]; m[0] = value; mats = m; instancedFor = null; } }
+		public Material sharedMaterial { get => mats.Length > 0 ? mats[0] : null; }
 
 		// As in Unity, reading material(s) gives this renderer its own copies of the shared materials (once).
 		public Material[] materials
@@ -39,7 +39,7 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer
 	{
-		public Mesh sharedMesh { get; set; }
+		public Mesh sharedMesh { get; }
 	}
 
 	public sealed class MeshFilter : Component

@@ -7,7 +7,7 @@ namespace UnityEngine
 	{
 		public Texture2D texture { get; set; }
 		public Vector2 tileSize { get; set; } = new Vector2(15f, 15f);
-		public Vector2 tileOffset { get; set; } = new Vector2(0f, 0f);
+		public Vector2 tileOffset { get; } = new Vector2(0f, 0f);
 	}
 
 	public sealed class TerrainData : Object

@@ -12,8 +12,8 @@ namespace UnityEngine
 	public class Texture : Object
 	{
 		protected int w, h;
-		public virtual int width { get => w; set => throw new Exception("Not implemented"); }
-		public virtual int height { get => h; set => throw new Exception("Not implemented"); }
+		public virtual int width { get => w; }
+		public virtual int height { get => h; }
 		public TextureWrapMode wrapMode { get; set; }
 		public virtual int mipmapCount => 1;
 	}

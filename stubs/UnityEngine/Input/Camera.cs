@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Camera: a perspective/orthographic camera doing plain screen<->world maths; Camera.main is never null.
+// Stand-in for UnityEngine.Camera: a perspective camera doing plain screen-to-world ray maths; Camera.main is never null.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,10 +7,8 @@ namespace UnityEngine
 	{
 		static readonly List<Camera> s_All = new List<Camera>();
 
-		public float fieldOfView { get; set; } = 60f;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public bool orthographic { get; set; }
-		public float orthographicSize { get; set; } = 5f;
+		public float fieldOfView { get; } = 60f;
+		public float nearClipPlane { get; } = 0.3f;
 		public float aspect => pixelWidth / (float)pixelHeight;
 		public int pixelWidth => Screen.width;
 		public int pixelHeight => Screen.height;
@@ -34,18 +32,10 @@ namespace UnityEngine
 			}
 		}
 
-		// Camera space: x right, y up, z forward (view direction), from the transform's world pose.
-		Vector3 FromCamera(Vector3 local) => transform.position + transform.rotation * local;
-
 		/// <summary>A ray from the near plane through the screen point (pixels, origin bottom-left).</summary>
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			float nx = position.x / pixelWidth * 2f - 1f, ny = position.y / pixelHeight * 2f - 1f;
-			if (orthographic)
-			{
-				Vector3 o = FromCamera(new Vector3(nx * orthographicSize * aspect, ny * orthographicSize, nearClipPlane));
-				return new Ray(o, transform.rotation * Vector3.forward);
-			}
 			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 			Vector3 dir = transform.rotation * new Vector3(nx * t * aspect, ny * t, 1f);
 			return new Ray(transform.position + dir * nearClipPlane, dir);

@@ -24,10 +24,9 @@ namespace UnityEngine
 		/// <summary>One persistent touch (finger 0); a Began touch turns Stationary after a frame.</summary>
 		public static void SetTouch(Vector2 pos, TouchPhase phase = TouchPhase.Began)
 		{
-			Vector2 delta = Input.s_Touches.Count > 0 ? pos - Input.s_Touches[Input.s_Touches.Count - 1].position : Vector2.zero;
 			Input.s_Touches.Clear();
 			s_TapTouch = false;
-			Input.s_Touches.Add(new Touch { fingerId = 0, position = pos, rawPosition = pos, deltaPosition = delta, phase = phase, tapCount = 1 });
+			Input.s_Touches.Add(new Touch { position = pos, phase = phase });
 			Input.s_MousePosition = pos;
 		}
 
@@ -51,7 +50,7 @@ namespace UnityEngine
 				foreach (Collider cc in target.GetComponentsInChildren<Collider>(true)) { c = cc; break; }
 			s_TapCollider = c;
 			if (s_TapTouch) Input.s_Touches.RemoveAt(0);
-			Input.s_Touches.Insert(0, new Touch { fingerId = Input.s_Touches.Count, position = s_ScreenCenter, rawPosition = s_ScreenCenter, phase = TouchPhase.Began, tapCount = 1 });
+			Input.s_Touches.Insert(0, new Touch { position = s_ScreenCenter, phase = TouchPhase.Began });
 			s_TapTouch = true;
 			MouseDown(s_ScreenCenter);
 		}
@@ -119,7 +118,6 @@ namespace UnityEngine
 				{
 					Touch t = Input.s_Touches[i];
 					t.phase = TouchPhase.Stationary;
-					t.deltaPosition = Vector2.zero;
 					Input.s_Touches[i] = t;
 				}
 			Rigidbody.SettleAll();

@@ -36,7 +36,7 @@ namespace UnityEngine
 		public bool isKinematic { get; set; }
 		public RigidbodyConstraints constraints { get; set; }
 		public float maxAngularVelocity { get; set; } = 7f;
-		public float mass { get; set; } = 1f;
+		public float mass { get; } = 1f;
 
 		public bool useGravity
 		{

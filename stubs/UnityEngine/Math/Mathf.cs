@@ -13,14 +13,10 @@ namespace UnityEngine
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Tan(float f) => (float)Math.Tan(f);
 		public static float Abs(float f) => Math.Abs(f);
-		public static float Min(float a, float b) => a < b ? a : b;
 		public static float Max(float a, float b) => a > b ? a : b;
 		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
-		public static float Log(float f, float p) => (float)Math.Log(f, p);
-		public static float Log(float f) => (float)Math.Log(f);
 		public static float Ceil(float f) => (float)Math.Ceiling(f);
 		public static float Floor(float f) => (float)Math.Floor(f);
-		public static float Round(float f) => (float)Math.Round(f);
 		public static int RoundToInt(float f) => (int)Math.Round(f);
 		public static float Sign(float f) => f >= 0f ? 1f : -1f;
 		public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;

@@ -10,7 +10,6 @@ namespace UnityEngine
 
 		public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
 
-		public Vector3 origin { get => m_Origin; set => m_Origin = value; }
 		public override string ToString() => string.Format("Origin: {0}, Dir: {1}", m_Origin, m_Direction);
 	}
 
@@ -18,8 +17,5 @@ namespace UnityEngine
 	{
 		internal Collider m_Collider;
 		public Collider collider => m_Collider;
-		public Vector3 point { get; set; }
-		public Vector3 normal { get; set; }
-		public float distance { get; set; }
 	}
 }

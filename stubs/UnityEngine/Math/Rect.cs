@@ -11,9 +11,9 @@ namespace UnityEngine
 		public Rect(float x, float y, float width, float height) { m_XMin = x; m_YMin = y; m_Width = width; m_Height = height; }
 
 		public float x { get => m_XMin; set => m_XMin = value; }
-		public float y { get => m_YMin; set => m_YMin = value; }
-		public float width { get => m_Width; set => m_Width = value; }
-		public float height { get => m_Height; set => m_Height = value; }
+		public float y { get => m_YMin; }
+		public float width { get => m_Width; }
+		public float height { get => m_Height; }
 
 		public static bool operator ==(Rect a, Rect b) => a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
 		public static bool operator !=(Rect a, Rect b) => !(a == b);

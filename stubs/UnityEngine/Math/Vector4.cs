@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Vector4: mutable float quadruple (tangents, UV channels, matrix columns).
+// Stand-in for UnityEngine.Vector4: mutable float quadruple (tangents, UV channels).
 using System;
 
 namespace UnityEngine

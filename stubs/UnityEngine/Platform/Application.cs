@@ -1,5 +1,4 @@
 // Stand-in for UnityEngine.Application, SystemLanguage, Screen, SleepTimeout, SystemInfo, Handheld and WWW: fixed device answers, levels through Host.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine

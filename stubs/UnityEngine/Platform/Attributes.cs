@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine's inspector attributes: markers only (SerializeField also tells the host's loader which private fields are serialized).
+// Stand-in for UnityEngine's inspector attributes: markers only.
 using System;
 
 namespace UnityEngine
@@ -9,15 +9,13 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
 	public class HeaderAttribute : Attribute
 	{
-		public readonly string header;
-		public HeaderAttribute(string header) { this.header = header; }
+		public HeaderAttribute(string header) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class RangeAttribute : Attribute
 	{
-		public readonly float min, max;
-		public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
+		public RangeAttribute(float min, float max) { }
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]

@@ -10,7 +10,7 @@ namespace UnityEngine
 
 	public class GUIStyle
 	{
-		public GUIStyleState normal { get; set; } = new GUIStyleState();
+		public GUIStyleState normal { get; } = new GUIStyleState();
 		public TextAnchor alignment { get; set; }
 		public int fontSize { get; set; }
 	}

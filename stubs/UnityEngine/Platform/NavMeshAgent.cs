@@ -1,11 +1,10 @@
-// Stand-in for UnityEngine.AI.NavMeshAgent: no navigation; SetDestination records the target, velocity is whatever was set.
+// Stand-in for UnityEngine.AI.NavMeshAgent: no navigation; velocity stays zero.
 namespace UnityEngine.AI
 {
 	public class NavMeshAgent : Behaviour
 	{
-		public Vector3 velocity { get; set; }
-		public Vector3 destination { get; set; }
+		public Vector3 velocity { get; }
 
-		public bool SetDestination(Vector3 target) { destination = target; return true; }
+		public bool SetDestination(Vector3 target) { return true; }
 	}
 }
