@@ -184,6 +184,15 @@ public static class Levels
 		return go;
 	}
 
+	// a widget of the scene: a child named so that `click NAME` reaches it, with its script, the collider NGUI touches, and what the scene sets
+	static T Widget<T>(GameObject parent, string name, Action<T> set = null) where T : Component
+	{
+		var w = Child(parent, name, typeof(T), typeof(BoxCollider)).GetComponent<T>();
+		set?.Invoke(w);
+		Host.Fill(w);
+		return w;
+	}
+
 	static GameObject Building(int item)
 	{
 		var b = Host.Prefab("Build" + item, typeof(BuildInfo)).GetComponent<BuildInfo>();
