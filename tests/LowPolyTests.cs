@@ -157,6 +157,38 @@ public class LowPolyTests
 	}
 
 	[Fact]
+	public void L3_RefusedTerrain_StaysWhereItWas()
+	{
+		Terrain t = MakeTerrain();
+		t.transform.rotation = Quaternion.Euler(0f, 30f, 0f);
+		t.transform.localScale = new Vector3(2f, 1f, 2f);
+
+		Mesh[] r = LowPolyMeshGenerator.GenerateLowPolyTerrain(t, out var codes, out _, new LowPolyTerrainOptions { vertexCountHorizontal = 300, vertexCountVertical = 300 });
+
+		Assert.Null(r);
+		Assert.Equal(new[] { Info.Vertex_Count_Limit_21666_Exceeded }, codes);
+		Assert.True(t.transform.position == new Vector3(10f, 5f, 20f));
+		Assert.Equal(Quaternion.Euler(0f, 30f, 0f), t.transform.rotation);
+		Assert.True(t.transform.localScale == new Vector3(2f, 1f, 2f));
+	}
+
+	[Fact]
+	public void L3_TerrainWithoutSplatLayers_IsStillFlattened()
+	{
+		Terrain t = MakeTerrain();
+		t.terrainData.splatPrototypes = new SplatPrototype[0];
+
+		Mesh[] one = LowPolyMeshGenerator.GenerateLowPolyTerrain(t, out var codes, out _, new LowPolyTerrainOptions { vertexCountHorizontal = 3, vertexCountVertical = 3 });
+
+		Assert.Equal(new[] { Info.Terrain_Has_No_Textures }, codes);
+		foreach (Mesh m in one.Concat(Chunks(t)))
+		{
+			Assert.Equal(24, m.vertexCount);
+			Assert.Equal(24, m.triangles.Length);
+		}
+	}
+
+	[Fact]
 	public void L4_CompressedMeshLoader_WeldsChunkSeams()
 	{
 		Mesh[] four = Chunks(MakeTerrain());

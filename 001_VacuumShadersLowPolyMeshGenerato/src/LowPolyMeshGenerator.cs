@@ -725,13 +725,12 @@ namespace VacuumShaders.LowPolyMeshGenerator
                 buildInfoFull.Add("(" + terrain.name + ") mesh can not be flattened bacause generated mesh vertex count will be more than 65,000");
                 return CONVERTION_INFO.Vertex_Count_Limit_21666_Exceeded;
             }
-            // With no splat layers, the method returns early, and the splat arrays are not
-            // prepared.
+            // With no splat layers, the splat arrays below are prepared empty, and the mesh is
+            // made without texture colours.
             if ((terrain.terrainData.splatPrototypes == null) || (terrain.terrainData.splatPrototypes.Length == 0))
             {
                 buildInfo.Add(CONVERTION_INFO.Terrain_Has_No_Textures);
                 buildInfoFull.Add("(" + terrain.name + ") has no splat textures. Terrain texture will not be baked.");
-                return CONVERTION_INFO.Terrain_Splatmap_Is_Null;
             }
             // These per-layer checks only add report entries. Nothing is switched off here.
             for (int i = 0; i < terrain.terrainData.splatPrototypes.Length; i++)
@@ -1081,10 +1080,13 @@ namespace VacuumShaders.LowPolyMeshGenerator
             CONVERTION_INFO info = CheckForTerrainErrors();
             _buildInfo = buildInfo.ToArray();
             _buildInfoFull = buildInfoFull.ToArray();
-            // The blocking results return null after Cleanup. In this case the terrain's transform
-            // is not restored from the parked copy.
+            // The blocking results put the terrain back from the parked copy and return null
+            // after Cleanup.
             if ((info == CONVERTION_INFO.Renderer_Is_Not_Valid) || (info == CONVERTION_INFO.Mesh_Is_Null) || (info == CONVERTION_INFO.Vertex_Count_Limit_21666_Exceeded) || (info == CONVERTION_INFO.Mesh_Is_Not_Readable) || (info == CONVERTION_INFO.TerrainToMesh_Is_Not_Active))
             {
+                terrain.transform.position = terrainOriginalTransform.position;
+                terrain.transform.rotation = terrainOriginalTransform.rotation;
+                terrain.transform.localScale = terrainOriginalTransform.localScale;
                 Cleanup();
                 return null;
             }
