@@ -9,7 +9,7 @@ public static class Levels
 {
 	public static void Define()
 	{
-		Host.DefineLevel("Intro", new[] { typeof(IntroManager) });
+		Host.DefineLevel("Intro", new[] { typeof(IntroManager) }, SetupIntro);
 		Host.DefineLevel("Lobby", new[] { typeof(Sound_EffectManager), typeof(BGM_Sound), typeof(GlobalToast), typeof(Global), typeof(LobbyManager),
 			typeof(GameStart), typeof(OptionManager) }, SetupLobby);
 		Host.DefineLevel("Game", GameRoots, SetupGame);
@@ -26,12 +26,20 @@ public static class Levels
 		typeof(OptionManager), typeof(AttackBTN)
 	};
 
+	// the studio title and the notice start hidden: the intro shows them (the notice on the first two launches only)
+	static void SetupIntro()
+	{
+		var intro = Root<IntroManager>();
+		intro.g_ConpanyTitle.SetActive(false);
+		intro.g_NoticeText.SetActive(false);
+	}
+
 	static void SetupLobby()
 	{
 		var lobby = Root<LobbyManager>();
 		lobby.g_Global = Root<Global>().gameObject;
-		Sized(lobby, "_lobbyCharacter", 3);
-		for (int i = 0; i < 3; i++)
+		Sized(lobby, "_lobbyCharacter", LobbyCharacter.CharacterName.Length);
+		for (int i = 0; i < lobby._lobbyCharacter.Length; i++)
 		{
 			var c = lobby._lobbyCharacter[i];
 			c._lobbyCharacterIndex = i + 1;
@@ -103,6 +111,7 @@ public static class Levels
 		Sized(tr, 30, "sprite_LineImage");
 		Sized(tr, 3, "g_TrainingSlot_Training", "g_TrainingSlot_NotUse", "g_TrainingSlot_Lock", "lbl_TrainingText_Training", "g_TrainingCancel",
 			"g_TrainingComplete", "g_CompleteNoticeImage", "lbl_TrainingGaugeTime_Training", "sprite_TrainingGauge_Training", "sprite_TrainingIcon_Training");
+		Pools(me, Root<ItemManager>());
 		// object pools: five pooled objects each, carrying what the pools' users read (a tweened label, an icon, a "Sprite" child)
 		foreach (var pool in UnityEngine.Object.FindObjectsOfType<ObjectPool>())
 			if (pool.g_Object.Length == 0)
@@ -125,6 +134,79 @@ public static class Levels
 		Sized(popup, 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm");
 		for (int i = 0; i < 2; i++) { popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i]; popup.g_SystemPopup[i].SetActive(false); }
 		Phone(Root<UIManager>(), Root<UIPhoneManager>());
+		HudButtons(Root<UIManager>(), Root<UISleepManager>());
+		Player(me); // last: a component filled after this finds the player only as a root
+	}
+
+	// the player: MyCharacter's object is the one that moves and is placed (its own transform), it carries the capsule tagged
+	// "Player" that loot, boats, islands and research spots compare, and it sits under the world root as in a scene, so that
+	// a boat left behind goes back to the world; the swing's target collider starts hidden
+	static void Player(MyCharacter me)
+	{
+		UnityEngine.Object.DestroyImmediate(me._transform.gameObject);
+		UnityEngine.Object.DestroyImmediate(me._collider.gameObject);
+		me._transform = me.transform;
+		me._collider = me.gameObject.AddComponent<CapsuleCollider>();
+		me.gameObject.tag = "Player";
+		me.g_TargetCollider.AddComponent<TargetCollider>()._myCharacter = me;
+		me.g_TargetCollider.SetActive(false);
+		me.transform.parent = new GameObject("World").transform;
+	}
+
+	// the HUD's action and panel buttons start hidden (a target or the weapon shows one); the touch buttons carry the tag and
+	// collider that the touch rays of CollectManager and AttackBTN compare; pick-up, run, jump, sleep and wake-up carry their scripts
+	static void HudButtons(UIManager ui, UISleepManager sleep)
+	{
+		foreach (var b in new[] { ui.g_PunchBTN, ui.g_WeaponBTN, ui.g_SpearBTN, ui.g_ObjectAttackBTN, ui.g_AxeBTN, ui.g_PickAxeBTN, ui.g_PickUpBTN,
+			ui.Obj_ArrowJoystick, ui.Obj_UICookBtnGroup, ui.Obj_UICraftBtn, ui.g_BuildUIBTN, ui.Obj_UISleepingBtn, ui.Obj_UIShipBoarding,
+			ui.Obj_UIShipDroping, ui.Obj_UIResearchBtn, ui.Obj_UITalkBtn })
+			b.SetActive(false);
+		foreach (var (b, tag) in new[] { (ui.g_AxeBTN, "Collect_Tree"), (ui.g_PickAxeBTN, "Collect_Rock"), (ui.g_WeaponBTN, "AttackBTN"),
+			(ui.g_SpearBTN, "SpearBTN"), (ui.g_PunchBTN, "PunchBTN"), (ui.g_ObjectAttackBTN, "ObjectAttackBTN") })
+		{
+			b.tag = tag;
+			b.AddComponent<BoxCollider>();
+		}
+		Button<CollectBTN>(ui.g_PickUpBTN, b => b._collectType = CollectBTN.CollectType.PICKUP);
+		Button<GameButtonManager>(ui.g_RunButton, b => b._buttonKind = GameButtonManager.ButtonKind.RUN);
+		Button<GameButtonManager>(ui.g_JumpBTN, b => b._buttonKind = GameButtonManager.ButtonKind.JUMP);
+		Button<UICommonBtn>(ui.Obj_UISleepingBtn, b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
+		Widget<UISleep_WakeUpBTN>(sleep.g_SleepLoading, "UISleep_WakeUpBTN");
+		sleep.g_SleepLoading.SetActive(false);
+	}
+
+	// the pools and prefabs the code takes objects from: each character container's punch hits, the loot that drops (each piece
+	// carrying GetItemObject with the item it gives; apple and horns [guess]) and the four traps
+	static void Pools(MyCharacter me, ItemManager im)
+	{
+		foreach (var pc in me._playerContainer.Concat(me._uiPlayerContainer))
+			pc._PunchHitEffectPool.g_Object = Enumerable.Range(0, 5).Select(i => { var o = PrefabChild(pc._PunchHitEffectPool, "PunchHit" + i); o.SetActive(false); return o; }).ToArray();
+		Sized(im, "Pool_DropItem_Rock", 5);
+		Sized(im, "_poolDropItem_ResearchItem31", 3);
+		var loot = new[] { (im._poolDropItem_Tree01, 6001), (im.Pool_DropItem_Branch01, 6002), (im.Pool_DropItem_Leaf01, 6003), (im.Pool_DropItem_Rosin01, 6004),
+			(im.Pool_DropItem_Apple, 5013), (im.Pool_DropItem_Coconut, 5062), (im.Pool_DropItem_MeatSmall, 5046), (im.Pool_DropItem_MeatMedium, 5047),
+			(im.Pool_DropItem_MeatLarge, 5048), (im.Pool_DropItem_Leather01, 6041), (im.Pool_DropItem_Leather02, 6042), (im.Pool_DropItem_Horn01, 6048),
+			(im.Pool_DropItem_Horn02, 6049), (im.Pool_DropItem_Niddle01, 6052), (im._poolDropItem_ResearchBox11, 11), (im._poolDropItem_ResearchBox21, 21),
+			(im._poolDropItem_ResearchBox31, 31) }
+			.Concat(im.Pool_DropItem_Rock.Select((p, i) => (p, 6011 + i))).Concat(im._poolDropItem_ResearchItem31.Select((p, i) => (p, 131 + i)));
+		foreach (var (pool, item) in loot)
+			pool.g_Object = Enumerable.Range(0, 5).Select(i =>
+			{
+				var g = Child(pool.gameObject, pool.name + i, typeof(GetItemObject), typeof(Rigidbody), typeof(BoxCollider)).GetComponent<GetItemObject>();
+				g.ItemIndex = item; g.ItemValue = 1;
+				g._rigidBody = g.GetComponent<Rigidbody>();
+				g._collider = g.GetComponent<Collider>();
+				g._collider.enabled = false; // OnEnable turns it on after the drop
+				Host.Fill(g);
+				g.gameObject.SetActive(false);
+				return g.gameObject;
+			}).ToArray();
+		me.g_Trap = Enumerable.Range(1, 4).Select(i =>
+		{
+			var t = Host.Prefab("Trap" + i, typeof(TrapInfo), typeof(BoxCollider));
+			t.GetComponent<TrapInfo>().Index = i;
+			return t;
+		}).ToArray();
 	}
 
 	// the exit popup, closed, with its OK button
@@ -193,6 +275,24 @@ public static class Levels
 		return w;
 	}
 
+	// a script the scene put on a widget that a field holds: with the collider NGUI touches and what the scene sets
+	static T Button<T>(GameObject go, Action<T> set) where T : Component
+	{
+		var w = go.AddComponent<T>();
+		go.AddComponent<BoxCollider>();
+		set(w);
+		Host.Fill(w);
+		return w;
+	}
+
+	// a prefab's child collider, named and tagged as the code compares it
+	static Collider Tagged(Component parent, string tag)
+	{
+		var go = PrefabChild(parent, tag);
+		go.tag = tag;
+		return go.AddComponent<BoxCollider>();
+	}
+
 	static GameObject Building(int item)
 	{
 		var b = Host.Prefab("Build" + item, typeof(BuildInfo)).GetComponent<BuildInfo>();
@@ -200,6 +300,8 @@ public static class Levels
 		b._transform = b.transform;
 		UnityEngine.Object.DestroyImmediate(b._BuildInfoBonfire.gameObject); // set when a grill goes on a campfire
 		b._BuildInfoBonfire = null;
+		if (item == 7001) Tagged(b._campFireGauge, "Fire").isTrigger = true; // the warmth PlayerStatus feels near a lit fire
+		if (item == 7006 || item == 7009) Tagged(b, "BUILD"); // the shelter the box cast finds (sleep)
 		return b.gameObject;
 	}
 

@@ -36,11 +36,12 @@ public static class Program
 		}
 	}
 
-	// NGUI sends OnClick to every script on the touched widget.
+	// NGUI sends OnClick to every script on the touched widget; only a shown widget can be touched.
 	static void Message(string name, string message)
 	{
 		GameObject go = Host.Find(name);
 		if (go == null) { Console.WriteLine("no object " + name); return; }
+		if (!go.activeInHierarchy) { Console.WriteLine(name + " is hidden"); return; }
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 			mb.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(mb, null);
 	}
