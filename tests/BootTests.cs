@@ -10,6 +10,10 @@ public class BootTests
 	{
 		Play.NewSave(() => IntroManager.NoticeCnt = 2);
 		Play.Load("Intro");
+		var intro = Levels.Root<IntroManager>();
+		Host.Run(1f);
+		Assert.True(intro.g_ConpanyTitle.activeSelf);
+		Assert.False(intro.g_NoticeText.activeSelf); // the third launch: no notice
 		Assert.True(Host.RunUntil(() => Host.CurrentLevel == "Lobby", 5f));
 		Assert.Equal(3, IntroManager.NoticeCnt);
 	}

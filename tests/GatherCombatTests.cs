@@ -26,48 +26,9 @@ public class GatherCombatTests
 		WeaponManager.m_iEquipedWeaponInvenIndex = WeaponManager.m_iEquipedSubWeaponInvenIndex = WeaponManager.m_iEquipedAxeInvenIndex = WeaponManager.m_iEquipedPickAxeInvenIndex = WeaponManager.m_iEquipedInShirtsInvenIndex = 0;
 		MyCharacter.m_bCharacterDeadState = MyCharacter.m_bCharacterSleepState = GameManager.m_bAimDrag = BuildManager.m_bBuildCraftFlag = false;
 		Play.Load("Game");
-		me.gameObject.tag = "Player";
-		ui.ActionBtnAllHide(); // the scene's action buttons start hidden; then the weapon's one
-		me.SetActionBTNReset();
 		inventory = Levels.Root<UIInventory>();
 		inventory.gameObject.SetActive(false); // the inventory panel starts closed
 		Host.Log.Clear();
-		// the scene's pools: labels, and drops carrying GetItemObject
-		foreach (ObjectPool p in UnityEngine.Object.FindObjectsOfType<ObjectPool>())
-			if (p.g_Object == null || p.g_Object.Length == 0) Pool(p, typeof(UILabel), typeof(pool_child), typeof(TweenPosition), typeof(TweenAlpha));
-		var im = ItemManager._itemManager;
-		Loot(im._poolDropItem_Tree01, 6001); Loot(im.Pool_DropItem_MeatLarge, 5048); Loot(im.Pool_DropItem_Leather02, 6042);
-		if (im.Pool_DropItem_Rock == null || im.Pool_DropItem_Rock.Length == 0) im.Pool_DropItem_Rock = new ObjectPool[5];
-		for (int i = 0; i < 5; i++) Loot(im.Pool_DropItem_Rock[i] ?? (im.Pool_DropItem_Rock[i] = NewPool()), 6011 + i);
-	}
-
-	static ObjectPool NewPool() => new GameObject("pool").AddComponent<ObjectPool>();
-
-	static ObjectPool Pool(ObjectPool p, params Type[] comps)
-	{
-		p.g_Object = new GameObject[4];
-		for (int i = 0; i < 4; i++)
-		{
-			var go = new GameObject(p.name + i, comps);
-			go.transform.parent = p.transform;
-			go.SetActive(false);
-			foreach (var c in go.GetComponents<MonoBehaviour>()) Host.Fill(c);
-			if (go.GetComponent<GetItemObject>() is GetItemObject g)
-			{
-				g._rigidBody = go.AddComponent<Rigidbody>(); g._collider = go.AddComponent<BoxCollider>(); g._collider.enabled = false;
-				g._itemManager = ItemManager._itemManager;
-			}
-			p.g_Object[i] = go;
-		}
-		return p;
-	}
-
-	// The loot pool's items, as the prefab sets them.
-	static ObjectPool Loot(ObjectPool p, int item)
-	{
-		Pool(p, typeof(GetItemObject));
-		foreach (var go in p.g_Object) go.GetComponent<GetItemObject>().ItemIndex = item;
-		return p;
 	}
 
 	// The texts a label pool shows (PlayerText, FieldObjectText, item drop texts).
@@ -109,15 +70,6 @@ public class GatherCombatTests
 		return t;
 	}
 
-	// An action button as the scene tags it for the touch raycasts.
-	static GameObject Button(GameObject b, string tag)
-	{
-		b.tag = tag;
-		if (b.GetComponent<Collider>() == null) b.AddComponent<BoxCollider>();
-		b.SetActive(true);
-		return b;
-	}
-
 	[Fact]
 	public void G24_box_cast_sets_the_target_and_its_button()
 	{
@@ -150,7 +102,7 @@ public class GatherCombatTests
 		Game(() => PlayerEquipManager.COLLECT_AXE_EQUIP_DATA = "1301,100,1", "1301,100,1");
 		var tree = Tree(12);
 		Host.Frame();
-		var axe = Button(ui.g_AxeBTN, "Collect_Tree");
+		var axe = ui.g_AxeBTN;
 		float trees = ui._ArchieveMng.ArchievementsInfo[5].CurrentCondition; int muscle = PlayerStatus.Instance.m_iStatus_Muscle;
 		Host.Tap(axe); Host.Frame();
 		Assert.Equal(6, tree.hp); // axe 1301: 6 a hit
@@ -177,7 +129,7 @@ public class GatherCombatTests
 		rock._collider = rock.GetComponentInChildren<Collider>(); rock.ItemIndex = 6015; rock.hp = 12;
 		Host.Frame();
 		Assert.True(ui.g_PickAxeBTN.activeSelf);
-		var pickaxe = Button(ui.g_PickAxeBTN, "Collect_Rock");
+		var pickaxe = ui.g_PickAxeBTN;
 		var a = ui._ArchieveMng.ArchievementsInfo;
 		float rocks = a[6].CurrentCondition, rare = a[7].CurrentCondition;
 		Host.Tap(pickaxe); Host.Frame();
@@ -194,12 +146,7 @@ public class GatherCombatTests
 		Play.Clean();
 	}
 
-	static CollectBTN PickUpButton()
-	{
-		var b = new GameObject("PickUpBTN").AddComponent<CollectBTN>();
-		b._collectType = CollectBTN.CollectType.PICKUP; b._myCharacter = me; b._uiManager = ui;
-		return b;
-	}
+	static CollectBTN PickUpButton() { Assert.True(ui.g_PickUpBTN.activeSelf); return ui.g_PickUpBTN.GetComponent<CollectBTN>(); }
 
 	static PickInfo Pick(int item)
 	{
@@ -245,14 +192,13 @@ public class GatherCombatTests
 		pool.ObjectMake(me.transform.position, false);
 		Host.Run(0.5f);
 		var player = me._collider;
-		player.gameObject.tag = "Player";
 		Host.Collide(pool.g_Object[0], player);
 		Host.Collide(pool.g_Object[1], player);
 		Assert.False(pool.g_Object[0].activeSelf);
 		Assert.Equal("6001,2", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal(2, ItemData.ITEM_DATA_6001);
 		Assert.Equal(logs + 2, TutorialManager.TUTORIAL_VALUE_02);
-		var box = Loot(ItemManager._itemManager._poolDropItem_ResearchBox11, 11);
+		var box = ItemManager._itemManager._poolDropItem_ResearchBox11;
 		box.ObjectMake(me.transform.position, false);
 		Host.Run(0.5f);
 		Host.Collide(box.g_Object[0], player);
@@ -270,7 +216,7 @@ public class GatherCombatTests
 		AnimalAI.m_fAnimalStunDuration = 9f; deer._animalAI.Animal_Stun(); // stunned: it does not run away
 		Host.Frame();
 		Assert.True(ui.g_WeaponBTN.activeSelf);
-		var sword = Button(ui.g_WeaponBTN, "AttackBTN");
+		var sword = ui.g_WeaponBTN;
 		float hunger = PlayerStatus.Instance.PlayerHungryValue;
 		Host.Tap(sword); Host.Frame();
 		Host.Run(0.3f);
@@ -320,10 +266,15 @@ public class GatherCombatTests
 	// The bow's quiver as the scene's arrow pool holds it.
 	static ObjectPool Quiver(int item)
 	{
-		var q = Pool(NewPool(), typeof(ArrowInfo), typeof(Rigidbody), typeof(BoxCollider));
-		foreach (var go in q.g_Object)
+		var q = new GameObject("Quiver").AddComponent<ObjectPool>();
+		q.g_Object = new GameObject[4];
+		for (int i = 0; i < 4; i++)
 		{
+			var go = q.g_Object[i] = new GameObject("arrow" + i, typeof(ArrowInfo), typeof(Rigidbody), typeof(BoxCollider));
+			go.transform.parent = q.transform;
+			go.SetActive(false);
 			var a = go.GetComponent<ArrowInfo>();
+			Host.Fill(a);
 			a._rigidBody = go.GetComponent<Rigidbody>(); a._collider = go.GetComponent<BoxCollider>(); a.ItemIndex = item;
 		}
 		return q;
@@ -373,15 +324,8 @@ public class GatherCombatTests
 	{
 		Game(null, "5081,2");
 		ItemData.SetItemIndex(5081, 2);
-		me.g_Trap = new GameObject[4];
-		for (int i = 0; i < 4; i++)
-		{
-			me.g_Trap[i] = Host.Prefab("Trap" + (i + 1), typeof(TrapInfo), typeof(BoxCollider));
-			me.g_Trap[i].GetComponent<TrapInfo>().Index = i + 1;
-		}
-		var slot = new GameObject("QuickSlot1").AddComponent<UIItemObj>();
-		Host.Fill(slot);
-		slot._inventory = inventory; slot.iDragItemInvenIndex = -101; slot.iQuickSlotInvenIndex = 1; slot.m_ItemData = "5081,2";
+		var slot = inventory._itemObj_QuickSlot[0];
+		Assert.Equal("5081,2", slot.m_ItemData);
 		Play.Send(slot, "OnClick");
 		Assert.Equal("Gather-Kneeling", Host.LastPlayedState(me._playerAnim));
 		Assert.Equal(1, ItemData.GetItemIndex(5081));
@@ -452,7 +396,7 @@ public class GatherCombatTests
 	{
 		Game();
 		TutorialManager.m_iTutorialIndex = 0;
-		var punch = Button(ui.g_PunchBTN, "PunchBTN");
+		var punch = ui.g_PunchBTN;
 		var tree = Tree(36);
 		Host.Frame();
 		Host.Tap(punch); Host.Frame();
@@ -477,8 +421,7 @@ public class GatherCombatTests
 	public void Melee_swing_collider_targets_an_animal_the_box_cast_missed()
 	{
 		Game();
-		me.g_TargetCollider.AddComponent<TargetCollider>()._myCharacter = me;
-		var punch = Button(ui.g_PunchBTN, "PunchBTN");
+		var punch = ui.g_PunchBTN;
 		Host.Tap(punch); Host.Frame();
 		Assert.True(me.g_TargetCollider.activeSelf);
 		var rabbit = Animal(11, 20, 1f);
@@ -495,7 +438,7 @@ public class GatherCombatTests
 		Game(() => PlayerEquipManager.COLLECT_AXE_EQUIP_DATA = "1301,1,1", "1301,1,1");
 		var tree = Tree(36);
 		Host.Frame();
-		Host.Tap(Button(ui.g_AxeBTN, "Collect_Tree")); Host.Frame();
+		Host.Tap(ui.g_AxeBTN); Host.Frame();
 		Host.Run(1f);
 		Assert.Equal(30, tree.hp);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[1]);
@@ -515,7 +458,6 @@ public class GatherCombatTests
 		var pool = ItemManager._itemManager._poolDropItem_Tree01;
 		pool.ObjectMake(me.transform.position, false);
 		Host.Run(0.5f);
-		me._collider.gameObject.tag = "Player";
 		Host.Collide(pool.g_Object[0], me._collider);
 		Assert.True(pool.g_Object[0].activeSelf);
 		InventoryData.SetInventoryValue(12, "");
@@ -590,7 +532,7 @@ public class GatherCombatTests
 		AnimalAI.m_fAnimalStunDuration = 9f; deer._animalAI.Animal_Stun();
 		Host.Frame();
 		Assert.True(ui.g_SpearBTN.activeSelf);
-		Host.Tap(Button(ui.g_SpearBTN, "SpearBTN")); Host.Frame();
+		Host.Tap(ui.g_SpearBTN); Host.Frame();
 		Host.Run(0.3f);
 		Assert.Equal("2Hand-Spear-Attack1", Host.LastPlayedState(me._playerAnim));
 		Assert.Equal(88, deer.hp); // spear 1101: 12
@@ -598,7 +540,7 @@ public class GatherCombatTests
 		me._weaponManager.SetEquip(5027, 1);
 		Assert.True(ui.g_ObjectAttackBTN.activeSelf);
 		Host.Run(1f);
-		Host.Tap(Button(ui.g_ObjectAttackBTN, "ObjectAttackBTN")); Host.Frame();
+		Host.Tap(ui.g_ObjectAttackBTN); Host.Frame();
 		Host.Run(0.4f);
 		Assert.Equal("1HAttack", Host.LastPlayedState(me._playerAnim));
 		Assert.Equal(82, deer.hp); // stone 5027: 6

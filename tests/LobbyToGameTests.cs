@@ -42,6 +42,7 @@ public class LobbyToGameTests
 	public void G4_touching_a_character_picks_him()
 	{
 		var lobby = Picked();
+		Assert.Equal(LobbyCharacter.CharacterName.Length, lobby._lobbyCharacter.Length); // one a character the game has data for
 		Assert.Equal(new[] { 1, 1, 1, 1 }, new[] { LobbyManager.PLAYER_CHAR_INDEX, LobbyManager.PLAYER_HAIR_INDEX, LobbyManager.PLAYER_HAIRCOLOR_INDEX, LobbyManager.PLAYER_SKIN_INDEX });
 		Assert.Equal("로버트", lobby.lbl_CharacterName.text);
 		Assert.True(lobby.g_UISelectCharacterDetail.activeSelf);
@@ -95,7 +96,7 @@ public class LobbyToGameTests
 	{
 		Play.Continue(() =>
 		{
-			Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1; LobbyManager.PLAYER_CHAR_INDEX = 1;
+			Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1; LobbyManager.PLAYER_CHAR_INDEX = 1; Global.SAVE_DATA = 1; Global.SAVE_MAP_INDEX = 3;
 			BuildManager.BUILD_TRANSFORM_7001_01 = "3,0,4,0,90,0";
 			BuildManager.BUILD_TRANSFORM_7021 = "-5,0,2,0,0,0";
 			UICraftStandMng.CRAFTING_INDEX_7021_01 = 1002;
@@ -109,6 +110,7 @@ public class LobbyToGameTests
 		Assert.Equal("2201,80,1", PlayerEquipManager.m_InShirtEquipData);
 		Assert.Equal(0, UICraftStandMng.CRAFTING_COMPLETE_7021_01);
 		Host.Run(10.5f);
+		Assert.Equal("75, -131", MyCharacter._myCharacter.lbl_CharacterCoordinates.text); // map 3's start, halved
 		Assert.Equal(1, UICraftStandMng.CRAFTING_COMPLETE_7021_01);
 		Assert.DoesNotContain(Host.Log, l => l.StartsWith("Exception"));
 	}

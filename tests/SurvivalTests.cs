@@ -11,6 +11,7 @@ public class SurvivalTests
 	{
 		Play.NewSave(() =>
 		{
+			Array.Fill(InventoryData.m_Inventory_Data_ItemData, ""); Array.Fill(InventoryData.m_Inventory_Data_ItemDataCostume, "");
 			Global.NEW_PLAYER_01 = 1; Global.SAVE_DATA = 1; Global.SAVE_MAP_INDEX = 1; Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1;
 			PlayerStatus.PLYAER_HP = 60; PlayerStatus.PLYAER_TEMPERATURE = 100; PlayerStatus.PLYAER_FATIGUE = 100; PlayerStatus.PLYAER_HUNGRY = 100;
 			DailyManager.SURVIVAL_DAY = 2; DailyManager.SURVIVAL_TIME = 50; TutorialManager.TUTORIAL_INDEX = 14;
@@ -66,20 +67,19 @@ public class SurvivalTests
 		Assert.False(ps.m_bBleedingState);
 	}
 
+	// the saved campfire, with `fuel` left, and its warmth trigger
 	static CampFireGauge Campfire(float fuel, out Collider fire)
 	{
-		var cf = Play.Button<CampFireGauge>();
+		var cf = BuildManager._CompleteBuildObject_Campfire[0]._campFireGauge;
 		cf.sprite_Gauge.fillAmount = fuel;
-		var f = new GameObject("Fire") { tag = "Fire" };
-		f.transform.parent = cf.transform;
-		fire = f.AddComponent<BoxCollider>();
+		fire = cf.transform.Find("Fire").GetComponent<Collider>();
 		return cf;
 	}
 
 	[Fact]
 	public void G11_a_lit_campfire_warms_until_the_player_leaves()
 	{
-		var ps = Game(() => PlayerStatus.PLYAER_TEMPERATURE = 50);
+		var ps = Game(() => { PlayerStatus.PLYAER_TEMPERATURE = 50; BuildManager.BUILD_TRANSFORM_7001_01 = "-380,-13.3,-963,0,0,0"; });
 		Campfire(1f, out Collider fire);
 		Host.Trigger(ps.gameObject, fire);
 		Host.Run(1f);
@@ -95,7 +95,7 @@ public class SurvivalTests
 	[Fact]
 	public void An_unlit_campfire_gives_no_warmth()
 	{
-		var ps = Game(() => PlayerStatus.PLYAER_TEMPERATURE = 50);
+		var ps = Game(() => { PlayerStatus.PLYAER_TEMPERATURE = 50; BuildManager.BUILD_TRANSFORM_7001_01 = "-380,-13.3,-963,0,0,0"; });
 		var cf = Campfire(0f, out Collider fire);
 		Host.Trigger(ps.gameObject, fire);
 		Host.Run(1f);
@@ -137,7 +137,7 @@ public class SurvivalTests
 	public void G13_run_drains_stamina_while_moving_and_walking_recovers_it()
 	{
 		Game();
-		var run = Play.Button<GameButtonManager>(b => b._buttonKind = GameButtonManager.ButtonKind.RUN);
+		var run = Me._uiManager.g_RunButton.GetComponent<GameButtonManager>();
 		var gauge = Me._runGauge.sprite_Gauge;
 		gauge.fillAmount = 1f;
 		Play.Send(run, "OnClick");
@@ -159,7 +159,7 @@ public class SurvivalTests
 	public void G14_jump_plays_the_jump_but_not_when_dead()
 	{
 		Game();
-		var jump = Play.Button<GameButtonManager>(b => b._buttonKind = GameButtonManager.ButtonKind.JUMP);
+		var jump = Me._uiManager.g_JumpBTN.GetComponent<GameButtonManager>();
 		Play.Send(jump, "OnClick");
 		Host.Frame();
 		Assert.True(Me.hasJumped);
@@ -206,8 +206,13 @@ public class SurvivalTests
 	[Fact]
 	public void G17_sleep_restores_fatigue_advances_time_and_wakes_up()
 	{
-		var ps = Game(() => PlayerStatus.PLYAER_FATIGUE = 40);
-		var bed = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
+		var ps = Game(() => { PlayerStatus.PLYAER_FATIGUE = 40; BuildManager.BUILD_TRANSFORM_7006 = "-381.4,-13.3,-963,0,0,0"; });
+		var shelter = BuildManager._CompleteBuildObject[6].transform.Find("BUILD").GetComponent<Collider>();
+		Host.BoxCastHit = (c, d) => shelter; // the player faces the saved shelter
+		Host.Frame();
+		var sleepButton = Me._uiManager.Obj_UISleepingBtn;
+		Assert.True(sleepButton.activeSelf);
+		var bed = sleepButton.GetComponent<UICommonBtn>();
 		float start = DailyManager.m_fSurvivalDateValue;
 		Play.Send(bed, "OnClick");
 		Assert.True(Host.RunUntil(() => MyCharacter.m_bCharacterSleepState, 2f));
@@ -222,7 +227,7 @@ public class SurvivalTests
 	public void Sleep_is_refused_when_rested_and_the_wake_up_button_ends_it()
 	{
 		var ps = Game();
-		var bed = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
+		var bed = Me._uiManager.Obj_UISleepingBtn.GetComponent<UICommonBtn>();
 		Play.Send(bed, "OnClick");
 		Host.Run(2f);
 		Assert.False(MyCharacter.m_bCharacterSleepState);
@@ -230,26 +235,34 @@ public class SurvivalTests
 		ps.m_fStatus_Fatigue = 50f;
 		Play.Send(bed, "OnClick");
 		Host.Run(2f);
-		var wake = Play.Button<UISleep_WakeUpBTN>(b => b._uiSleepManager = Me._uiSleepManager);
+		var wake = Me._uiSleepManager.g_SleepLoading.GetComponentInChildren<UISleep_WakeUpBTN>();
+		Assert.True(wake.gameObject.activeInHierarchy);
 		Play.Send(wake, "OnClick");
 		Assert.False(MyCharacter.m_bCharacterSleepState);
 		Assert.Equal(720f, DailyManager.CycleDuration);
 	}
 
-	static UIItemObj Item(string data, int invenIndex)
+	// the HUD's quick slot (1-6) holding the inventory's first slots
+	static UIItemObj QuickSlot(int slot) => Levels.Root<UIInventory>()._itemObj_QuickSlot[slot - 1];
+
+	// an item of the open inventory panel: slot 1-48 of the bag, or 101-124 of the costumes
+	static UIItemObj Bag(int slot)
 	{
 		var inv = Levels.Root<UIInventory>();
 		inv.gameObject.SetActive(true);
-		return Play.Button<UIItemObj>(o => { o._inventory = inv; o.m_ItemData = data; o.iDragItemInvenIndex = invenIndex; o.iQuickSlotInvenIndex = 1; });
+		return slot > 100 ? inv._itemObj_Costume[slot - 101] : inv._itemObj[slot];
 	}
 
 	[Fact]
 	public void G18_eat_from_the_quick_slot_and_by_a_double_tap()
 	{
-		var ps = Game(() => { PlayerStatus.PLYAER_HUNGRY = 50; PlayerStatus.PLYAER_HP = 40; });
-		InventoryData.m_Inventory_Data_ItemData[1] = "5007,3"; ItemData.m_iItemData_SaveCount_5000[7] = 3;
-		InventoryData.m_Inventory_Data_ItemData[2] = "5003,2"; ItemData.m_iItemData_SaveCount_5000[3] = 2;
-		Play.Send(Item("5007,3", -101), "OnClick");
+		var ps = Game(() =>
+		{
+			PlayerStatus.PLYAER_HUNGRY = 50; PlayerStatus.PLYAER_HP = 40;
+			InventoryData.m_Inventory_Data_ItemData[1] = "5007,3"; ItemData.m_iItemData_SaveCount_5000[7] = 3;
+			InventoryData.m_Inventory_Data_ItemData[2] = "5003,2"; ItemData.m_iItemData_SaveCount_5000[3] = 2;
+		});
+		Play.Send(QuickSlot(1), "OnClick");
 		Assert.Equal(61f, ps.m_fStatus_Hungry, 1);
 		Assert.Equal(44f, ps.fCurrentHP);
 		Assert.Equal("5007,2", InventoryData.m_Inventory_Data_ItemData[1]);
@@ -257,7 +270,7 @@ public class SurvivalTests
 		Assert.Equal(ps.m_fStatus_Hungry, PlayerStatus.PLYAER_HUNGRY);
 		Host.Run(3f);
 		ps.SetBleeding();
-		var mint = Item("5003,2", 2);
+		var mint = Bag(2);
 		Play.Send(mint, "OnClick");
 		Host.Frame();
 		Play.Send(mint, "OnClick");
@@ -269,32 +282,34 @@ public class SurvivalTests
 	[Fact]
 	public void Food_buffs_cures_and_refusals()
 	{
-		var ps = Game();
-		InventoryData.m_Inventory_Data_ItemData[1] = "5015,2"; ItemData.m_iItemData_SaveCount_5000[15] = 2;
+		var ps = Game(() =>
+		{
+			InventoryData.m_Inventory_Data_ItemData[1] = "5015,2"; ItemData.m_iItemData_SaveCount_5000[15] = 2;
+			InventoryData.m_Inventory_Data_ItemData[2] = "5004,1"; ItemData.m_iItemData_SaveCount_5000[4] = 1;
+		});
 		MyCharacter.bSwimFlag = true;
-		Play.Send(Item("5015,2", -101), "OnClick");
+		Play.Send(QuickSlot(1), "OnClick");
 		Assert.Equal(2, ItemData.GetItemIndex(5015)); // not while swimming
 		MyCharacter.bSwimFlag = false;
-		Play.Send(Item("5015,2", -101), "OnClick");
+		Play.Send(QuickSlot(1), "OnClick");
 		Assert.True(ps.m_bFoodDamageUp && ps.g_PlayerStatus[11].activeSelf);
 		Assert.Equal(3, ps.m_iFoodDamageUpValue);
 		Host.Run(30.1f);
 		Assert.False(ps.m_bFoodDamageUp);
 		ItemData.m_iItemData_SaveCount_5000[4] = 0;
 		ps.SetPoison();
-		Play.Send(Item("5004,1", -101), "OnClick");
+		Play.Send(QuickSlot(2), "OnClick");
 		Assert.True(ps.m_bPoisonState); // none left
 		ItemData.m_iItemData_SaveCount_5000[4] = 1;
-		Play.Send(Item("5004,1", -101), "OnClick");
+		Play.Send(QuickSlot(2), "OnClick");
 		Assert.False(ps.m_bPoisonState);
 	}
 
 	[Fact]
 	public void G19_the_headlight_drains_while_worn_and_recharges()
 	{
-		Game(() => UIInventory.HEADLIGHT_DURA = 100);
-		InventoryData.m_Inventory_Data_ItemDataCostume[1] = "2108,1";
-		var hat = Item("2108,1", 101);
+		Game(() => { UIInventory.HEADLIGHT_DURA = 100; InventoryData.m_Inventory_Data_ItemDataCostume[1] = "2108,1"; });
+		var hat = Bag(101);
 		Play.Send(hat, "OnClick");
 		Host.Frame();
 		Play.Send(hat, "OnClick");
