@@ -180,7 +180,12 @@ public static class Levels
 	static void Pools(MyCharacter me, ItemManager im)
 	{
 		foreach (var pc in me._playerContainer.Concat(me._uiPlayerContainer))
-			pc._PunchHitEffectPool.g_Object = Enumerable.Range(0, 5).Select(i => { var o = PrefabChild(pc._PunchHitEffectPool, "PunchHit" + i); o.SetActive(false); return o; }).ToArray();
+			pc._PunchHitEffectPool.g_Object = Enumerable.Range(0, 5).Select(i =>
+			{
+				var hit = PrefabChild(pc._PunchHitEffectPool, "PunchHit" + i);
+				hit.SetActive(false);
+				return hit;
+			}).ToArray();
 		Sized(im, "Pool_DropItem_Rock", 5);
 		Sized(im, "_poolDropItem_ResearchItem31", 3);
 		var loot = new[] { (im._poolDropItem_Tree01, 6001), (im.Pool_DropItem_Branch01, 6002), (im.Pool_DropItem_Leaf01, 6003), (im.Pool_DropItem_Rosin01, 6004),
@@ -193,7 +198,7 @@ public static class Levels
 			pool.g_Object = Enumerable.Range(0, 5).Select(i =>
 			{
 				var g = Child(pool.gameObject, pool.name + i, typeof(GetItemObject), typeof(Rigidbody), typeof(BoxCollider)).GetComponent<GetItemObject>();
-				g.ItemIndex = item; g.ItemValue = 1;
+				g.ItemIndex = item;
 				g._rigidBody = g.GetComponent<Rigidbody>();
 				g._collider = g.GetComponent<Collider>();
 				g._collider.enabled = false; // OnEnable turns it on after the drop
