@@ -125,6 +125,171 @@ public static class Levels
 		Sized(popup, 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm");
 		for (int i = 0; i < 2; i++) { popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i]; popup.g_SystemPopup[i].SetActive(false); }
 		Phone(Root<UIManager>(), Root<UIPhoneManager>());
+		Inventory(Root<UIManager>(), inv);
+		CraftMenu(Root<UIManager>(), Root<UICraft>());
+		Stations(Root<UIManager>());
+	}
+
+	// the bag, closed at the start, opened from the main menu's button; its tabs: the bag, the training slots' tab (shown by
+	// training 104) and the costumes. The quick-slot frames sit on the HUD; the used-item marks start empty.
+	static void Inventory(UIManager ui, UIInventory inv)
+	{
+		ui.g_Inventory = inv.gameObject;
+		Widget<UICommonBtn>(ui.g_UIMainMenuBTN, "BagBTN", b => { b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.NORMAL; b.ObjEnableUI = inv.gameObject; });
+		var windows = new[] { Child(inv.gameObject, "BagWindow"), Child(inv.gameObject, "CostumeWindow") };
+		windows[1].SetActive(false);
+		Tab(inv.gameObject, "BagTab", 1, windows, inv.gameObject);
+		inv.g_AddInventoryTap = new[] { Tab(inv.gameObject, "AddBagTab", 1, windows, inv.gameObject) };
+		inv.g_CostumeInventoryTap = new[] { Tab(inv.gameObject, "CostumeTab", 2, windows, inv.gameObject) };
+		foreach (var s in inv.g_QuickSlotInven) s.transform.parent = Root<UIQuickSlotManager>().transform;
+		inv._UsedChk_ItemObj = new UIItemObj[20];
+		inv.gameObject.SetActive(false);
+	}
+
+	// the craft menu (UICraft), closed, opened from the main menu and slid out by its tween (On Finished: ComplteHideUI_CRAFT);
+	// its material rows (weapons 3 a recipe, the others 2), a button a recipe (index, its materials' row) and the NEW badges, hidden
+	static void CraftMenu(UIManager ui, UICraft craft)
+	{
+		ui.g_Craft = craft.gameObject;
+		ui._tweenCraft = craft.gameObject.AddComponent<TweenPosition>();
+		ui._tweenCraft.enabled = false;
+		ui._tweenCraft.onFinished.Add(new EventDelegate(ui, "ComplteHideUI_CRAFT"));
+		Widget<UICommonBtn>(ui.g_UIMainMenuBTN, "CraftBTN", b => { b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.NORMAL; b.ObjEnableUI = craft.gameObject; });
+		craft.WeaponMatInfo = MatRows(craft.gameObject, "WeaponMat", 18);
+		craft.EtcMatInfo = MatRows(craft.gameObject, "EtcMat", 18);
+		var recipes = new[] { 1001, 1011, 1101, 1201, 1301, 1401 }.Select((w, i) => (w, i + 1))
+			.Concat(new[] { 7001, 7003, 7006, 7007, 7009, 7021, 7023, 7027, 8001, 8003, 8006, 8008 }.Select((b, i) => (b, i + 1)))
+			.Concat(new[] { (5001, 1), (5003, 2), (5004, 3), (5027, 4), (6031, 4), (5029, 5), (5081, 6), (6101, 9) });
+		foreach (var (item, flow) in recipes) Widget<UICraftListBTN>(craft.gameObject, "Craft" + item, b => { b.index = item; b.iFlowNumber = flow; });
+		foreach (var g in craft.g_NewImage02.Concat(craft.g_NewImage03)) g.SetActive(false);
+		craft.gameObject.SetActive(false);
+	}
+
+	static UICraftMatInfo[] MatRows(GameObject menu, string name, int n)
+	{
+		return Enumerable.Range(0, n).Select(i => new UICraftMatInfo { Obj_EnableMatList = Child(menu, name + i + "On"), Obj_DisableMatList = Child(menu, name + i + "Off"),
+			Lb_Amount = Child(menu, name + i + "Amount", typeof(UILabel)).GetComponent<UILabel>() }).ToArray();
+	}
+
+	// the build buttons (make; destroy the targeted building), the cook panel and the craft stand, loom and kiln panels, closed,
+	// each opened by its UIOnEnableManager; the HUD's CRAFTING button opens the one UIManager.CraftBtnActive names (2-4)
+	static void Stations(UIManager ui)
+	{
+		Widget<UIBuildBTN>(ui.g_BuildUIBTN, "BUILD_MAKE", b => b._buttonType = 1);
+		Widget<UICommonBtn>(ui.gameObject, "BUILD_DESTROY", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.BUILD_DESTROY);
+		// cooking: the list slides in and out (On Finished: ComplteHideUI_GrillCook); a row a dish (campfire rows 0-2, grill all);
+		// the cook buttons on the HUD's cook group, and a campfire's "done" button takes the food
+		var cook = Root<UICookMng>();
+		var cookPanel = Panel(ui.Obj_UIGrillCook, UIOnEnableManager.MANAGER_TYPE.COOK);
+		ui.Obj_GrillCook_List.transform.parent = cookPanel.transform;
+		ui._tweenCookList = ui.Obj_GrillCook_List.AddComponent<TweenPosition>();
+		ui._tweenCookList.enabled = false;
+		ui._tweenCookList.onFinished.Add(new EventDelegate(ui, "ComplteHideUI_GrillCook"));
+		foreach (var k in new[] { UICommonBtn.BUTTON_TYPE.COOK, UICommonBtn.BUTTON_TYPE.GRILLCOOK })
+			Widget<UICommonBtn>(ui.Obj_UICookBtnGroup, k.ToString(), b => { b._BUTTON_TYPE = k; b.ObjEnableUI = cookPanel; });
+		Sized(cook, "_UICookInfo", 5);
+		int[] dishes = { 5007, 5008, 5009, 5015, 5016 };
+		for (int i = 0; i < 5; i++)
+		{
+			var row = cook._UICookInfo[i];
+			int n = i;
+			row.iCookItemIndex = dishes[i];
+			row.transform.parent = ui.Obj_GrillCook_List.transform;
+			Sized(row, "Lb_MatAmount", Count(ItemTable.m_iGrillCookMatIndex, i));
+			Widget<UICookBtn>(row.gameObject, "Cook" + dishes[i], b => { b.m_iCookIndex = n; b.m_iItemIndex = dishes[n]; });
+		}
+		foreach (var done in cook.g_CookBTN_COMPLETE) { done.AddComponent<UICookReceiveBtn>()._UICookMng = cook; done.AddComponent<BoxCollider>(); }
+		// the craft stand (7021): two tabs of recipe rows, each row's craft button; three making slots with receive and cancel
+		var stand = Root<UICraftStandMng>();
+		var standPanel = Panel(Child(stand.gameObject, "CraftStandPanel"), UIOnEnableManager.MANAGER_TYPE.CRAFT_STAND);
+		Sized(stand, "CraftStandInfo_01", 7);
+		Sized(stand, "CraftStandInfo_02", 8);
+		var standLists = new[] { Child(standPanel, "StandList1", typeof(UICraftStandList)), Child(standPanel, "StandList2", typeof(UICraftStandList)) };
+		for (int t = 1; t <= 2; t++)
+		{
+			standLists[t - 1].GetComponent<UICraftStandList>().TapIndex = t;
+			Host.Fill(standLists[t - 1].GetComponent<UICraftStandList>());
+			Tab(standPanel, "StandTab" + t, t, standLists);
+			var rows = t == 1 ? stand.CraftStandInfo_01 : stand.CraftStandInfo_02;
+			for (int i = 0; i < rows.Length; i++)
+			{
+				rows[i].transform.parent = standLists[t - 1].transform;
+				Sized(rows[i], "Lb_MatAmount", Count(t == 1 ? ItemTable.m_iCraftStandMatIndex_01 : ItemTable.m_iCraftStandMatIndex_02, i));
+				Sized(rows[i], "lbl_AddMatAmount", Count(t == 1 ? ItemTable.m_iCraftStandSelectMat_01 : ItemTable.m_iCraftStandSelectMat_02, i));
+				var btn = rows[i]._craftStandCraftBtn;
+				btn.m_iTapIndex = t; btn.m_iCraftIndex = i + 1; btn.name = "Stand" + t + "_" + (i + 1);
+				btn.gameObject.AddComponent<BoxCollider>();
+			}
+		}
+		standLists[1].SetActive(false);
+		for (int i = 0; i < 3; i++)
+		{
+			int n = i;
+			stand.CraftStandReceiveInfo[i].transform.parent = standPanel.transform;
+			Widget<UICraftStandReceiveBtn>(stand.CraftStandReceiveInfo[i].gameObject, "StandReceive" + (i + 1), b => { b._BUTTON_TYPE = UICraftStandReceiveBtn.BUTTON_TYPE.RECEIVE; b.m_iReceiveIndex = n; });
+			Widget<UICraftStandReceiveBtn>(stand.CraftStandReceiveInfo[i].gameObject, "StandCancel" + (i + 1), b => { b._BUTTON_TYPE = UICraftStandReceiveBtn.BUTTON_TYPE.CANCLE; b.m_iReceiveIndex = n; });
+		}
+		// the loom (7023): three tabs (their grids), a craft button a row; the hats (tab 2) and bags (tab 3, rows 4-5) show once
+		// their recipe is had; NEW and made marks hidden; three making slots with receive and cancel
+		var loom = Root<UILoomManager>();
+		var loomPanel = Panel(Child(loom.gameObject, "LoomPanel"), UIOnEnableManager.MANAGER_TYPE.LOOM);
+		Sized(loom, "_loomListGrid", 4);
+		Sized(loom, "LoomInfo_01", 6); Sized(loom, "LoomInfo_02", 4); Sized(loom, "LoomInfo_03", 5);
+		Sized(loom, 5, "g_CraftList02", "g_NewImage02", "g_CaftComplete02");
+		Sized(loom, 6, "g_CraftList03", "g_NewImage03", "g_CaftComplete03");
+		var loomLists = loom._loomListGrid.Skip(1).Select(g => g.gameObject).ToArray();
+		var loomRows = new[] { loom.LoomInfo_01, loom.LoomInfo_02, loom.LoomInfo_03 };
+		var loomMats = new[] { ItemTable.m_iLoomMatIndex_01, ItemTable.m_iLoomMatIndex_02, ItemTable.m_iLoomMatIndex_03 };
+		for (int t = 1; t <= 3; t++)
+		{
+			int tab = t;
+			loomLists[t - 1].transform.parent = loomPanel.transform;
+			var list = loomLists[t - 1].AddComponent<UILoomList>();
+			list._uiLoomManager = loom; list.TapIndex = t;
+			Tab(loomPanel, "LoomTab" + t, t, loomLists);
+			for (int i = 0; i < loomRows[t - 1].Length; i++)
+			{
+				int n = i + 1;
+				loomRows[t - 1][i].transform.parent = loomLists[t - 1].transform;
+				Sized(loomRows[t - 1][i], "Lb_MatAmount", Count(loomMats[t - 1], i));
+				Widget<UILoomCraftBtn>(loomRows[t - 1][i].gameObject, "Loom" + t + "_" + n, b => { b.m_iTapIndex = tab; b.m_iCraftIndex = n; });
+			}
+		}
+		loomLists[1].SetActive(false); loomLists[2].SetActive(false);
+		for (int i = 1; i < 6; i++)
+		{
+			if (i < 5) loom.g_CraftList02[i] = loom.LoomInfo_02[i - 1].gameObject;
+			loom.g_CraftList03[i] = loom.LoomInfo_03[i - 1].gameObject;
+		}
+		foreach (var g in loom.g_CraftList02.Skip(1).Concat(loom.g_CraftList03.Skip(4)).Concat(loom.g_NewImage02).Concat(loom.g_NewImage03)
+			.Concat(loom.g_CaftComplete02).Concat(loom.g_CaftComplete03)) g.SetActive(false);
+		for (int i = 0; i < 3; i++)
+		{
+			int n = i;
+			loom.LoomReceiveInfo[i].transform.parent = loomPanel.transform;
+			Widget<UILoomReceiveBtn>(loom.LoomReceiveInfo[i].gameObject, "LoomReceive" + (i + 1), b => { b._BUTTON_TYPE = UILoomReceiveBtn.BUTTON_TYPE.RECEIVE; b.m_iReceiveIndex = n; });
+			Widget<UILoomReceiveBtn>(loom.LoomReceiveInfo[i].gameObject, "LoomCancel" + (i + 1), b => { b._BUTTON_TYPE = UILoomReceiveBtn.BUTTON_TYPE.CANCLE; b.m_iReceiveIndex = n; });
+		}
+		// the kiln (7027): a processing button an ore (named by its ingot), receive, cancel and add-coal buttons
+		var kiln = Root<UIKilnManager>();
+		var kilnPanel = Panel(Child(kiln.gameObject, "KilnPanel"), UIOnEnableManager.MANAGER_TYPE.KILN);
+		Sized(kiln, "_UIKilnItemInfo", 3);
+		Sized(kiln, 1, "Sprt_Mat", "Lb_MatAmount");
+		for (int i = 0; i < 3; i++)
+		{
+			var k = kiln._UIKilnItemInfo[i];
+			k._BUTTON_TYPE = UIKilnItemInfo.BUTTON_TYPE.PROCCESING; k.m_iproccesingIndex = i; k.name = "Kiln" + ItemTable.m_iKilnItemIndex[i];
+			k.transform.parent = kilnPanel.transform;
+			k.gameObject.AddComponent<BoxCollider>();
+			Sized(k, "Lb_MatAmount", 1);
+		}
+		foreach (var t in new[] { UIKilnItemInfo.BUTTON_TYPE.RECEIVE, UIKilnItemInfo.BUTTON_TYPE.CANCLE, UIKilnItemInfo.BUTTON_TYPE.FUELCHARGE })
+			Widget<UIKilnItemInfo>(kilnPanel, "Kiln" + t, b => b._BUTTON_TYPE = t);
+		// the HUD's craft button carries UIBtnMng (its caption by the station) and starts hidden
+		ui.Obj_UICraftBtn = ui.UIBtnMng_Craft.gameObject;
+		ui.UIBtnMng_Craft._BUTTONTYPE = UIBtnMng.BUTTON_TYPE.CRAFT;
+		Widget<UICommonBtn>(ui.Obj_UICraftBtn, "CRAFTING", b => { b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.CRAFTING; b.A_ObjEnable = new[] { ui.g_Craft, standPanel, loomPanel, kilnPanel }; });
+		ui.Obj_UICraftBtn.SetActive(false);
 	}
 
 	// the exit popup, closed, with its OK button
@@ -193,6 +358,25 @@ public static class Levels
 		return w;
 	}
 
+	// a station's panel, closed: opening it runs its manager's init (UIOnEnableManager)
+	static GameObject Panel(GameObject panel, UIOnEnableManager.MANAGER_TYPE type)
+	{
+		var m = panel.AddComponent<UIOnEnableManager>();
+		m._MANAGER_TYPE = type;
+		Host.Fill(m);
+		panel.SetActive(false);
+		return panel;
+	}
+
+	// a tab button (MenuTap): shows window `index` (1-based) of `windows`, and refreshes `inventory` if given
+	static GameObject Tab(GameObject parent, string name, int index, GameObject[] windows, GameObject inventory = null)
+	{
+		return Widget<MenuTap>(parent, name, t => { t.iTapIndex = index; t.g_Window = windows; t.g_inventory = inventory; }).gameObject;
+	}
+
+	// how many materials a recipe row of an item table names
+	static int Count(int[,] table, int row) { return Enumerable.Range(0, table.GetLength(1)).Count(j => table[row, j] != 0); }
+
 	static GameObject Building(int item)
 	{
 		var b = Host.Prefab("Build" + item, typeof(BuildInfo)).GetComponent<BuildInfo>();
@@ -200,10 +384,12 @@ public static class Levels
 		b._transform = b.transform;
 		UnityEngine.Object.DestroyImmediate(b._BuildInfoBonfire.gameObject); // set when a grill goes on a campfire
 		b._BuildInfoBonfire = null;
+		b._CheckCollider.tag = item >= 8000 ? "SHIP" : item == 7001 ? "CAMPFIRE" : "BUILD"; // the collider the player's targeting reads
 		return b.gameObject;
 	}
 
-	public static T Root<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
+	// a root of the level, also while its panel is closed
+	public static T Root<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>() ?? Host.Find(typeof(T).Name)?.GetComponent<T>(); }
 
 	public static void Sized(Component c, int n, params string[] fields) { foreach (string f in fields) Sized(c, f, n); }
 
