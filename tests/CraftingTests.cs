@@ -6,7 +6,7 @@ using Xunit;
 [Collection("Engine")]
 public class CraftingTests
 {
-	// The Game level with the inventory's slots as the scene sized them; `slots` are "position=item data".
+	// The Game level with items in the bag; `slots` are "position=item data".
 	static UIInventory Game(params string[] slots)
 	{
 		Play.NewSave(() => PlayerStatus.PLYAER_HP = 100f);
@@ -25,27 +25,30 @@ public class CraftingTests
 		for (int i = 0; i < ItemData.m_iItemData_SaveCount_6000.Length; i++) ItemData.m_iItemData_SaveCount_6000[i] = 0;
 		Play.Load("Game");
 		var inv = Levels.Root<UIInventory>();
-		inv.gameObject.SetActive(false);
-		Levels.Sized(inv, "g_AddInventoryTap", 2);
-		Levels.Sized(inv, "g_CostumeInventoryTap", 2);
-		inv._UsedChk_ItemObj = new UIItemObj[20];
-		foreach (var o in inv._itemObj.Concat(inv._itemObj_Costume).Concat(inv._itemObj_QuickSlot)) o._inventory = inv;
 		foreach (var data in slots.Select(s => s.Split('=')[1]))	// the ITEM_DATA_* counts, as the lobby loads them
 		{
 			int item = InventoryData.GetItemIndexParse(data), type = ItemTable.GetItemType(item);
 			if (type == 13 || type == 2) ItemData.SetItemIndex(item, ItemData.GetItemIndex(item) + InventoryData.GetItemDurabilityParse(data));
 		}
-		UIManager._uiManager._QuickSlotManager.InitQuickSlot();
 		Host.Run(0.5f);
 		Host.Log.Clear();
 		return inv;
+	}
+
+	// NGUI's OnClick on the level's widget of that name, which the player sees
+	static void Click(string name)
+	{
+		var w = Host.Find(name);
+		Assert.True(w.activeInHierarchy, name + " is hidden");
+		foreach (var b in w.GetComponents<MonoBehaviour>()) Play.Send(b, "OnClick");
 	}
 
 	[Fact]
 	public void G34_inventory_shows_icons_per_tab_and_the_equip_panel()
 	{
 		var inv = Game("1=1001,80,1", "2=5001,3", "101=2001,1");
-		inv.gameObject.SetActive(true);
+		Assert.False(inv.gameObject.activeSelf);
+		Click("BagBTN");
 		Assert.True(inv._itemObj[1].gameObject.activeSelf, Play.Log());
 		Assert.Equal("1001", inv._itemObj[1].sprite_itemImage.spriteName);
 		Assert.Equal("80%", inv._itemObj[1].lbl_itemCount.text);
@@ -55,15 +58,11 @@ public class CraftingTests
 		Assert.Equal("1001,80,1", inv._itemObj[48].m_ItemData);
 		Assert.False(inv._itemObj[3].gameObject.activeSelf);
 
-		var tab = new GameObject("tab").AddComponent<MenuTap>();
-		tab.g_Window = new[] { new GameObject("bag"), new GameObject("costume") };
-		tab.g_inventory = inv.gameObject;
-		tab.iTapIndex = 2;
-		Play.Send(tab, "OnClick");
-		Assert.False(tab.g_Window[0].activeSelf);
-		Assert.True(tab.g_Window[1].activeSelf);
+		Click("CostumeTab");
+		Assert.False(Host.Find("BagWindow").activeSelf);
+		Assert.True(Host.Find("CostumeWindow").activeSelf);
 		Assert.True(inv._itemObj[1].gameObject.activeSelf, Play.Log());
-		Assert.DoesNotContain("Exception", Play.Log());
+		Play.Clean();
 	}
 
 	[Fact]
@@ -155,9 +154,7 @@ public class CraftingTests
 	{
 		Game();
 		var ui = UIManager._uiManager;
-		Levels.Sized(ui._uiLoomManager, "g_NewImage02", 5);
-		Levels.Sized(ui._uiLoomManager, "g_NewImage03", 6);
-		foreach (var g in ui._uiCraft.g_NewImage02) g.SetActive(false);
+		Assert.False(ui._uiCraft.g_NewImage02[7].activeSelf);
 		ui.ShowGetRecipeNotice(2103);
 		Assert.Equal(1, UILoomManager.RECIPE_STATE_INDEX_2103);
 		Assert.Equal(1, UILoomManager.m_iRecipeStateItemIndex_2100[3]);
@@ -175,25 +172,25 @@ public class CraftingTests
 	public void G39_hand_craft_adds_the_item_and_takes_the_materials()
 	{
 		Game("1=6006,4", "2=6062,2", "3=6070,3", "4=6003,2");
-		var spear = Play.Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; });
-		Play.Send(spear, "OnClick");
+		Click("CraftBTN");
+		Click("Craft1101");
 		Assert.Equal("1101,100", InventoryData.m_Inventory_Data_ItemData[5]);
 		Assert.Equal("6006,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
 		Assert.Equal(1, ItemData.GetItemIndex(6006));
-		var fire = Play.Button<UICraftListBTN>(b => { b.index = 5001; b.iFlowNumber = 1; });
-		Play.Send(fire, "OnClick");
+		Click("Craft5001");
 		Assert.Equal("5001,1", InventoryData.m_Inventory_Data_ItemData[2]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[3] + InventoryData.m_Inventory_Data_ItemData[4]);
 		Host.Run(2f);
-		Assert.DoesNotContain("at UICraft", Play.Log());
+		Play.Clean();
 	}
 
 	[Fact]
 	public void G39_without_materials_nothing_is_made()
 	{
 		Game("1=6006,2", "2=6062,2");
-		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; }), "OnClick");
+		Click("CraftBTN");
+		Click("Craft1101");
 		Assert.Equal("재료가 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal("6006,2", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.True(string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[3]));
@@ -203,12 +200,12 @@ public class CraftingTests
 	public void G40_G41_build_a_stand_and_a_boat_then_destroy_the_stand()
 	{
 		Game("1=6001,30", "2=6002,10", "3=6101,2", "4=6062,6");
-		var make = Play.Button<UIBuildBTN>(b => b._buttonType = 1);
-		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 7021; b.iFlowNumber = 6; }), "OnClick");
+		Click("CraftBTN");
+		Click("Craft7021");
 		var stand = BuildManager._currentBuildInfo;
 		Assert.Equal(7021, stand.Itemindex);
 		Assert.True(BuildManager.m_bBuildCraftFlag);
-		Play.Send(make, "OnClick");
+		Click("BUILD_MAKE");
 		Assert.False(BuildManager.m_bBuildCraftFlag);
 		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[21]);
 		Assert.Same(stand, BuildManager._CompleteBuildObject[21]);
@@ -218,58 +215,45 @@ public class CraftingTests
 		Host.Frame();
 		Assert.NotEqual("", BuildManager.BUILD_TRANSFORM_7021);
 
-		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 7021; b.iFlowNumber = 6; }), "OnClick");
+		Click("Craft7021");
 		Assert.Same(stand, BuildManager._currentBuildInfo);
 		Assert.True(SystempPopup._systemPopup.g_SystemPopup[0].activeSelf);
 		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
-		Play.Send(make, "OnClick");
+		Click("BUILD_MAKE");
 		Host.Frame();
 		Assert.True(stand == null);
 		stand = BuildManager._CompleteBuildObject[21];
 		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[21]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
 
-		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 8001; b.iFlowNumber = 9; }), "OnClick");
+		Click("Craft8001");
 		Assert.Equal(8001, BuildManager._currentBuildInfo.Itemindex);
-		Play.Send(make, "OnClick");
+		Click("BUILD_MAKE");
 		Assert.StartsWith("0,-14.5,", BuildManager.BOAT_TRANSFORM_8001.Replace("0.", "0"));
 		Assert.Equal("6001,8", InventoryData.m_Inventory_Data_ItemData[1]);
 
-		MyCharacter._myCharacter._currectTargetBuildInfo = stand;
-		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.BUILD_DESTROY), "OnClick");
+		Aim(stand);
+		Click("BUILD_DESTROY");
 		Host.Frame();
 		Assert.True(stand == null);
-		Assert.True(!Play.Log().Contains("Exception"), Play.Log());
+		Play.Clean();
 	}
 
-	// Crafts and places a building through the craft menu and the make button.
-	static BuildInfo Place(int index, int flow)
+	// Crafts and places a building from the craft menu and the make button.
+	static BuildInfo Place(int index)
 	{
-		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = index; b.iFlowNumber = flow; }), "OnClick");
+		Click("CraftBTN");
+		Click("Craft" + index);
 		var placed = BuildManager._currentBuildInfo;
-		Play.Send(Play.Button<UIBuildBTN>(b => b._buttonType = 1), "OnClick");
+		Click("BUILD_MAKE");
 		return placed;
 	}
 
-	// A station's panel, shown by its action button.
-	static UICommonBtn Panel(UIOnEnableManager.MANAGER_TYPE kind, UICommonBtn.BUTTON_TYPE button)
-	{
-		var panel = new GameObject("panel");
-		panel.SetActive(false);
-		var m = panel.AddComponent<UIOnEnableManager>();
-		m._MANAGER_TYPE = kind;
-		Host.Fill(m);
-		return Play.Button<UICommonBtn>(b => { b._BUTTON_TYPE = button; b.ObjEnableUI = panel; });
-	}
-
-	// The player faces a building: the host's box cast answers its collider, as the targeting sees it.
+	// The player faces a building: the host's box cast answers the building's own collider, as the targeting reads it.
 	static void Aim(BuildInfo b)
 	{
-		var col = new GameObject("col").AddComponent<BoxCollider>();
-		col.gameObject.tag = "BUILD";
-		col.transform.parent = b.transform;
 		b.transform.position = MyCharacter._myCharacter._transform.position;
-		Host.BoxCastHit = (c, d) => col;
+		Host.BoxCastHit = (c, d) => b._CheckCollider;
 		Host.Frame();
 	}
 
@@ -277,13 +261,12 @@ public class CraftingTests
 	public void G42_fuel_items_feed_the_targeted_campfire()
 	{
 		var inv = Game("1=6001,7", "2=6011,3", "3=6006,2");
-		var fire = Place(7001, 1);
+		var fire = Place(7001);
 		Assert.Equal(1, fire.buildNumberCount);
 		fire._campFireGauge.sprite_Gauge.fillAmount = 0f;
-		MyCharacter._myCharacter._currectTargetBuildInfo = null;
 		Play.Send(inv._itemObj_QuickSlot[2], "OnClick");
 		Assert.Equal("6006,2", InventoryData.m_Inventory_Data_ItemData[3]);
-		MyCharacter._myCharacter._currectTargetBuildInfo = fire;
+		Aim(fire);
 		Play.Send(inv._itemObj_QuickSlot[0], "OnClick");
 		Play.Send(inv._itemObj_QuickSlot[2], "OnClick");
 		Assert.Equal(0.3f, fire._campFireGauge.sprite_Gauge.fillAmount, 3);
@@ -292,29 +275,21 @@ public class CraftingTests
 		Assert.Equal(1, ItemData.GetItemIndex(6006));
 	}
 
-	static UICookMng CookPanel()
-	{
-		var cook = Levels.Root<UICookMng>();
-		Levels.Sized(cook, "_UICookInfo", 5);
-		foreach (var c in cook._UICookInfo) Levels.Sized(c, "Lb_MatAmount", 2);
-		return cook;
-	}
-
 	[Fact]
 	public void G43_cook_on_the_campfire_while_it_burns_then_take_the_food()
 	{
 		var inv = Game("1=6001,5", "2=6011,3", "3=5046,2", "4=6006,1");
-		var fire = Place(7001, 1);
+		var fire = Place(7001);
 		fire._campFireGauge.sprite_Gauge.fillAmount = 0f;
 		Aim(fire);
 		Assert.Same(fire, MyCharacter._myCharacter._currectTargetBuildInfo);
-		var cook = CookPanel();
-		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.COOK, UICommonBtn.BUTTON_TYPE.COOK), "OnClick");
+		var cook = Levels.Root<UICookMng>();
+		Click("COOK");
 		Assert.True(cook._UICookInfo[2].gameObject.activeSelf);
 		Assert.False(cook._UICookInfo[3].gameObject.activeSelf);
 		Assert.Equal("2/1", cook._UICookInfo[0].Lb_MatAmount[0].text);
 
-		Play.Send(Play.Button<UICookBtn>(b => { b.m_iCookIndex = 0; b.m_iItemIndex = 5007; }), "OnClick");
+		Click("Cook5007");
 		Assert.Equal(5007, UICookMng.COOKING_INDEX_01);
 		Assert.Equal("5046,1", InventoryData.m_Inventory_Data_ItemData[3]);
 		Assert.True(cook.g_CookBTN_START[0].activeSelf);
@@ -324,7 +299,7 @@ public class CraftingTests
 		Host.Run(12f);
 		Assert.Equal(1, UICookMng.COOKING_COMPLETE_01);
 		Assert.True(cook.g_CookBTN_COMPLETE[0].activeSelf);
-		Play.Send(Play.Button<UICookReceiveBtn>(b => { }), "OnClick");
+		Click("g_CookBTN_COMPLETE0");
 		Assert.Equal(0, UICookMng.COOKING_INDEX_01);
 		Assert.Equal(1, ItemData.GetItemIndex(5007));
 		Assert.Contains("5007,1", InventoryData.m_Inventory_Data_ItemData);
@@ -333,32 +308,29 @@ public class CraftingTests
 	[Fact]
 	public void G44_the_craft_stand_makes_a_knife_then_arrows()
 	{
-		Game("1=6032,5", "2=6008,2", "3=6064,2");
-		var stand = Levels.Root<UICraftStandMng>();
-		Levels.Sized(stand, "CraftStandInfo_01", 7);
-		Levels.Sized(stand, "CraftStandInfo_02", 8);
-		foreach (var c in stand.CraftStandInfo_01.Concat(stand.CraftStandInfo_02)) { Levels.Sized(c, "Lb_MatAmount", 3); Levels.Sized(c, "lbl_AddMatAmount", 3); }
-		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.CRAFT_STAND, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
-		Play.Send(Play.Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 1; b.m_iCraftIndex = 1; b.m_iSelectMatNumber = 1; }), "OnClick");
+		Game("1=6032,5", "2=6008,2", "3=6064,2", "4=6001,5", "5=6002,5");
+		Aim(Place(7021));
+		Click("CRAFTING");
+		Click("Stand1_1");
 		Assert.Equal(1002, UICraftStandMng.CRAFTING_INDEX_7021_01);
 		Assert.Equal(1, UICraftStandMng.CRAFTING_AMOUNT_7021_01);
 		Assert.Equal("6032,3", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[3]);
-		Play.Send(Play.Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Click("StandTab2");
+		Click("Stand2_1");
 		Assert.Equal("제작 가능한 슬롯이 없습니다", GlobalToast.Instance.lbl_Msg.text);
 		Host.Run(11f);
 		Assert.Equal(1, UICraftStandMng.CRAFTING_COMPLETE_7021_01);
-		var receive = Play.Button<UICraftStandReceiveBtn>(b => b._BUTTON_TYPE = UICraftStandReceiveBtn.BUTTON_TYPE.RECEIVE);
-		Play.Send(receive, "OnClick");
+		Click("StandReceive1");
 		Assert.Equal("1002,100", InventoryData.m_Inventory_Data_ItemData[3]);
 		Assert.Equal(0, UICraftStandMng.CRAFTING_INDEX_7021_01);
 
-		Play.Send(Play.Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Click("Stand2_1");
 		Assert.Equal(5030, UICraftStandMng.CRAFTING_INDEX_7021_01);
-		Play.Send(Play.Button<UICraftStandCraftBtn>(b => { b.m_iTapIndex = 2; b.m_iCraftIndex = 1; }), "OnClick");
+		Click("Stand2_1");
 		Assert.Equal("재료가 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Host.Run(11f);
-		Play.Send(receive, "OnClick");
+		Click("StandReceive1");
 		Assert.Equal(8, ItemData.GetItemIndex(5030));
 		Assert.Contains("5030,8,0", InventoryData.m_Inventory_Data_ItemData);
 	}
@@ -366,41 +338,32 @@ public class CraftingTests
 	[Fact]
 	public void G45_the_loom_weaves_a_shirt_and_the_bag_upgrade()
 	{
-		Game("1=6066,3", "2=6064,4", "3=6041,8");
-		UIInventory.m_iInventoryBagLevel = 0;
+		Game("1=6066,3", "2=6064,4", "3=6041,8", "4=6006,3", "5=6008,3", "6=6061,4");
 		var loom = Levels.Root<UILoomManager>();
-		Levels.Sized(loom, "LoomInfo_01", 6);
-		Levels.Sized(loom, "LoomInfo_02", 4);
-		Levels.Sized(loom, "LoomInfo_03", 5);
-		foreach (var c in loom.LoomInfo_01.Concat(loom.LoomInfo_02).Concat(loom.LoomInfo_03)) Levels.Sized(c, "Lb_MatAmount", 2);
-		foreach (var f in new[] { "g_CraftList02", "g_NewImage02", "g_CaftComplete02" }) Levels.Sized(loom, f, 5);
-		foreach (var f in new[] { "g_CraftList03", "g_NewImage03", "g_CaftComplete03" }) Levels.Sized(loom, f, 6);
-		Levels.Sized(loom, "_loomListGrid", 4);
 		var bags = GameManager._gameManager._etcEquipManager;
-		bags.g_Bag = new[] { new GameObject("bag0"), new GameObject("bag1"), new GameObject("bag2") };
-		bags.g_UIBag = new GameObject[3];
-		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.LOOM, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
-		var receive = Play.Button<UILoomReceiveBtn>(b => b._BUTTON_TYPE = UILoomReceiveBtn.BUTTON_TYPE.RECEIVE);
-
-		Play.Send(Play.Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 1; b.m_iCraftIndex = 1; }), "OnClick");
+		UIManager._uiManager.ShowGetRecipeNotice(9002);	// the bag's recipe, a research reward
+		Aim(Place(7023));
+		Click("CRAFTING");
+		Click("Loom1_1");
 		Assert.Equal(2201, UILoomManager.CRAFTING_INDEX_7023_01);
 		Assert.Equal("6064,2", InventoryData.m_Inventory_Data_ItemData[2]);
 		Host.Run(11f);
 		Assert.Equal(1, UILoomManager.CRAFTING_COMPLETE_7023_01);
-		Play.Send(receive, "OnClick");
+		Click("LoomReceive1");
 		Assert.Equal("2201,100", InventoryData.m_Inventory_Data_ItemData[1]);
 
-		Play.Send(Play.Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 3; b.m_iCraftIndex = 4; }), "OnClick");
+		Click("LoomTab3");
+		Click("Loom3_4");
 		Assert.Equal(9002, UILoomManager.CRAFTING_INDEX_7023_01);
 		Host.Run(11f);
-		Play.Send(receive, "OnClick");
+		Click("LoomReceive1");
 		Assert.Equal(1, UIInventory.INVENTORY_BAG_LEVEL);
 		Assert.Equal(1, UIInventory.m_iInventoryBagLevel);
 		Assert.True(bags.g_Bag[1].activeSelf);
 		Assert.True(loom.g_CaftComplete03[4].activeSelf);
 		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
 
-		Play.Send(Play.Button<UILoomCraftBtn>(b => { b.m_iTapIndex = 3; b.m_iCraftIndex = 4; }), "OnClick");
+		Click("Loom3_4");
 		Assert.Equal("이미 제작한 아이템입니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
 	}
@@ -408,37 +371,31 @@ public class CraftingTests
 	[Fact]
 	public void G46_the_kiln_burns_coal_to_turn_ore_into_ingots()
 	{
-		Game("1=6011,15", "2=6012,15", "3=6001,12", "4=6013,2", "5=6014,1");
-		var kiln = Place(7027, 8);
+		Game("1=6011,15", "2=6012,14", "3=6001,12", "4=6013,2", "5=6014,1");
+		var kiln = Place(7027);
 		Aim(kiln);
-		var mng = Levels.Root<UIKilnManager>();
-		Assert.Same(kiln.Obj_KilnProccesingFire, mng.Obj_ProccesingFire);
-		Levels.Sized(mng, "_UIKilnItemInfo", 3);
-		foreach (var k in mng._UIKilnItemInfo) Levels.Sized(k, "Lb_MatAmount", 1);
-		Levels.Sized(mng, "Sprt_Mat", 1);
-		Levels.Sized(mng, "Lb_MatAmount", 1);
-		Play.Send(Panel(UIOnEnableManager.MANAGER_TYPE.KILN, UICommonBtn.BUTTON_TYPE.NORMAL), "OnClick");
-		UIKilnItemInfo Kiln(UIKilnItemInfo.BUTTON_TYPE t, int i = 0) => Play.Button<UIKilnItemInfo>(b => { b._BUTTON_TYPE = t; b.m_iproccesingIndex = i; });
+		Assert.Same(kiln.Obj_KilnProccesingFire, Levels.Root<UIKilnManager>().Obj_ProccesingFire);
+		Click("CRAFTING");
 
-		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.PROCCESING), "OnClick");
+		Click("Kiln6021");
 		Assert.Equal(6021, UIKilnManager.KILN_INDEX_SAVE_7027);
 		Assert.Equal("6013,1", InventoryData.m_Inventory_Data_ItemData[4]);
-		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.PROCCESING, 1), "OnClick");
+		Click("Kiln6022");
 		Assert.Equal("이미 용광로를 사용 중입니다", GlobalToast.Instance.lbl_Msg.text);
 		Host.Run(31f);
 		Assert.Equal(0, UIKilnManager.KILN_COMPLETE_SAVE_7027);
 
-		for (int i = 0; i < 5; i++) Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.FUELCHARGE), "OnClick");
-		Assert.Equal(5, UIKilnManager.CHARGE_FUEL);
+		for (int i = 0; i < 4; i++) Click("KilnFUELCHARGE");	// the 2 + 2 coal two iron ores ask for
+		Assert.Equal(4, UIKilnManager.CHARGE_FUEL);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
-		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.FUELCHARGE), "OnClick");
+		Click("KilnFUELCHARGE");
 		Assert.Equal("보유한 석탄이 부족합니다", GlobalToast.Instance.lbl_Msg.text);
-		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.PROCCESING), "OnClick");
+		Click("Kiln6021");
 		Assert.Equal(2, UIKilnManager.KILN_AMOUNT_SAVE_7027);
-		Host.Run(62f);
+		Host.Run(21f);
 		Assert.Equal(2, UIKilnManager.KILN_COMPLETE_SAVE_7027);
-		Assert.Equal(1, UIKilnManager.CHARGE_FUEL);
-		Play.Send(Kiln(UIKilnItemInfo.BUTTON_TYPE.RECEIVE), "OnClick");
+		Assert.Equal(0, UIKilnManager.CHARGE_FUEL);
+		Click("KilnRECEIVE");
 		Assert.Equal(2, ItemData.GetItemIndex(6021));
 		Assert.Contains("6021,2", InventoryData.m_Inventory_Data_ItemData);
 		Assert.Equal(0, UIKilnManager.KILN_INDEX_SAVE_7027);
@@ -448,14 +405,13 @@ public class CraftingTests
 	public void Cooking_again_on_a_busy_fire_restarts_its_timer_once()
 	{
 		var inv = Game("1=6001,5", "2=6011,3", "3=5046,2", "4=6006,1");
-		var fire = Place(7001, 1);
-		Aim(fire);
-		CookPanel();
+		Aim(Place(7001));
 		Play.Send(inv._itemObj_QuickSlot[3], "OnClick");
-		var meat = Play.Button<UICookBtn>(b => { b.m_iCookIndex = 0; b.m_iItemIndex = 5007; });
-		Play.Send(meat, "OnClick");
+		Click("COOK");
+		Click("Cook5007");
 		Host.Run(5f);
-		Play.Send(meat, "OnClick");
+		Click("COOK");
+		Click("Cook5007");
 		Host.Run(6f);
 		Assert.Equal(0, UICookMng.COOKING_COMPLETE_01);
 		Host.Run(5f);
@@ -467,12 +423,12 @@ public class CraftingTests
 	{
 		var full = Enumerable.Range(3, 10).Select(p => p + "=1001,100").ToArray();
 		Game(new[] { "1=6006,6", "2=6062,4" }.Concat(full).ToArray());
-		var spear = Play.Button<UICraftListBTN>(b => { b.index = 1101; b.iFlowNumber = 3; });
-		Play.Send(spear, "OnClick");
+		Click("CraftBTN");
+		Click("Craft1101");
 		Assert.Equal("공간이 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal("6006,6", InventoryData.m_Inventory_Data_ItemData[1]);
 		UIInventory.m_iInventoryBagLevel = 1;
-		Play.Send(spear, "OnClick");
+		Click("Craft1101");
 		Assert.Equal("1101,100", InventoryData.m_Inventory_Data_ItemData[13]);
 	}
 
@@ -480,7 +436,8 @@ public class CraftingTests
 	public void A_full_stack_spills_into_a_new_slot()
 	{
 		Game("1=5001,50", "2=6070,3", "3=6003,2");
-		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 5001; b.iFlowNumber = 1; }), "OnClick");
+		Click("CraftBTN");
+		Click("Craft5001");
 		Assert.Equal("5001,50", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("5001,1", InventoryData.m_Inventory_Data_ItemData[4]);
 		Assert.Equal(51, ItemData.GetItemIndex(5001));
@@ -491,11 +448,12 @@ public class CraftingTests
 	{
 		Game("1=6001,8", "2=6011,5");
 		TutorialManager.m_iTutorialIndex = 7;
-		Play.Send(Play.Button<UICraftListBTN>(b => { b.index = 7006; b.iFlowNumber = 3; }), "OnClick");
+		Click("CraftBTN");
+		Click("Craft7006");
 		Assert.Equal("아직은 불가능합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.False(BuildManager.m_bBuildCraftFlag);
 		TutorialManager.m_iTutorialIndex = 8;
-		Place(7006, 3);
+		Place(7006);
 		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[6]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[1] + InventoryData.m_Inventory_Data_ItemData[2]);
 	}
