@@ -207,7 +207,7 @@ public class SurvivalTests
 	public void G17_sleep_restores_fatigue_advances_time_and_wakes_up()
 	{
 		var ps = Game(() => { PlayerStatus.PLYAER_FATIGUE = 40; BuildManager.BUILD_TRANSFORM_7006 = "-381.4,-13.3,-963,0,0,0"; });
-		var shelter = BuildManager._CompleteBuildObject[6].transform.Find("BUILD").GetComponent<Collider>();
+		var shelter = BuildManager._CompleteBuildObject[6].GetComponent<BuildInfo>()._CheckCollider;
 		Host.BoxCastHit = (c, d) => shelter; // the player faces the saved shelter
 		Host.Frame();
 		var sleepButton = Me._uiManager.Obj_UISleepingBtn;
