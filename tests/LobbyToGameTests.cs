@@ -175,4 +175,30 @@ public class LobbyToGameTests
 		Assert.Equal("1/1", slot.Lb_ReceiveGauge.text);
 		Assert.Contains("제작완료", slot.Lb_CraftItemName.text);
 	}
+
+	[Fact]
+	public void A_new_game_after_giving_up_starts_from_the_new_save()
+	{
+		Play.Continue(() => { Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1; LobbyManager.PLAYER_CHAR_INDEX = 1; });
+		PlayerStatus.Instance.SetHP(-1000, "굶주림", 0);
+		Assert.True(Host.RunUntil(() => Levels.Root<UIManager>().Obj_UIDeadPopup.activeSelf, 3f));
+		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.GIVE_UP), "OnClick");
+		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
+		Assert.True(Host.RunUntil(() => Host.CurrentLevel == "Lobby", 1f));
+		Host.Run(4f);
+		Host.Tap(Host.Find("Character1"));
+		Host.Frame();
+		Click("CHACACTER_SELECT");
+		Assert.True(Host.RunUntil(() => Host.CurrentLevel == "Game", 3f));
+		Host.Frame();
+		var ps = PlayerStatus.Instance;
+		var ui = Levels.Root<UIManager>();
+		Assert.Same(ps, Levels.Root<MyCharacter>()._playerStatus);
+		Assert.Equal(PlayerInfo.GetStartHP(), ps.fCurrentHP);
+		Assert.All(new[] { ps.m_fStatus_Hungry, ps.m_fStatus_Temperature, ps.m_fStatus_Fatigue, ui._statusGauge_Hungry.sprite_Gauge.fillAmount * 100 }, v => Assert.InRange(v, 99.9f, 100f));
+		Assert.Equal(1f, ui._statusGauge_HP[2].sprite_Gauge.fillAmount);
+		Host.Run(10f);
+		Assert.True(ps.m_fStatus_Hungry < 100f && PlayerStatus.PLYAER_HUNGRY < 100f && ui._statusGauge_Temperature.sprite_Gauge.fillAmount < 1f);
+		Play.Clean();
+	}
 }

@@ -29,7 +29,7 @@ public static class Levels
 	static void SetupLobby()
 	{
 		var lobby = Root<LobbyManager>();
-		lobby.g_Global = Root<Global>().gameObject;
+		lobby.g_Global = UnityEngine.Object.FindObjectsOfType<Global>().Last().gameObject; // the level's own, not one kept from an earlier lobby
 		Sized(lobby, "_lobbyCharacter", 3);
 		for (int i = 0; i < 3; i++)
 		{
@@ -125,6 +125,8 @@ public static class Levels
 		Sized(popup, 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm");
 		for (int i = 0; i < 2; i++) { popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i]; popup.g_SystemPopup[i].SetActive(false); }
 		Phone(Root<UIManager>(), Root<UIPhoneManager>());
+		// PlayerStatus takes the player's trigger messages: it sits under the player, so DontDestroyOnLoad does not keep it (set last, as a root it fills the PlayerStatus fields)
+		Root<PlayerStatus>().transform.parent = Root<MyCharacter>().transform;
 	}
 
 	// the exit popup, closed, with its OK button

@@ -50,7 +50,9 @@ namespace UnityEngine
 		{
 			var go = target as GameObject;
 			if ((object)go == null && target is Component c) go = c.m_GameObject;
-			if ((object)go != null) go.m_DontDestroy = true;
+			if ((object)go == null) return;
+			if ((object)go.transform.m_Parent != null) Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+			else go.m_DontDestroy = true;
 		}
 
 		public static Object FindObjectOfType(Type type) { var l = Host.FindAll(type, true); return l.Count > 0 ? l[0] : null; }
