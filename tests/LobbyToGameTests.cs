@@ -179,7 +179,7 @@ public class LobbyToGameTests
 	[Fact]
 	public void A_new_game_after_giving_up_starts_from_the_new_save()
 	{
-		Play.Continue(() => { Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1; LobbyManager.PLAYER_CHAR_INDEX = 1; });
+		Play.Continue(() => { Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1; LobbyManager.PLAYER_CHAR_INDEX = 1; LobbyManager.m_bStartFlag = false; }); // the run's first lobby
 		PlayerStatus.Instance.SetHP(-1000, "굶주림", 0);
 		Assert.True(Host.RunUntil(() => Levels.Root<UIManager>().Obj_UIDeadPopup.activeSelf, 3f));
 		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.GIVE_UP), "OnClick");
