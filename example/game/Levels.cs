@@ -37,7 +37,7 @@ public static class Levels
 	static void SetupLobby()
 	{
 		var lobby = Root<LobbyManager>();
-		lobby.g_Global = Root<Global>().gameObject;
+		lobby.g_Global = UnityEngine.Object.FindObjectsOfType<Global>().Last().gameObject; // the level's own, not one kept from an earlier lobby
 		Sized(lobby, "_lobbyCharacter", LobbyCharacter.CharacterName.Length);
 		for (int i = 0; i < lobby._lobbyCharacter.Length; i++)
 		{
@@ -138,7 +138,9 @@ public static class Levels
 		CraftMenu(Root<UIManager>(), Root<UICraft>());
 		Stations(Root<UIManager>());
 		HudButtons(Root<UIManager>(), Root<UISleepManager>());
-		Player(me); // last: a component filled after this finds the player only as a root
+		Player(me); // last but one: a component filled after this finds the player only as a root
+		// PlayerStatus takes the player's trigger messages: it sits under the player, so DontDestroyOnLoad does not keep it (set last, as a root it fills the PlayerStatus fields)
+		Root<PlayerStatus>().transform.parent = Root<MyCharacter>().transform;
 	}
 
 	// the player: MyCharacter's object is the one that moves and is placed (its own transform), it carries the capsule tagged
