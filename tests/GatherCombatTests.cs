@@ -376,9 +376,10 @@ public class GatherCombatTests
 	[Fact]
 	public void Targets_a_campfire_and_its_cook_buttons()
 	{
-		Game();
-		var fire = Target<BuildInfo>("CAMPFIRE", 2f, true);
-		fire.Itemindex = 7001; fire.buildNumberCount = 1;
+		Game(() => BuildManager.BUILD_TRANSFORM_7001_01 = "-380,-13.3,-963,0,0,0");
+		var fire = BuildManager._CompleteBuildObject_Campfire[0];
+		fire.transform.position = me.transform.position + new Vector3(0, 0, 2f);
+		Host.BoxCastHit = (c, d) => fire._CheckCollider; // the player faces the saved campfire
 		Host.Frame();
 		Assert.Same(fire, me._currectTargetBuildInfo);
 		Assert.True(ui.Obj_UICookBtnGroup.activeSelf);
