@@ -88,6 +88,7 @@ public static class Levels
 		ExitPopup(Root<UIManager>().g_GameExitPopup);
 		// the death popup carries UIPlayerDeadMng and opens on death
 		Root<UIManager>().Obj_UIDeadPopup = Root<UIPlayerDeadMng>().gameObject;
+		DeadPopup(Root<UIPlayerDeadMng>());
 		Root<UIPlayerDeadMng>().gameObject.SetActive(false);
 		// the HUD and panels as the boot indexes them
 		Sized(Root<PlayerStatus>(), "g_PlayerStatus", 12);
@@ -125,6 +126,11 @@ public static class Levels
 		Sized(popup, 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm");
 		for (int i = 0; i < 2; i++) { popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i]; popup.g_SystemPopup[i].SetActive(false); }
 		Phone(Root<UIManager>(), Root<UIPhoneManager>());
+		Menu(Root<UIManager>(), Root<UIHideManager>());
+		Training(Root<UIManager>(), Root<UITrainingManager>());
+		Shop(Root<UIManager>(), Root<ShopManager>());
+		Research(Root<UIManager>(), Root<UITalkManager>());
+		PhoneButtons(Root<UIManager>(), Root<UIManager>()._uiPhoneManager, Root<TutorialManager>());
 	}
 
 	// the exit popup, closed, with its OK button
@@ -148,9 +154,181 @@ public static class Levels
 		phone.g_PhoneMemoList = phone._uiPhoneMemoMng.gameObject;
 		var mail = phone._uiPhoneMailMng; var memo = phone._uiPhoneMemoMng;
 		foreach (var list in new[] { new[] { phone.gameObject, phone.g_PhoneMailList, phone.g_phoneMail, phone.g_PhoneMemoList, phone.g_phoneMemo },
-			phone.g_MailTalkList, phone.g_MemoListDetail, mail.g_MailDetailList02, memo.g_MemoSubjectList, memo.g_MemoDetailList_Research11,
+			phone.g_MailTalkList, phone.g_MailTalkListDetail, phone.g_MemoListDetail, mail.g_MailDetailList02, memo.g_MemoSubjectList, memo.g_MemoDetailList_Research11,
 			memo.g_MemoDetailList_Research21, memo.g_MemoDetailList_Research31, memo.g_MemoDetailList_Research41, memo.g_Research_Paper41_01 })
 			foreach (var g in list) g.SetActive(false);
+	}
+
+	// the death popup's buttons: revive after an ad, revive with gems, give up
+	static void DeadPopup(UIPlayerDeadMng dead)
+	{
+		dead.g_ReviveButton_Ads = Common(dead.gameObject, UICommonBtn.BUTTON_TYPE.ADS_REVIVAL).gameObject;
+		dead.g_ReviveButton_Pay = Common(dead.gameObject, UICommonBtn.BUTTON_TYPE.PAY_REVIVAL).gameObject;
+		Common(dead.gameObject, UICommonBtn.BUTTON_TYPE.GIVE_UP);
+	}
+
+	// the HUD (UIManager.g_UIMainMenuBTN, hidden while a panel is open): the menu button, the main buttons (shown by the tutorial), the status
+	// button and the menu list, closed, closing when the HUD hides; the list opens the world map, the options and the achievements, each closed
+	static void Menu(UIManager ui, UIHideManager hide)
+	{
+		var hud = ui.g_UIMainMenuBTN;
+		var menu = ui.t_MenuScroll.gameObject;
+		hide.Obj_HideUI = new[] { hud };
+		Widget<GameButtonManager>(hud, "MENULIST", b => { b._buttonKind = GameButtonManager.ButtonKind.MENULIST; b.g_DisableObj = ui.g_NoticeImage_Menu; });
+		foreach (var g in new[] { menu, ui.g_MainButton_Training, ui.g_MainButton_Phone }) { g.transform.parent = hud.transform; g.SetActive(false); }
+		menu.AddComponent<DisableHide>().iDisableType = 1;
+		var detail = Widget<UIStatusDetail>(ui.gameObject, "UIStatusDetail").gameObject;
+		detail.SetActive(false);
+		Widget<UIStatusButton>(hud, "STATUS", b => b.g_UIStatusDetail = detail);
+		Common(menu, UICommonBtn.BUTTON_TYPE.COMINGSOON);
+		var map = Child(ui.gameObject, "UIWorldMap");
+		Close(map, "WORLD_MAP_CLOSE", "lock");
+		map.SetActive(false);
+		Common(menu, UICommonBtn.BUTTON_TYPE.WORLD_MAP, map);
+		// the options panel (OptionManager stays on, its Start applies the saved flags) with a button of each kind; OPTION_COUPON does nothing
+		// itself, a NORMAL button on it opens the coupon panel, whose OK button carries CouponManager (the codes are set as the panel opens)
+		var options = Child(Root<OptionManager>().gameObject, "UIOption");
+		foreach (var c in options.transform.parent.Cast<Transform>().ToList()) if (c != options.transform) c.parent = options.transform;	// its switches, version
+		foreach (OptionBtn.BUTTON_TYPE k in Enum.GetValues(typeof(OptionBtn.BUTTON_TYPE)))
+			if (k != OptionBtn.BUTTON_TYPE.NONE) Widget<OptionBtn>(options, k.ToString(), b => b._BUTTON_TYPE = k);
+		var coupons = Child(options, "UICoupon");
+		Widget<CouponManager>(coupons, "COUPON_OK", c => c.g_Window = coupons);
+		Close(coupons, "COUPON_CLOSE", "");
+		coupons.SetActive(false);
+		var open = options.transform.Find("OPTION_COUPON").gameObject.AddComponent<UICommonBtn>();
+		open._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.NORMAL; open.ObjEnableUI = coupons; Host.Fill(open);
+		Close(options, "OPTION_CLOSE", "lock", 1);
+		options.SetActive(false);
+		Common(menu, UICommonBtn.BUTTON_TYPE.OPTION, options);
+		// the achievements panel: a row an achievement with its claim button
+		var a = Root<UIArchievementsMng>();
+		Sized(a, "UIArchievInfo", 11);
+		for (int i = 0; i < 11; i++) { int n = i + 1; Widget<UIArchievementsBtn>(a.UIArchievInfo[i].gameObject, "ACHIEVEMENT_GET" + n, b => b.m_iReceiveIndex = n); }
+		Close(a.gameObject, "ACHIEVEMENTS_CLOSE", "");
+		a.gameObject.SetActive(false);
+		Common(menu, UICommonBtn.BUTTON_TYPE.NORMAL, a.gameObject, "ACHIEVEMENTS");
+	}
+
+	// the training panel (UITrainingManager.g_MainUIObject), closed, opened by the TRAINING main button through UIOnEnableManager: an icon a
+	// training, the popup (closed) with its start button, three slots (in use: cancel and complete; locked: buy)
+	static void Training(UIManager ui, UITrainingManager tr)
+	{
+		var panel = tr.g_MainUIObject;
+		foreach (var c in tr.transform.Cast<Transform>().ToList()) if (c != panel.transform) c.parent = panel.transform;	// its icons, labels, popup and slots
+		var on = panel.AddComponent<UIOnEnableManager>();
+		on._MANAGER_TYPE = UIOnEnableManager.MANAGER_TYPE.TRAINING;
+		Host.Fill(on);
+		Func<GameObject, string, UITrainingBTN.ButtonKind, int, GameObject> button = (p, name, k, n) =>
+			Widget<UITrainingBTN>(p, name, b => { b._buttonKind = k; b.iTrainingIndex = b.iSlotIndex = n; }).gameObject;
+		foreach (int t in UITrainingManager.iTrainingIndexTable) button(panel, "TRAINING_" + t, UITrainingBTN.ButtonKind.TRAINING_ICON, t);
+		tr.g_PopupButton = button(tr.g_TrainingPopup, "TRAINING_START", UITrainingBTN.ButtonKind.TRAINING_START, 0);
+		foreach (var l in new[] { tr.lbl_TrainingPopupTitle, tr.lbl_TrainingPopupDetail, tr.lbl_TrainingPopupPoint, tr.lbl_TrainingPopupTime, tr.lbl_TrainingPopupButtonText })
+			l.transform.parent = tr.g_TrainingPopup.transform;
+		tr.g_TrainingPopup.SetActive(false);
+		for (int i = 0; i < 3; i++)
+		{
+			tr.g_TrainingCancel[i] = button(tr.g_TrainingSlot_Training[i], "SLOT_CANCEL" + (i + 1), UITrainingBTN.ButtonKind.SLOT_CANCEL, i + 1);
+			tr.g_TrainingComplete[i] = button(tr.g_TrainingSlot_Training[i], "SLOT_COMPLETE" + (i + 1), UITrainingBTN.ButtonKind.SLOT_COMPLETE, i + 1);
+			if (i > 0) button(tr.g_TrainingSlot_Lock[i], "SLOT_BUY" + (i + 1), UITrainingBTN.ButtonKind.SLOT_BUY_POPUP, i + 1);
+			tr.g_TrainingSlot_Training[i].SetActive(false); tr.g_TrainingSlot_NotUse[i].SetActive(i == 0); tr.g_TrainingSlot_Lock[i].SetActive(i > 0);
+		}
+		Close(panel, "TRAINING_CLOSE", "lock", 1);
+		panel.SetActive(false);
+		Common(ui.g_MainButton_Training, UICommonBtn.BUTTON_TYPE.TRAINING, panel);
+	}
+
+	// the shop (UIManager.g_UIShop): ShopManager's panel, closed, with its closer, a buy button of each kind, the offer wall and the rewarded
+	// video; the menu's SHOP button opens it with the blur
+	static void Shop(UIManager ui, ShopManager shop)
+	{
+		var panel = ui.g_UIShop = shop.gameObject;
+		shop._shopWindowHide = Close(panel, "SHOP_CLOSE", "lock");
+		foreach (ShopButton.ButtonKind k in Enum.GetValues(typeof(ShopButton.ButtonKind)))
+			if (k != ShopButton.ButtonKind.NONE) Widget<ShopButton>(panel, k.ToString(), b => b._buttonKind = k);
+		foreach (var k in new[] { UICommonBtn.BUTTON_TYPE.TAPJOY_FREECHARGE, UICommonBtn.BUTTON_TYPE.TAPJOY_GETCRTSTAL, UICommonBtn.BUTTON_TYPE.UNITYADS_REWARDVIDEO })
+			Common(panel, k);
+		panel.SetActive(false);
+		Widget<ShopPopup>(ui.t_MenuScroll.gameObject, "SHOP", b => { b._PopupType = ShopPopup.PopupType.SHOW_UI_TOGETHER_BLUR; b.g_Popup = panel; });
+	}
+
+	// research: the reward window (closed) with four rows, each with its get and gem buttons; the hint windows (closed) opened by the video
+	// buttons in the phone's memos; the lock panels (closed), each holding its LockManager (31 is the level's) with its dials or item slots;
+	// the boat buttons; the NPC talk button and the talk box (closed) with its buttons
+	static void Research(UIManager ui, UITalkManager talk)
+	{
+		var g = ui._researchManager.g_ResearchList;
+		var list = g.AddComponent<UIResearchItemList>();
+		for (int i = 0; i < 4; i++)
+		{
+			var row = list._ItemListInfo[i] = Child(g, "ResearchItem" + (i + 1), typeof(UIResearchItemListInfo)).GetComponent<UIResearchItemListInfo>();
+			row._uiResearchItemList = list; row.iListFlowNum = i + 1;
+			row.g_GetButton_Normal = Widget<UIResearchGetBTN>(row.gameObject, "RESEARCH_GET" + (i + 1), b => b._uiResearchItemListInfo = row).gameObject;
+			row._uiResearchGetBTN_GEM = Widget<UIResearchGetBTN>(row.gameObject, "RESEARCH_GEM" + (i + 1), b => b._uiResearchItemListInfo = row);
+			row.g_GetButton_Gem = row._uiResearchGetBTN_GEM.gameObject;
+			Host.Fill(row);
+		}
+		Host.Fill(list);
+		Close(g, "RESEARCH_LIST_CLOSE", "");
+		g.SetActive(false);
+		var hints = new[] { ui.g_UIResearch_Hint_11, ui.g_UIResearch_Hint_21, ui.g_UIResearch_Hint_31 };
+		for (int i = 0; i < 3; i++)
+		{
+			Common(ui._uiPhoneManager.g_MemoListDetail[11 + 10 * i], UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_11 + i);
+			Close(hints[i], "HINT_" + (11 + 10 * i) + "_CLOSE", "");
+			hints[i].SetActive(false);
+		}
+		ui.g_Research_Lock31 = ui._lockManager31.gameObject;
+		var panels = new[] { ui.g_Research_Lock11, ui.g_Research_Lock21, ui.g_Research_Lock31, ui.g_Research_Lock41 };
+		for (int i = 0; i < 4; i++)
+		{
+			string name = "LOCK" + (11 + 10 * i);
+			var m = i == 2 ? ui._lockManager31 : panels[i].AddComponent<LockManager>();
+			m.iLockIndex = 11 + 10 * i;
+			if (i < 2) Sized(m, "_lockLine", 4);
+			Host.Fill(m);
+			for (int n = 1; n <= 4 && i < 2; n++)
+			{
+				m._lockLine[n - 1]._lockManager = m;
+				Sized(m._lockLine[n - 1], "lbl_Number", 3);
+				Widget<LockLineBTN>(panels[i], name + "_LINE" + n, b => { b.iLineNumber = n; b._lockManager = m; });
+			}
+			for (int n = 1; n <= 5 && i == 2; n++) Widget<LockItemBTN>(panels[i], name + "_ITEM" + n, b => { b.iButtonIndex = n; b._lockManager = m; });
+			if (i == 3) Widget<LockItemBTN>(panels[i], name + "_PAY", b => { b.iButtonIndex = 41; b._lockManager = m; });
+			Close(panels[i], name + "_CLOSE", "lock");
+			panels[i].SetActive(false);
+		}
+		Common(ui.Obj_UIShipBoarding, UICommonBtn.BUTTON_TYPE.SHIP_BOARDING);
+		Common(ui.Obj_UIShipDroping, UICommonBtn.BUTTON_TYPE.SHIP_DROPING);
+		Func<GameObject, UITalkBTN.TalkButtonType, GameObject> say = (p, k) => Widget<UITalkBTN>(p, k.ToString(), b => b._talkButtonType = k).gameObject;
+		say(ui.Obj_UITalkBtn, UITalkBTN.TalkButtonType.TALK_START);
+		talk.g_NextBTN = say(talk.g_TalkBox, UITalkBTN.TalkButtonType.TALK_NEXT);
+		talk.g_ConfirmBTN = say(talk.g_TalkBox, UITalkBTN.TalkButtonType.TALK_CONFIRM);
+		talk.g_CancelBTN = say(talk.g_TalkBox, UITalkBTN.TalkButtonType.TALK_CANCEL);
+		talk.g_ExitBTN = say(talk.g_TalkBox, UITalkBTN.TalkButtonType.TALK_EXIT);
+		talk.g_TalkBox.SetActive(false);
+	}
+
+	// the phone's buttons: the main button that opens it; the apps on its main page; back, home and the closer on its body; send in a mail;
+	// the mail and memo entries inside their lists, the mails and memos inside their pages; the start guide (closed, two pages) opened
+	// from mail 2 and closed on its block image
+	static void PhoneButtons(UIManager ui, UIPhoneManager phone, TutorialManager tm)
+	{
+		Common(ui.g_MainButton_Phone, UICommonBtn.BUTTON_TYPE.NORMAL, phone.gameObject, "PHONE");
+		Action<GameObject, GameButtonManager.ButtonKind> button = (p, k) => Widget<GameButtonManager>(p, k.ToString(), b => b._buttonKind = k);
+		foreach (var k in new[] { GameButtonManager.ButtonKind.PHONE_CALL, GameButtonManager.ButtonKind.PHONE_ADDRESS, GameButtonManager.ButtonKind.PHONE_MAIL,
+			GameButtonManager.ButtonKind.PHONE_MEMO }) button(phone.g_PhoneMain, k);
+		button(phone.gameObject, GameButtonManager.ButtonKind.PHONE_BACK); button(phone.gameObject, GameButtonManager.ButtonKind.PHONE_EXIT);
+		button(phone.g_phoneMail, GameButtonManager.ButtonKind.PHONE_MAILSEND);
+		Close(phone.gameObject, "PHONE_CLOSE", "phone");
+		foreach (var (items, page) in new[] { (phone.g_MailTalkList, phone.g_PhoneMailList), (phone.g_MailTalkListDetail, phone.g_phoneMail), (phone.g_MemoListDetail, phone.g_phoneMemo) })
+			foreach (var g in items) g.transform.parent = page.transform;
+		for (int n = 1; n < 3; n++) Widget<UIPhoneList>(phone.g_MailTalkList[n], "MAIL" + n, b => { b._listType = UIPhoneList.ListType.MAIL; b.iListIndex = n; });
+		foreach (int n in new[] { 11, 21, 31, 41 })
+			Widget<UIPhoneList>(phone._uiPhoneMemoMng.g_MemoSubjectList[n], "MEMO" + n, b => { b._listType = UIPhoneList.ListType.MEMO; b.iListIndex = n; });
+		Sized(tm, 2, "g_StartGuide", "g_StartGuide_ArrowPivot", "g_StartGuideTitle");
+		foreach (var g in tm.g_StartGuide.Concat(tm.g_StartGuide_ArrowPivot).Concat(tm.g_StartGuideTitle).Append(tm.g_StartGuideBlockImage)) g.SetActive(false);
+		Widget<StartGuideBTN>(phone.g_MailTalkListDetail[2], "START_GUIDE", b => b.iButtonIndex = 1);
+		Widget<StartGuideBTN>(tm.g_StartGuideBlockImage, "START_GUIDE_CLOSE", b => b.iButtonIndex = -1);
 	}
 
 	static PlayerContainer PlayerContainer()
@@ -191,6 +369,18 @@ public static class Levels
 		set?.Invoke(w);
 		Host.Fill(w);
 		return w;
+	}
+
+	// a UICommonBtn of the scene, named by its kind unless named otherwise, opening `open`
+	static UICommonBtn Common(GameObject parent, UICommonBtn.BUTTON_TYPE kind, GameObject open = null, string name = null)
+	{
+		return Widget<UICommonBtn>(parent, name ?? kind.ToString(), b => { b._BUTTON_TYPE = kind; b.ObjEnableUI = open; });
+	}
+
+	// a window's closer (ScreenTouchUIHide): "lock" also shows the HUD again, "" only closes; type 1 gives the joystick back
+	static ScreenTouchUIHide Close(GameObject window, string name, string kind, int type = 0)
+	{
+		return Widget<ScreenTouchUIHide>(window, name, b => { b.str_Name = kind; b.g_Window = window; b.WindowType = type; });
 	}
 
 	static GameObject Building(int item)
