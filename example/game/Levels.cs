@@ -253,7 +253,7 @@ public static class Levels
 
 	// research: the reward window (closed) with four rows, each with its get and gem buttons; the hint windows (closed) opened by the video
 	// buttons in the phone's memos; the lock panels (closed), each holding its LockManager (31 is the level's) with its dials or item slots;
-	// the boat buttons; the NPC talk button and the talk box (closed) with its buttons
+	// the research button (held while investigating), the boat buttons; the NPC talk button and the talk box (closed) with its buttons
 	static void Research(UIManager ui, UITalkManager talk)
 	{
 		var g = ui._researchManager.g_ResearchList;
@@ -297,6 +297,7 @@ public static class Levels
 			Close(panels[i], name + "_CLOSE", "lock");
 			panels[i].SetActive(false);
 		}
+		Widget<UIResearchBtn>(ui.Obj_UIResearchBtn, "RESEARCH");
 		Common(ui.Obj_UIShipBoarding, UICommonBtn.BUTTON_TYPE.SHIP_BOARDING);
 		Common(ui.Obj_UIShipDroping, UICommonBtn.BUTTON_TYPE.SHIP_DROPING);
 		Func<GameObject, UITalkBTN.TalkButtonType, GameObject> say = (p, k) => Widget<UITalkBTN>(p, k.ToString(), b => b._talkButtonType = k).gameObject;
