@@ -9,7 +9,16 @@ public class ResearchPhoneTests
 	static void NewGame(System.Action save = null)
 	{
 		Play.Continue(() => { LobbyManager.LOGIN_INDEX = 1; save?.Invoke(); });
+		Levels.Root<UIInventory>()?.gameObject.SetActive(false);	// the bag, open at the start until the level closes it (issue 15), hides the HUD
 		Host.Log.Clear();
+	}
+
+	// NGUI's OnClick to every script on the level's widget of that name, which the player must see
+	static void Click(string name)
+	{
+		var go = Host.Find(name);
+		Assert.True(go != null && go.activeInHierarchy, name);
+		foreach (var mb in go.GetComponents<MonoBehaviour>()) Play.Send(mb, "OnClick");
 	}
 
 	static Collider PlayerCollider()
@@ -45,7 +54,7 @@ public class ResearchPhoneTests
 		Assert.Same(boat, BuildInfo.Current_BuildInfo);
 		Assert.True(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
 
-		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_BOARDING), "OnClick");
+		Click("SHIP_BOARDING");
 		Assert.True(MyCharacter.m_bPlayerShipBoarding, Play.Log());
 		Assert.Same(boat, MyCharacter.BuildInfo_MyShip);
 		Assert.Equal(5f + 3.7f, MyCharacter.m_fCharacterDefaultSpeed(), 3);
@@ -58,7 +67,7 @@ public class ResearchPhoneTests
 		Host.Collide(boat.gameObject, island);
 		Assert.True(BuildManager.m_bShipDoking);
 
-		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_DROPING), "OnClick");
+		Click("SHIP_DROPING");
 		Assert.False(MyCharacter.m_bPlayerShipBoarding, Play.Log());
 		Assert.False(BuildManager.m_bShipDoking);
 		Assert.StartsWith("10,-14.5,20,", BuildManager.BOAT_TRANSFORM_8001);
@@ -103,28 +112,8 @@ public class ResearchPhoneTests
 		return go;
 	}
 
-	// the reward list window as the scene has it: g_ResearchList carries UIResearchItemList
-	static UIResearchItemList RewardList()
-	{
-		var g = UIManager._uiManager._researchManager.g_ResearchList;
-		var list = g.GetComponent<UIResearchItemList>();
-		if (list != null) return list;
-		g.SetActive(false);
-		list = g.AddComponent<UIResearchItemList>();
-		for (int i = 0; i < 4; i++)
-		{
-			var row = new GameObject("Row" + i).AddComponent<UIResearchItemListInfo>();
-			row.transform.parent = g.transform;
-			row._uiResearchItemList = list; row.iListFlowNum = i + 1;
-			row._uiResearchGetBTN_GEM = new GameObject("GemBTN").AddComponent<UIResearchGetBTN>();
-			row._uiResearchGetBTN_GEM.transform.parent = row.transform;
-			row._uiResearchGetBTN_GEM._uiResearchItemListInfo = row;
-			Host.Fill(row._uiResearchGetBTN_GEM); Host.Fill(row);
-			list._ItemListInfo[i] = row;
-		}
-		Host.Fill(list);
-		return list;
-	}
+	// the level's reward list window
+	static UIResearchItemList RewardList() { return UIManager._uiManager._researchManager.g_ResearchList.GetComponent<UIResearchItemList>(); }
 
 	// approach the spot and hold a finger on it
 	static void Investigate(GameObject spot, float seconds)
@@ -165,10 +154,7 @@ public class ResearchPhoneTests
 		Play.Clean();
 	}
 
-	static void Claim(UIResearchItemListInfo row)
-	{
-		Play.Send(Play.Button<UIResearchGetBTN>(b => b._uiResearchItemListInfo = row), "OnClick");
-	}
+	static void Claim(UIResearchItemListInfo row) { Click("RESEARCH_GET" + row.iListFlowNum); }
 
 	[Fact]
 	public void G51_claim_research_rewards_and_pay_gems()
@@ -184,12 +170,12 @@ public class ResearchPhoneTests
 		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_11);
 		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_12);
 		Assert.Equal(5, ItemData.GetItemIndex(5057));
-		list.gameObject.SetActive(false); // the list's close button
+		Click("RESEARCH_LIST_CLOSE");
 
 		Investigate(Spot(21, 0), 5f);
 		var suit = list._ItemListInfo[2];
 		Assert.Equal(2001, suit.iItemIndex);
-		Play.Send(suit._uiResearchGetBTN_GEM, "OnClick");
+		Click("RESEARCH_GEM3");
 		Assert.True(popup.g_SystemPopup[1].activeSelf);
 		Play.Send(popup._systemPopupConfirm[1], "OnClick"); // 50 gems: refused, offered the shop
 		Assert.Equal(SystemPopupConfirm.PopupConfirm.SHOP_BUY_GO, popup._systemPopupConfirm[0]._popupConfirm);
@@ -197,7 +183,7 @@ public class ResearchPhoneTests
 		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_23);
 
 		UIManager._uiManager.SetGem(50);
-		Play.Send(suit._uiResearchGetBTN_GEM, "OnClick");
+		Click("RESEARCH_GEM3");
 		Play.Send(popup._systemPopupConfirm[1], "OnClick");
 		Assert.Equal(20, Global.MY_GEM);
 		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_23);
@@ -208,45 +194,35 @@ public class ResearchPhoneTests
 	[Fact]
 	public void G52_a_research_hint_after_a_watched_ad()
 	{
-		NewGame();
+		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 14; UIResearchMng.RSC_STATE_INDEX_11 = UIResearchMng.RSC_STATE_INDEX_21 = 1; });
 		var ui = UIManager._uiManager;
-		ui.g_UIResearch_Hint_11.SetActive(false); ui.g_UIResearch_Hint_21.SetActive(false);
-		var hint21 = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_21);
+		Click("PHONE");
+		Click("PHONE_MEMO");
+		Click("MEMO21");
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
-		try { Play.Send(hint21, "OnClick"); }
+		try { Click("RESEARCH_HINT_21"); }
 		finally { UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Finished; }
 		Assert.False(ui.g_UIResearch_Hint_21.activeSelf);
-		Play.Send(hint21, "OnClick");
+		Click("RESEARCH_HINT_21");
 		Assert.True(ui.g_UIResearch_Hint_21.activeSelf);
 		Assert.False(ui.g_UIResearch_Hint_11.activeSelf);
-		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.RESEARCH_HINT_11), "OnClick");
+		Click("PHONE_BACK");
+		Click("MEMO11");
+		Click("RESEARCH_HINT_11");
 		Assert.True(ui.g_UIResearch_Hint_11.activeSelf);
 		Play.Clean();
 	}
 
-	// a lock panel as the scene has it: its LockManager with four dials
-	static LockManager Lock(int index)
+	// a lock panel opened as using its research item does (UIItemObj.SetEquip)
+	static LockManager Lock(GameObject panel)
 	{
-		var m = new GameObject("Lock" + index).AddComponent<LockManager>();
-		m.iLockIndex = index;
-		m._lockLine = new LockLine[4];
-		for (int i = 0; i < 4; i++)
-		{
-			var line = new GameObject("Line" + i).AddComponent<LockLine>();
-			line.transform.parent = m.transform;
-			line._lockManager = m;
-			line.lbl_Number = new UILabel[3];
-			Host.Fill(line);
-			m._lockLine[i] = line;
-		}
-		Host.Fill(m);
-		return m;
+		panel.SetActive(true);
+		return panel.GetComponent<LockManager>();
 	}
 
-	static void Dial(LockManager m, int line, int times)
+	static void Dial(int line, int times)
 	{
-		var b = Play.Button<LockLineBTN>(x => { x.iLineNumber = line; x._lockManager = m; });
-		for (int i = 0; i < times; i++) { Play.Send(b, "OnClick"); Host.Run(0.4f); }
+		for (int i = 0; i < times; i++) { Click("LOCK11_LINE" + line); Host.Run(0.4f); }
 	}
 
 	[Fact]
@@ -256,14 +232,14 @@ public class ResearchPhoneTests
 		var list = RewardList();
 		InventoryData.SetInventoryValue(7, "11,1,0");
 		LockManager.m_iCurrentSelectLockInvenIndex = 7; // the lock opened by using research item 11 in slot 7
-		var lock11 = Lock(11);
-		Dial(lock11, 1, 3); // 3000: a wrong code stays locked
+		var lock11 = Lock(UIManager._uiManager.g_Research_Lock11);
+		Dial(1, 3); // 3000: a wrong code stays locked
 		Host.Run(2f);
 		Assert.False(lock11.bLockClearState);
-		Dial(lock11, 1, 9); // 2000
-		Dial(lock11, 3, 3); // 2330
-		Dial(lock11, 2, 3); // 2630
-		Dial(lock11, 4, 7); // 2637
+		Dial(1, 9); // 2000
+		Dial(3, 3); // 2330
+		Dial(2, 3); // 2630
+		Dial(4, 7); // 2637
 		Assert.True(lock11.bLockClearState);
 		Host.Run(2f);
 		Assert.False(lock11.g_LockContainer.activeSelf);
@@ -279,17 +255,16 @@ public class ResearchPhoneTests
 	{
 		NewGame(() => UIResearchMng.RSC_STATE_INDEX_31 = 3);
 		var list = RewardList();
-		var lock31 = Lock(31);
 		InventoryData.SetInventoryValue(9, "31,1,0");
 		LockManager.m_iCurrentSelectLockInvenIndex = 9;
 		for (int i = 31; i <= 33; i++) UIResearchMng.m_iResearch_ItemState[i] = 1; // wolf pieces 131-133 picked up
 		InventoryData.SetInventoryValue(10, "131,1,0");
-		var slot4 = Play.Button<LockItemBTN>(b => { b.iButtonIndex = 4; b._lockManager = lock31; });
-		Play.Send(slot4, "OnClick");
+		Lock(UIManager._uiManager.g_Research_Lock31).SetLockItem_31(0);
+		Click("LOCK31_ITEM4");
 		Assert.Equal("늑대 이빨이 없습니다", Play.Toast());
 		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_34);
 		InventoryData.SetItemAmountInventory(6048, 2);
-		for (int i = 1; i <= 5; i++) Play.Send(Play.Button<LockItemBTN>(b => { b.iButtonIndex = i; b._lockManager = lock31; }), "OnClick");
+		for (int i = 1; i <= 5; i++) Click("LOCK31_ITEM" + i);
 		Assert.Equal(2, UIResearchMng.RSC_ITEM_STATE_31);
 		Assert.Equal(2, UIResearchMng.RSC_ITEM_STATE_35);
 		Assert.Equal(0, ItemData.GetItemIndex(6048));
@@ -298,23 +273,20 @@ public class ResearchPhoneTests
 		Assert.True(list.gameObject.activeSelf, Play.Log());
 		Assert.Equal(37, list._ItemListInfo[0].iItemIndex);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[9]);
-		list.gameObject.SetActive(false);
+		Click("RESEARCH_LIST_CLOSE");
+		Click("LOCK31_CLOSE");
 
 		// lock 41 takes 3 each of 6021, 6022 and 6096
 		UIResearchMng.m_iResearch_State_Index[41] = 4;
-		var lock41 = Lock(41);
-		lock41.gameObject.SetActive(false);
-		var pay = Play.Button<LockItemBTN>(b => { b.iButtonIndex = 41; b._lockManager = lock41; });
-		pay.transform.parent = lock41.transform;
 		InventoryData.SetItemAmountInventory(6021, 3); InventoryData.SetItemAmountInventory(6022, 3); InventoryData.SetItemAmountInventory(6096, 2);
-		lock41.gameObject.SetActive(true);
-		Play.Send(pay, "OnClick");
+		var lock41 = Lock(UIManager._uiManager.g_Research_Lock41); // as the opened safe does
+		Click("LOCK41_PAY");
 		Assert.Equal("재료가 부족합니다", Play.Toast());
 		Assert.Equal("2/3", lock41.lbl_material41[2].text);
-		lock41.gameObject.SetActive(false);
+		Click("LOCK41_CLOSE");
 		InventoryData.SetItemAmountInventory(6096, 1);
-		lock41.gameObject.SetActive(true);
-		Play.Send(pay, "OnClick");
+		Lock(UIManager._uiManager.g_Research_Lock41);
+		Click("LOCK41_PAY");
 		Host.Run(1.5f);
 		Assert.Equal(0, ItemData.GetItemIndex(6021));
 		Assert.Equal(0, ItemData.GetItemIndex(6096));
@@ -341,7 +313,7 @@ public class ResearchPhoneTests
 
 	static void Talk(UITalkBTN.TalkButtonType kind, float wait)
 	{
-		Play.Send(Play.Button<UITalkBTN>(b => b._talkButtonType = kind), "OnClick");
+		Click(kind.ToString());
 		Host.Run(wait);
 	}
 
@@ -389,11 +361,6 @@ public class ResearchPhoneTests
 		Assert.Equal(0, ItemData.GetItemIndex(5015));
 	}
 
-	static void Press(GameButtonManager.ButtonKind kind)
-	{
-		Play.Send(Play.Button<GameButtonManager>(b => b._buttonKind = kind), "OnClick");
-	}
-
 	[Fact]
 	public void G55_open_and_close_the_phone()
 	{
@@ -401,14 +368,13 @@ public class ResearchPhoneTests
 		var ui = UIManager._uiManager;
 		var tm = GameManager._gameManager._tutorialManager;
 		tm.g_SelectEffect_Phone.SetActive(true);
-		ui.g_SmartPhone.SetActive(true); // the phone's main button
+		Click("PHONE");
 		Assert.False(GameManager.m_bJoystickState);
 		Assert.False(tm.g_SelectEffect_Phone.activeSelf);
 		Host.Run(1.2f);
 		Assert.Equal(380f, ui.g_SmartPhone.transform.localPosition.x, 1);
-		var close = Play.Button<ScreenTouchUIHide>(b => b.str_Name = "phone");
-		Play.Send(close, "OnClick");
-		Play.Send(close, "OnClick"); // a second tap while it slides out changes nothing
+		Click("PHONE_CLOSE");
+		Click("PHONE_CLOSE"); // a second tap while it slides out changes nothing
 		Assert.True(GameManager.m_bJoystickState);
 		Host.Run(2f);
 		Assert.False(ui.g_SmartPhone.activeSelf);
@@ -424,8 +390,8 @@ public class ResearchPhoneTests
 		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 5; TutorialManager.TUTORIAL_VALUE_04 = 3; });
 		var ui = UIManager._uiManager;
 		var phone = ui._uiPhoneManager;
-		ui.g_SmartPhone.SetActive(true);
-		Press(GameButtonManager.ButtonKind.PHONE_MAIL);
+		Click("PHONE");
+		Click("PHONE_MAIL");
 		Assert.True(phone.g_PhoneMailList.activeSelf);
 		Assert.False(phone.g_PhoneMain.activeSelf);
 		Assert.True(phone.g_MailTalkList[1].activeSelf && phone.g_MailTalkList[2].activeSelf);
@@ -433,11 +399,11 @@ public class ResearchPhoneTests
 		Assert.True(mails.g_MailDetailList02[4].activeSelf);
 		Assert.False(mails.g_MailDetailList02[5].activeSelf);
 		Assert.Equal("- 돌 획득 (3/5)", mails.lbl_MailDetail_TutorialDetail02[4].text);
-		Play.Send(Play.Button<UIPhoneList>(b => { b._listType = UIPhoneList.ListType.MAIL; b.iListIndex = 2; }), "OnClick");
+		Click("MAIL2");
 		Assert.True(phone.g_phoneMail.activeSelf && phone.g_MailTalkListDetail[2].activeSelf);
-		Press(GameButtonManager.ButtonKind.PHONE_MAILSEND);
+		Click("PHONE_MAILSEND");
 		Assert.Equal("요금이 미납되어 발신은 불가능합니다", Play.Toast());
-		Press(GameButtonManager.ButtonKind.PHONE_BACK);
+		Click("PHONE_BACK");
 		Assert.True(phone.g_PhoneMailList.activeSelf);
 		Assert.False(phone.g_MailTalkListDetail[2].activeSelf);
 		Play.Clean();
@@ -446,12 +412,12 @@ public class ResearchPhoneTests
 	[Fact]
 	public void G57_phone_memo_lists_the_research_notes()
 	{
-		NewGame(() => { UIResearchMng.RSC_STATE_INDEX_11 = 2; UIResearchMng.RSC_STATE_INDEX_41 = 4; UIResearchMng.RSC_ITEM_STATE_42 = 1; });
+		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 14; UIResearchMng.RSC_STATE_INDEX_11 = 2; UIResearchMng.RSC_STATE_INDEX_41 = 4; UIResearchMng.RSC_ITEM_STATE_42 = 1; });
 		var ui = UIManager._uiManager;
 		var phone = ui._uiPhoneManager;
 		var memo = phone._uiPhoneMemoMng;
-		ui.g_SmartPhone.SetActive(true);
-		Press(GameButtonManager.ButtonKind.PHONE_MEMO);
+		Click("PHONE");
+		Click("PHONE_MEMO");
 		Assert.True(phone.g_PhoneMemoList.activeSelf);
 		Assert.True(memo.g_MemoSubjectList[11].activeSelf && memo.g_MemoSubjectList[41].activeSelf);
 		Assert.False(memo.g_MemoSubjectList[21].activeSelf);
@@ -459,9 +425,9 @@ public class ResearchPhoneTests
 		Assert.False(memo.g_MemoDetailList_Research11[3].activeSelf);
 		Assert.True(memo.g_Research_Paper41_01[1].activeSelf);
 		Assert.False(memo.g_Research_Paper41_01[2].activeSelf);
-		Play.Send(Play.Button<UIPhoneList>(b => { b._listType = UIPhoneList.ListType.MEMO; b.iListIndex = 11; }), "OnClick");
+		Click("MEMO11");
 		Assert.True(phone.g_phoneMemo.activeSelf && phone.g_MemoListDetail[11].activeSelf);
-		Press(GameButtonManager.ButtonKind.PHONE_EXIT);
+		Click("PHONE_EXIT");
 		Assert.True(phone.g_PhoneMain.activeSelf);
 		Assert.False(phone.g_phoneMemo.activeSelf || phone.g_MemoListDetail[11].activeSelf);
 		Play.Clean();
@@ -472,15 +438,16 @@ public class ResearchPhoneTests
 	{
 		NewGame(() => TutorialManager.TUTORIAL_INDEX = 2);
 		var tm = GameManager._gameManager._tutorialManager;
-		Levels.Sized(tm, 2, "g_StartGuide", "g_StartGuide_ArrowPivot", "g_StartGuideTitle");
-		var close = Play.Button<StartGuideBTN>(b => b.iButtonIndex = -1);
-		Play.Send(Play.Button<StartGuideBTN>(b => b.iButtonIndex = 1), "OnClick");
+		Click("PHONE");
+		Click("PHONE_MAIL");
+		Click("MAIL2");
+		Click("START_GUIDE");
 		Assert.True(tm.g_StartGuideBlockImage.activeSelf);
-		Play.Send(close, "OnClick"); // before the guide has finished showing: ignored
+		Click("START_GUIDE_CLOSE"); // before the guide has finished showing: ignored
 		Assert.Equal(2, TutorialManager.TUTORIAL_INDEX);
 		Host.Run(4f);
 		Assert.True(tm.g_StartGuideTitle[1].activeSelf);
-		Play.Send(close, "OnClick");
+		Click("START_GUIDE_CLOSE");
 		Assert.False(tm.g_StartGuideBlockImage.activeSelf);
 		Assert.Equal(3, TutorialManager.TUTORIAL_INDEX);
 
@@ -514,20 +481,20 @@ public class ResearchPhoneTests
 	{
 		NewGame();
 		var boat = Boat(8008);
-		var board = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_BOARDING);
-		Play.Send(board, "OnClick"); // no boat nearby: nothing happens
+		var board = Host.Find("SHIP_BOARDING").GetComponent<UICommonBtn>();
+		Play.Send(board, "OnClick"); // a stale tap, no boat nearby: nothing happens
 		Assert.False(MyCharacter.m_bPlayerShipBoarding);
 		Host.Trigger(boat.gameObject, PlayerCollider());
 		Host.Trigger(boat.gameObject, PlayerCollider(), false);
 		Assert.False(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
 		Host.Trigger(boat.gameObject, PlayerCollider());
-		Play.Send(board, "OnClick");
+		Click("SHIP_BOARDING");
 		Assert.Equal(5f + 9.8f, MyCharacter.m_fCharacterDefaultSpeed(), 3);
 		MyCharacter._myCharacter.PlayBoatPadding(); // a motor boat has no paddle
 		Assert.False(MyCharacter._myCharacter.bPaddFlag);
 		MyCharacter._myCharacter.PlayBoatMotor(100f);
 		Assert.NotEqual(0f, boat.t_Motor.localEulerAngles.z);
-		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.SHIP_DROPING), "OnClick");
+		Click("SHIP_DROPING");
 		Assert.False(string.IsNullOrEmpty(BuildManager.BOAT_TRANSFORM_8008));
 		Play.Clean();
 	}
@@ -540,7 +507,7 @@ public class ResearchPhoneTests
 		var vines = Spot(11, 1);
 		Investigate(vines, 2f);
 		Assert.True(mng.sprite_RSCGaugeTypeA.fillAmount > 0.4f);
-		Play.Send(Play.Button<UIResearchBtn>(b => b._researchManager = mng), "OnPress", false);
+		Play.Send(Host.Find("RESEARCH").GetComponent<UIResearchBtn>(), "OnPress", false);
 		Assert.Equal(0f, mng.sprite_RSCGaugeTypeA.fillAmount);
 		Assert.True(GameManager._gameManager._researchManager.g_ResearchCollider[11].activeSelf);
 
@@ -565,6 +532,7 @@ public class ResearchPhoneTests
 
 		ItemData.SetItemIndex(5015, 2); // two coconut steaks, but no room for the key
 		Npc(41);
+		Talk(UITalkBTN.TalkButtonType.TALK_START, 2.5f);
 		Talk(UITalkBTN.TalkButtonType.TALK_EXIT, 0f);
 		Assert.Equal("가방에 공간이 부족합니다", Play.Toast());
 		Assert.Equal(1, UIResearchMng.RSC_STATE_INDEX_41);

@@ -333,7 +333,7 @@ public class SurvivalTests
 	{
 		var ps = Game();
 		Die(ps);
-		var ads = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.ADS_REVIVAL);
+		var ads = Host.Find("ADS_REVIVAL").GetComponent<UICommonBtn>(); // the popup's button
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
 		Play.Send(ads, "OnClick");
 		Assert.True(MyCharacter.m_bCharacterDeadState); // a skipped ad gives nothing
@@ -351,7 +351,7 @@ public class SurvivalTests
 	public void G22_gems_revive_at_30_then_40_and_too_few_are_refused()
 	{
 		var ps = Game(() => Global.MY_GEM = 100);
-		var pay = Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PAY_REVIVAL);
+		var pay = Host.Find("PAY_REVIVAL").GetComponent<UICommonBtn>(); // the popup's button
 		var popup = SystempPopup._systemPopup;
 		foreach (int price in new[] { 30, 40 })
 		{
@@ -380,7 +380,7 @@ public class SurvivalTests
 		var ps = Game();
 		InventoryData.INVENTORY_DATA_03 = "5001,7";
 		Die(ps);
-		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.GIVE_UP), "OnClick");
+		Play.Send(Host.Find("GIVE_UP").GetComponent<UICommonBtn>(), "OnClick"); // the popup's button
 		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
 		Assert.True(Host.RunUntil(() => Host.CurrentLevel == "Lobby", 1f));
 		Host.Run(1f);
