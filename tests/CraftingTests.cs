@@ -35,20 +35,12 @@ public class CraftingTests
 		return inv;
 	}
 
-	// NGUI's OnClick on the level's widget of that name, which the player sees
-	static void Click(string name)
-	{
-		var w = Host.Find(name);
-		Assert.True(w.activeInHierarchy, name + " is hidden");
-		foreach (var b in w.GetComponents<MonoBehaviour>()) Play.Send(b, "OnClick");
-	}
-
 	[Fact]
 	public void G34_inventory_shows_icons_per_tab_and_the_equip_panel()
 	{
 		var inv = Game("1=1001,80,1", "2=5001,3", "101=2001,1");
 		Assert.False(inv.gameObject.activeSelf);
-		Click("BagBTN");
+		Play.Click("BagBTN");
 		Assert.True(inv._itemObj[1].gameObject.activeSelf, Play.Log());
 		Assert.Equal("1001", inv._itemObj[1].sprite_itemImage.spriteName);
 		Assert.Equal("80%", inv._itemObj[1].lbl_itemCount.text);
@@ -58,7 +50,7 @@ public class CraftingTests
 		Assert.Equal("1001,80,1", inv._itemObj[48].m_ItemData);
 		Assert.False(inv._itemObj[3].gameObject.activeSelf);
 
-		Click("CostumeTab");
+		Play.Click("CostumeTab");
 		Assert.False(Host.Find("BagWindow").activeSelf);
 		Assert.True(Host.Find("CostumeWindow").activeSelf);
 		Assert.True(inv._itemObj[1].gameObject.activeSelf, Play.Log());
@@ -172,13 +164,13 @@ public class CraftingTests
 	public void G39_hand_craft_adds_the_item_and_takes_the_materials()
 	{
 		Game("1=6006,4", "2=6062,2", "3=6070,3", "4=6003,2");
-		Click("CraftBTN");
-		Click("Craft1101");
+		Play.Click("CraftBTN");
+		Play.Click("Craft1101");
 		Assert.Equal("1101,100", InventoryData.m_Inventory_Data_ItemData[5]);
 		Assert.Equal("6006,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
 		Assert.Equal(1, ItemData.GetItemIndex(6006));
-		Click("Craft5001");
+		Play.Click("Craft5001");
 		Assert.Equal("5001,1", InventoryData.m_Inventory_Data_ItemData[2]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[3] + InventoryData.m_Inventory_Data_ItemData[4]);
 		Host.Run(2f);
@@ -189,8 +181,8 @@ public class CraftingTests
 	public void G39_without_materials_nothing_is_made()
 	{
 		Game("1=6006,2", "2=6062,2");
-		Click("CraftBTN");
-		Click("Craft1101");
+		Play.Click("CraftBTN");
+		Play.Click("Craft1101");
 		Assert.Equal("재료가 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal("6006,2", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.True(string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[3]));
@@ -200,12 +192,12 @@ public class CraftingTests
 	public void G40_G41_build_a_stand_and_a_boat_then_destroy_the_stand()
 	{
 		Game("1=6001,30", "2=6002,10", "3=6101,2", "4=6062,6");
-		Click("CraftBTN");
-		Click("Craft7021");
+		Play.Click("CraftBTN");
+		Play.Click("Craft7021");
 		var stand = BuildManager._currentBuildInfo;
 		Assert.Equal(7021, stand.Itemindex);
 		Assert.True(BuildManager.m_bBuildCraftFlag);
-		Click("BUILD_MAKE");
+		Play.Click("BUILD_MAKE");
 		Assert.False(BuildManager.m_bBuildCraftFlag);
 		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[21]);
 		Assert.Same(stand, BuildManager._CompleteBuildObject[21]);
@@ -215,25 +207,25 @@ public class CraftingTests
 		Host.Frame();
 		Assert.NotEqual("", BuildManager.BUILD_TRANSFORM_7021);
 
-		Click("Craft7021");
+		Play.Click("Craft7021");
 		Assert.Same(stand, BuildManager._currentBuildInfo);
 		Assert.True(SystempPopup._systemPopup.g_SystemPopup[0].activeSelf);
-		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
-		Click("BUILD_MAKE");
+		Play.Click("_systemPopupConfirm0");
+		Play.Click("BUILD_MAKE");
 		Host.Frame();
 		Assert.True(stand == null);
 		stand = BuildManager._CompleteBuildObject[21];
 		Assert.Equal(1, BuildManager.m_icurrentBuildMakeCount[21]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
 
-		Click("Craft8001");
+		Play.Click("Craft8001");
 		Assert.Equal(8001, BuildManager._currentBuildInfo.Itemindex);
-		Click("BUILD_MAKE");
+		Play.Click("BUILD_MAKE");
 		Assert.StartsWith("0,-14.5,", BuildManager.BOAT_TRANSFORM_8001.Replace("0.", "0"));
 		Assert.Equal("6001,8", InventoryData.m_Inventory_Data_ItemData[1]);
 
 		Aim(stand);
-		Click("BUILD_DESTROY");
+		Play.Click("BUILD_DESTROY");
 		Host.Frame();
 		Assert.True(stand == null);
 		Play.Clean();
@@ -242,10 +234,10 @@ public class CraftingTests
 	// Crafts and places a building from the craft menu and the make button.
 	static BuildInfo Place(int index)
 	{
-		Click("CraftBTN");
-		Click("Craft" + index);
+		Play.Click("CraftBTN");
+		Play.Click("Craft" + index);
 		var placed = BuildManager._currentBuildInfo;
-		Click("BUILD_MAKE");
+		Play.Click("BUILD_MAKE");
 		return placed;
 	}
 
@@ -284,12 +276,12 @@ public class CraftingTests
 		Aim(fire);
 		Assert.Same(fire, MyCharacter._myCharacter._currectTargetBuildInfo);
 		var cook = Levels.Root<UICookMng>();
-		Click("COOK");
+		Play.Click("COOK");
 		Assert.True(cook._UICookInfo[2].gameObject.activeSelf);
 		Assert.False(cook._UICookInfo[3].gameObject.activeSelf);
 		Assert.Equal("2/1", cook._UICookInfo[0].Lb_MatAmount[0].text);
 
-		Click("Cook5007");
+		Play.Click("Cook5007");
 		Assert.Equal(5007, UICookMng.COOKING_INDEX_01);
 		Assert.Equal("5046,1", InventoryData.m_Inventory_Data_ItemData[3]);
 		Assert.True(cook.g_CookBTN_START[0].activeSelf);
@@ -299,7 +291,7 @@ public class CraftingTests
 		Host.Run(12f);
 		Assert.Equal(1, UICookMng.COOKING_COMPLETE_01);
 		Assert.True(cook.g_CookBTN_COMPLETE[0].activeSelf);
-		Click("g_CookBTN_COMPLETE0");
+		Play.Click("g_CookBTN_COMPLETE0");
 		Assert.Equal(0, UICookMng.COOKING_INDEX_01);
 		Assert.Equal(1, ItemData.GetItemIndex(5007));
 		Assert.Contains("5007,1", InventoryData.m_Inventory_Data_ItemData);
@@ -310,27 +302,27 @@ public class CraftingTests
 	{
 		Game("1=6032,5", "2=6008,2", "3=6064,2", "4=6001,5", "5=6002,5");
 		Aim(Place(7021));
-		Click("CRAFTING");
-		Click("Stand1_1");
+		Play.Click("CRAFTING");
+		Play.Click("Stand1_1");
 		Assert.Equal(1002, UICraftStandMng.CRAFTING_INDEX_7021_01);
 		Assert.Equal(1, UICraftStandMng.CRAFTING_AMOUNT_7021_01);
 		Assert.Equal("6032,3", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[3]);
-		Click("StandTab2");
-		Click("Stand2_1");
+		Play.Click("StandTab2");
+		Play.Click("Stand2_1");
 		Assert.Equal("제작 가능한 슬롯이 없습니다", GlobalToast.Instance.lbl_Msg.text);
 		Host.Run(11f);
 		Assert.Equal(1, UICraftStandMng.CRAFTING_COMPLETE_7021_01);
-		Click("StandReceive1");
+		Play.Click("StandReceive1");
 		Assert.Equal("1002,100", InventoryData.m_Inventory_Data_ItemData[3]);
 		Assert.Equal(0, UICraftStandMng.CRAFTING_INDEX_7021_01);
 
-		Click("Stand2_1");
+		Play.Click("Stand2_1");
 		Assert.Equal(5030, UICraftStandMng.CRAFTING_INDEX_7021_01);
-		Click("Stand2_1");
+		Play.Click("Stand2_1");
 		Assert.Equal("재료가 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Host.Run(11f);
-		Click("StandReceive1");
+		Play.Click("StandReceive1");
 		Assert.Equal(8, ItemData.GetItemIndex(5030));
 		Assert.Contains("5030,8,0", InventoryData.m_Inventory_Data_ItemData);
 	}
@@ -343,27 +335,27 @@ public class CraftingTests
 		var bags = GameManager._gameManager._etcEquipManager;
 		UIManager._uiManager.ShowGetRecipeNotice(9002);	// the bag's recipe, a research reward
 		Aim(Place(7023));
-		Click("CRAFTING");
-		Click("Loom1_1");
+		Play.Click("CRAFTING");
+		Play.Click("Loom1_1");
 		Assert.Equal(2201, UILoomManager.CRAFTING_INDEX_7023_01);
 		Assert.Equal("6064,2", InventoryData.m_Inventory_Data_ItemData[2]);
 		Host.Run(11f);
 		Assert.Equal(1, UILoomManager.CRAFTING_COMPLETE_7023_01);
-		Click("LoomReceive1");
+		Play.Click("LoomReceive1");
 		Assert.Equal("2201,100", InventoryData.m_Inventory_Data_ItemData[1]);
 
-		Click("LoomTab3");
-		Click("Loom3_4");
+		Play.Click("LoomTab3");
+		Play.Click("Loom3_4");
 		Assert.Equal(9002, UILoomManager.CRAFTING_INDEX_7023_01);
 		Host.Run(11f);
-		Click("LoomReceive1");
+		Play.Click("LoomReceive1");
 		Assert.Equal(1, UIInventory.INVENTORY_BAG_LEVEL);
 		Assert.Equal(1, UIInventory.m_iInventoryBagLevel);
 		Assert.True(bags.g_Bag[1].activeSelf);
 		Assert.True(loom.g_CaftComplete03[4].activeSelf);
 		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
 
-		Click("Loom3_4");
+		Play.Click("Loom3_4");
 		Assert.Equal("이미 제작한 아이템입니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
 	}
@@ -375,27 +367,27 @@ public class CraftingTests
 		var kiln = Place(7027);
 		Aim(kiln);
 		Assert.Same(kiln.Obj_KilnProccesingFire, Levels.Root<UIKilnManager>().Obj_ProccesingFire);
-		Click("CRAFTING");
+		Play.Click("CRAFTING");
 
-		Click("Kiln6021");
+		Play.Click("Kiln6021");
 		Assert.Equal(6021, UIKilnManager.KILN_INDEX_SAVE_7027);
 		Assert.Equal("6013,1", InventoryData.m_Inventory_Data_ItemData[4]);
-		Click("Kiln6022");
+		Play.Click("Kiln6022");
 		Assert.Equal("이미 용광로를 사용 중입니다", GlobalToast.Instance.lbl_Msg.text);
 		Host.Run(31f);
 		Assert.Equal(0, UIKilnManager.KILN_COMPLETE_SAVE_7027);
 
-		for (int i = 0; i < 4; i++) Click("KilnFUELCHARGE");	// the 2 + 2 coal two iron ores ask for
+		for (int i = 0; i < 4; i++) Play.Click("KilnFUELCHARGE");	// the 2 + 2 coal two iron ores ask for
 		Assert.Equal(4, UIKilnManager.CHARGE_FUEL);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[2]);
-		Click("KilnFUELCHARGE");
+		Play.Click("KilnFUELCHARGE");
 		Assert.Equal("보유한 석탄이 부족합니다", GlobalToast.Instance.lbl_Msg.text);
-		Click("Kiln6021");
+		Play.Click("Kiln6021");
 		Assert.Equal(2, UIKilnManager.KILN_AMOUNT_SAVE_7027);
 		Host.Run(21f);
 		Assert.Equal(2, UIKilnManager.KILN_COMPLETE_SAVE_7027);
 		Assert.Equal(0, UIKilnManager.CHARGE_FUEL);
-		Click("KilnRECEIVE");
+		Play.Click("KilnRECEIVE");
 		Assert.Equal(2, ItemData.GetItemIndex(6021));
 		Assert.Contains("6021,2", InventoryData.m_Inventory_Data_ItemData);
 		Assert.Equal(0, UIKilnManager.KILN_INDEX_SAVE_7027);
@@ -407,11 +399,11 @@ public class CraftingTests
 		var inv = Game("1=6001,5", "2=6011,3", "3=5046,2", "4=6006,1");
 		Aim(Place(7001));
 		Play.Send(inv._itemObj_QuickSlot[3], "OnClick");
-		Click("COOK");
-		Click("Cook5007");
+		Play.Click("COOK");
+		Play.Click("Cook5007");
 		Host.Run(5f);
-		Click("COOK");
-		Click("Cook5007");
+		Play.Click("COOK");
+		Play.Click("Cook5007");
 		Host.Run(6f);
 		Assert.Equal(0, UICookMng.COOKING_COMPLETE_01);
 		Host.Run(5f);
@@ -423,12 +415,12 @@ public class CraftingTests
 	{
 		var full = Enumerable.Range(3, 10).Select(p => p + "=1001,100").ToArray();
 		Game(new[] { "1=6006,6", "2=6062,4" }.Concat(full).ToArray());
-		Click("CraftBTN");
-		Click("Craft1101");
+		Play.Click("CraftBTN");
+		Play.Click("Craft1101");
 		Assert.Equal("공간이 부족합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.Equal("6006,6", InventoryData.m_Inventory_Data_ItemData[1]);
 		UIInventory.m_iInventoryBagLevel = 1;
-		Click("Craft1101");
+		Play.Click("Craft1101");
 		Assert.Equal("1101,100", InventoryData.m_Inventory_Data_ItemData[13]);
 	}
 
@@ -436,8 +428,8 @@ public class CraftingTests
 	public void A_full_stack_spills_into_a_new_slot()
 	{
 		Game("1=5001,50", "2=6070,3", "3=6003,2");
-		Click("CraftBTN");
-		Click("Craft5001");
+		Play.Click("CraftBTN");
+		Play.Click("Craft5001");
 		Assert.Equal("5001,50", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("5001,1", InventoryData.m_Inventory_Data_ItemData[4]);
 		Assert.Equal(51, ItemData.GetItemIndex(5001));
@@ -448,8 +440,8 @@ public class CraftingTests
 	{
 		Game("1=6001,8", "2=6011,5");
 		TutorialManager.m_iTutorialIndex = 7;
-		Click("CraftBTN");
-		Click("Craft7006");
+		Play.Click("CraftBTN");
+		Play.Click("Craft7006");
 		Assert.Equal("아직은 불가능합니다", GlobalToast.Instance.lbl_Msg.text);
 		Assert.False(BuildManager.m_bBuildCraftFlag);
 		TutorialManager.m_iTutorialIndex = 8;

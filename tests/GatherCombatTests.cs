@@ -27,7 +27,6 @@ public class GatherCombatTests
 		MyCharacter.m_bCharacterDeadState = MyCharacter.m_bCharacterSleepState = GameManager.m_bAimDrag = BuildManager.m_bBuildCraftFlag = false;
 		Play.Load("Game");
 		inventory = Levels.Root<UIInventory>();
-		inventory.gameObject.SetActive(false); // the inventory panel starts closed
 		Host.Log.Clear();
 	}
 

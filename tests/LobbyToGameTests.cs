@@ -16,7 +16,7 @@ public class LobbyToGameTests
 
 	static void Click(string button)
 	{
-		foreach (MonoBehaviour b in Host.Find(button).GetComponents<MonoBehaviour>()) Play.Send(b, "OnClick");
+		Play.Click(button);
 		Host.Frame();
 	}
 
@@ -184,8 +184,8 @@ public class LobbyToGameTests
 		Play.Continue(() => { Global.GAME_OVER = 0; LobbyManager.LOGIN_INDEX = 1; LobbyManager.PLAYER_CHAR_INDEX = 1; LobbyManager.m_bStartFlag = false; }); // the run's first lobby
 		PlayerStatus.Instance.SetHP(-1000, "굶주림", 0);
 		Assert.True(Host.RunUntil(() => Levels.Root<UIManager>().Obj_UIDeadPopup.activeSelf, 3f));
-		Play.Send(Play.Button<UICommonBtn>(b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.GIVE_UP), "OnClick");
-		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
+		Click("GIVE_UP");
+		Play.Click("_systemPopupConfirm0");
 		Assert.True(Host.RunUntil(() => Host.CurrentLevel == "Lobby", 1f));
 		Host.Run(4f);
 		Host.Tap(Host.Find("Character1"));

@@ -9,15 +9,6 @@ public class MetaTests
 	static void Game(System.Action save = null)
 	{
 		Play.Continue(() => { Global.NEW_PLAYER_01 = LobbyManager.LOGIN_INDEX = 1; TutorialManager.TUTORIAL_INDEX = 14; save?.Invoke(); });
-		Levels.Root<UIInventory>()?.gameObject.SetActive(false);	// the bag, open at the start until the level closes it (issue 15), hides the HUD
-	}
-
-	// NGUI's OnClick to every script on the level's widget of that name, which the player must see
-	static void Click(string name)
-	{
-		var go = Host.Find(name);
-		Assert.True(go != null && go.activeInHierarchy, name);
-		foreach (var mb in go.GetComponents<MonoBehaviour>()) Play.Send(mb, "OnClick");
 	}
 
 	// ---- G59 training ----
@@ -26,21 +17,20 @@ public class MetaTests
 	public void G59_training_spends_points_and_levels_up_after_the_timer()
 	{
 		Game(() => UITrainingManager.TRAINING_POINT = 3);
-		Click("TRAINING");
-		Click("TRAINING_102");
-		Click("TRAINING_START");
+		Play.Click("TRAINING");
+		Play.Click("TRAINING_102");
+		Play.Click("TRAINING_START");
 		Assert.Equal(1, UITrainingManager.TRAINING_POINT);
 		Assert.Equal(102, UITrainingManager.TRAINING_LEARNINDEX01);
 		Host.Run(7f, 1f);	// saved every 6 s; a reload goes on from there
 		float left = UITrainingManager.TRAINING_LEARNTIME01;
 		Assert.InRange(left, 1900f, 1915f);
 		Play.Load("Game");
-		Levels.Root<UIInventory>()?.gameObject.SetActive(false);	// (issue 15)
 		Assert.InRange(UITrainingManager.m_fTrainingLearnTime[0], left - 1f, left);
 		var t = Levels.Root<UITrainingManager>();
 		Assert.True(Host.RunUntil(() => t.g_TrainingComplete[0].activeSelf, 1200f, 1f));	// 32 h of game time, 2 game minutes a second
-		Click("TRAINING");
-		Click("SLOT_COMPLETE1");
+		Play.Click("TRAINING");
+		Play.Click("SLOT_COMPLETE1");
 		Assert.Equal(1, UITrainingManager.TRAINING_LEVEL_102);
 		Assert.Equal(1, UITrainingManager.m_iTrainingLevel[102]);
 		Assert.Equal(0, UITrainingManager.TRAINING_LEARNINDEX01);
@@ -50,24 +40,24 @@ public class MetaTests
 	public void Training_is_refused_without_points_before_its_prerequisite_and_a_slot_without_gems()
 	{
 		Game(() => { UITrainingManager.TRAINING_POINT = 1; Global.MY_GEM = 550; });
-		Click("TRAINING");
-		Click("TRAINING_102");
-		Click("TRAINING_START");
+		Play.Click("TRAINING");
+		Play.Click("TRAINING_102");
+		Play.Click("TRAINING_START");
 		Assert.Equal("훈련포인트가 부족합니다", Play.Toast());
 		Assert.Equal(0, UITrainingManager.TRAINING_LEARNINDEX01);
 		Assert.Equal(1, UITrainingManager.TRAINING_POINT);
-		Click("TRAINING_112");
-		Click("TRAINING_START");
+		Play.Click("TRAINING_112");
+		Play.Click("TRAINING_START");
 		Assert.Equal("앞의 훈련을 모두 배워야 합니다", Play.Toast());
 		var popup = SystempPopup._systemPopup;
-		Click("SLOT_BUY3");	// 600 gems
-		Play.Send(popup._systemPopupConfirm[1], "OnClick");
+		Play.Click("SLOT_BUY3");	// 600 gems
+		Play.Click("_systemPopupConfirm1");
 		Assert.Equal(SystemPopupConfirm.PopupConfirm.SHOP_BUY_GO, popup._systemPopupConfirm[0]._popupConfirm);
 		Assert.Equal(0, UITrainingManager.TRAINING_LEARNOPEN03);
-		Play.Send(popup._systemPopupConfirm[0], "OnClick");	// to the shop
+		Play.Click("_systemPopupConfirm0");	// to the shop
 		Assert.True(Levels.Root<ShopManager>().gameObject.activeSelf);
-		Click("SLOT_BUY2");	// 500 gems
-		Play.Send(popup._systemPopupConfirm[1], "OnClick");
+		Play.Click("SLOT_BUY2");	// 500 gems
+		Play.Click("_systemPopupConfirm1");
 		Assert.Equal(1, UITrainingManager.TRAINING_LEARNOPEN02);
 		Assert.Equal(50, Global.MY_GEM);
 	}
@@ -79,14 +69,14 @@ public class MetaTests
 	{
 		Game(() => { DailyManager.SURVIVAL_DAY = 2; Global.MY_GEM = 10; });
 		Host.Frame();	// the day counter
-		Click("MENULIST");
-		Click("ACHIEVEMENTS");
+		Play.Click("MENULIST");
+		Play.Click("ACHIEVEMENTS");
 		var a = Levels.Root<UIArchievementsMng>();
 		Assert.Equal("2 / 1", a.UIArchievInfo[0].Lb_Gauge.text);
 		Assert.True(a.UIArchievInfo[5].Obj_ButtonDisable.activeSelf);	// no tree felled yet
-		Click("ACHIEVEMENT_GET1");
+		Play.Click("ACHIEVEMENT_GET1");
 		Assert.False(a.UIArchievInfo[0].Obj_ButtonDisable.activeSelf);	// 2 days also reach the next level (2)
-		Click("ACHIEVEMENT_GET1");
+		Play.Click("ACHIEVEMENT_GET1");
 		Assert.True(a.UIArchievInfo[0].Obj_ButtonDisable.activeSelf);	// the next needs 3 days
 		Assert.Equal(13, Global.MY_GEM);
 		Play.Load("Game");
@@ -102,14 +92,14 @@ public class MetaTests
 		var shop = UIManager._uiManager.g_UIShop;
 		var popup = SystempPopup._systemPopup;
 		Assert.False(shop.activeSelf);
-		Click("MENULIST");
-		Click("SHOP");
+		Play.Click("MENULIST");
+		Play.Click("SHOP");
 		Assert.True(shop.activeSelf);
 		Assert.True(Levels.Root<GameManager>()._blur.enabled);
 		foreach (var kind in new[] { ShopButton.ButtonKind.BUY_GEM_01_POPUP, ShopButton.ButtonKind.BUY_GEM_05_POPUP, ShopButton.ButtonKind.BUY_TRAINING_PACKAGE01 })
 		{
 			int w = kind == ShopButton.ButtonKind.BUY_TRAINING_PACKAGE01 ? 0 : 1;
-			Click(kind.ToString());
+			Play.Click(kind.ToString());
 			Assert.True(popup.g_SystemPopup[w].activeSelf);
 			Play.Send(popup._systemPopupConfirm[w], "OnClick");
 			Assert.False(popup.g_SystemPopup[w].activeSelf);
@@ -117,7 +107,7 @@ public class MetaTests
 		Assert.Contains("Log: PluginMng: purchase not completed: " + PluginMng.S_Product_Name[5], Host.Log);
 		Assert.Equal(40, Global.MY_GEM);
 		Assert.Equal(0, ShopManager.SHOP_PACKAGE_01);
-		Click("SHOP_CLOSE");
+		Play.Click("SHOP_CLOSE");
 		Assert.False(shop.activeSelf);
 		Assert.False(Levels.Root<GameManager>()._blur.enabled);	// ShopManager's OnDisable
 		Assert.True(UIHideManager.HIDEMNG.Obj_HideUI[0].activeSelf);
@@ -128,16 +118,16 @@ public class MetaTests
 	// the menu's options, their coupon button
 	static void Coupons()
 	{
-		Click("MENULIST");
-		Click("OPTION");
-		Click("OPTION_COUPON");
+		Play.Click("MENULIST");
+		Play.Click("OPTION");
+		Play.Click("OPTION_COUPON");
 		Host.Frame();	// the codes are set a frame after the panel opens
 	}
 
 	static string Redeem(string code)
 	{
 		if (code != null) Host.Find("COUPON_OK").GetComponent<CouponManager>().input_coupon.value = code;
-		Click("COUPON_OK");
+		Play.Click("COUPON_OK");
 		return Play.Toast();
 	}
 
@@ -179,11 +169,11 @@ public class MetaTests
 		var o = Levels.Root<OptionManager>();	// its Start at the boot applied the saved flags
 		var bgm = BGM_Sound.Instance._audioSourceBGM;
 		Assert.Equal(0f, bgm.volume);
-		Click("MENULIST");
-		Click("OPTION");
+		Play.Click("MENULIST");
+		Play.Click("OPTION");
 		foreach (var kind in new[] { OptionBtn.BUTTON_TYPE.BGM, OptionBtn.BUTTON_TYPE.SFX, OptionBtn.BUTTON_TYPE.VIBRATION, OptionBtn.BUTTON_TYPE.PUSH,
 			OptionBtn.BUTTON_TYPE.OPTION_CS, OptionBtn.BUTTON_TYPE.OPTION_ACHIEVEMENT })
-			Click(kind.ToString());
+			Play.Click(kind.ToString());
 		Assert.Equal(0, Global.BGM_CHK);
 		Assert.Equal(1f, bgm.volume);
 		Assert.Equal(1, Global.SFX_CHK);
@@ -204,19 +194,19 @@ public class MetaTests
 	public void G64_offerwall_and_rewarded_video_answer_through_their_stand_ins()
 	{
 		Game(() => Global.MY_GEM = 5);
-		Click("MENULIST");
-		Click("SHOP");
-		Click("TAPJOY_FREECHARGE");
+		Play.Click("MENULIST");
+		Play.Click("SHOP");
+		Play.Click("TAPJOY_FREECHARGE");
 		Host.Run(11f);	// the offer wall never has content: the loading gives up
 		UserInfo.Instance.TapjoyGetCrystal = 7;
-		Click("TAPJOY_GETCRTSTAL");
+		Play.Click("TAPJOY_GETCRTSTAL");
 		Assert.Equal(0, UserInfo.Instance.TapjoyGetCrystal);
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
-		Click("UNITYADS_REWARDVIDEO");
+		Play.Click("UNITYADS_REWARDVIDEO");
 		Assert.DoesNotContain("Log: Ads Complete", Host.Log);	// a skipped video rewards nothing
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Finished;
 		UICommonBtn.m_iRewardVideoType = 0;
-		Click("UNITYADS_REWARDVIDEO");
+		Play.Click("UNITYADS_REWARDVIDEO");
 		Assert.Contains("Log: Ads Complete", Host.Log);
 		Assert.Equal(5, Global.MY_GEM);
 	}
@@ -230,25 +220,25 @@ public class MetaTests
 		var menu = UIManager._uiManager.t_MenuScroll.gameObject;
 		var hud = UIHideManager.HIDEMNG.Obj_HideUI[0];
 		Assert.False(menu.activeSelf);
-		Click("MENULIST");
+		Play.Click("MENULIST");
 		Host.Run(0.3f);
 		Assert.True(menu.activeSelf);
 		Assert.Equal(1f, menu.transform.localScale.x, 3);
 		GameManager.m_bJoystickState = true;
-		Click("OPTION");
+		Play.Click("OPTION");
 		var panel = Host.Find("UIOption");
 		Assert.True(panel.activeSelf);
 		Assert.False(hud.activeSelf);
 		Assert.False(GameManager.m_bJoystickState);
 		Host.Run(0.3f);
 		Assert.False(menu.activeSelf);	// the menu closed with the HUD
-		Click("OPTION_CLOSE");
+		Play.Click("OPTION_CLOSE");
 		Assert.False(panel.activeSelf);
 		Assert.True(hud.activeSelf);
 		Assert.True(GameManager.m_bJoystickState);
-		Click("MENULIST");
+		Play.Click("MENULIST");
 		Host.Run(0.3f);
-		Click("MENULIST");
+		Play.Click("MENULIST");
 		Host.Run(0.3f);
 		Assert.False(menu.activeSelf);
 	}
@@ -260,16 +250,16 @@ public class MetaTests
 		var go = Host.Find("UIStatusDetail");
 		var detail = go.GetComponent<UIStatusDetail>();
 		Assert.False(go.activeSelf);
-		Click("STATUS");
+		Play.Click("STATUS");
 		Host.Frame();
 		Assert.Equal((int)PlayerStatus.Instance.m_fStatus_Hungry + "/100", detail.lbl_HungerCurrentValue.text);
 		Assert.True(detail.g_HungerStateDown.activeSelf);
-		Click("STATUS");
+		Play.Click("STATUS");
 		Assert.False(go.activeSelf);
-		Click("MENULIST");
-		Click("COMINGSOON");
+		Play.Click("MENULIST");
+		Play.Click("COMINGSOON");
 		Assert.Equal("작업 진행 중 입니다", Play.Toast());
-		Click("WORLD_MAP");
+		Play.Click("WORLD_MAP");
 		Assert.True(Host.Find("UIWorldMap").activeSelf);
 	}
 }

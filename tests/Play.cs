@@ -51,6 +51,14 @@ public static class Play
 	// nothing the job ran threw
 	public static void Clean() { var e = Host.Log.FindAll(l => l.StartsWith("Exception")); Assert.True(e.Count == 0, string.Join("\n", e)); }
 
+	// NGUI's OnClick to every script on the level's widget of that name, which the player must see
+	public static void Click(string name)
+	{
+		var go = Host.Find(name);
+		Assert.True(go != null && go.activeInHierarchy, name + " is missing or hidden");
+		foreach (var mb in go.GetComponents<MonoBehaviour>()) Send(mb, "OnClick");
+	}
+
 	// NGUI's OnClick/OnPress, sent to a component as the touched widget would.
 	public static void Send(Component c, string message, params object[] args)
 	{

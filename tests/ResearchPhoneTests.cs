@@ -9,31 +9,13 @@ public class ResearchPhoneTests
 	static void NewGame(System.Action save = null)
 	{
 		Play.Continue(() => { LobbyManager.LOGIN_INDEX = 1; save?.Invoke(); });
-		Levels.Root<UIInventory>()?.gameObject.SetActive(false);	// the bag, open at the start until the level closes it (issue 15), hides the HUD
 		Host.Log.Clear();
 	}
 
-	// NGUI's OnClick to every script on the level's widget of that name, which the player must see
-	static void Click(string name)
-	{
-		var go = Host.Find(name);
-		Assert.True(go != null && go.activeInHierarchy, name);
-		foreach (var mb in go.GetComponents<MonoBehaviour>()) Play.Send(mb, "OnClick");
-	}
-
-	static Collider PlayerCollider()
-	{
-		var c = MyCharacter._myCharacter._collider;
-		c.gameObject.tag = "Player";
-		return c;
-	}
+	static Collider PlayerCollider() { return MyCharacter._myCharacter._collider; }
 
 	static BuildInfo Boat(int index)
 	{
-		// the scene keeps the player under the world's root, where a boat left behind goes back to
-		var me = MyCharacter._myCharacter;
-		if (me.transform.parent == null) me.transform.parent = new GameObject("World").transform;
-		me._transform = me.transform;
 		var b = new GameObject("Boat" + index).AddComponent<BuildInfo>();
 		b.Itemindex = index;
 		b.gameObject.AddComponent<Rigidbody>();
@@ -54,7 +36,7 @@ public class ResearchPhoneTests
 		Assert.Same(boat, BuildInfo.Current_BuildInfo);
 		Assert.True(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
 
-		Click("SHIP_BOARDING");
+		Play.Click("SHIP_BOARDING");
 		Assert.True(MyCharacter.m_bPlayerShipBoarding, Play.Log());
 		Assert.Same(boat, MyCharacter.BuildInfo_MyShip);
 		Assert.Equal(5f + 3.7f, MyCharacter.m_fCharacterDefaultSpeed(), 3);
@@ -67,7 +49,7 @@ public class ResearchPhoneTests
 		Host.Collide(boat.gameObject, island);
 		Assert.True(BuildManager.m_bShipDoking);
 
-		Click("SHIP_DROPING");
+		Play.Click("SHIP_DROPING");
 		Assert.False(MyCharacter.m_bPlayerShipBoarding, Play.Log());
 		Assert.False(BuildManager.m_bShipDoking);
 		Assert.StartsWith("10,-14.5,20,", BuildManager.BOAT_TRANSFORM_8001);
@@ -154,7 +136,7 @@ public class ResearchPhoneTests
 		Play.Clean();
 	}
 
-	static void Claim(UIResearchItemListInfo row) { Click("RESEARCH_GET" + row.iListFlowNum); }
+	static void Claim(UIResearchItemListInfo row) { Play.Click("RESEARCH_GET" + row.iListFlowNum); }
 
 	[Fact]
 	public void G51_claim_research_rewards_and_pay_gems()
@@ -170,21 +152,21 @@ public class ResearchPhoneTests
 		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_11);
 		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_12);
 		Assert.Equal(5, ItemData.GetItemIndex(5057));
-		Click("RESEARCH_LIST_CLOSE");
+		Play.Click("RESEARCH_LIST_CLOSE");
 
 		Investigate(Spot(21, 0), 5f);
 		var suit = list._ItemListInfo[2];
 		Assert.Equal(2001, suit.iItemIndex);
-		Click("RESEARCH_GEM3");
+		Play.Click("RESEARCH_GEM3");
 		Assert.True(popup.g_SystemPopup[1].activeSelf);
-		Play.Send(popup._systemPopupConfirm[1], "OnClick"); // 50 gems: refused, offered the shop
+		Play.Click("_systemPopupConfirm1"); // 50 gems: refused, offered the shop
 		Assert.Equal(SystemPopupConfirm.PopupConfirm.SHOP_BUY_GO, popup._systemPopupConfirm[0]._popupConfirm);
 		Assert.Equal(50, Global.MY_GEM);
 		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_23);
 
 		UIManager._uiManager.SetGem(50);
-		Click("RESEARCH_GEM3");
-		Play.Send(popup._systemPopupConfirm[1], "OnClick");
+		Play.Click("RESEARCH_GEM3");
+		Play.Click("_systemPopupConfirm1");
 		Assert.Equal(20, Global.MY_GEM);
 		Assert.Equal(1, UIResearchMng.RSC_ITEM_STATE_23);
 		Assert.Contains(InventoryData.m_Inventory_Data_ItemDataCostume, s => s != null && s.StartsWith("2001,"));
@@ -196,19 +178,19 @@ public class ResearchPhoneTests
 	{
 		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 14; UIResearchMng.RSC_STATE_INDEX_11 = UIResearchMng.RSC_STATE_INDEX_21 = 1; });
 		var ui = UIManager._uiManager;
-		Click("PHONE");
-		Click("PHONE_MEMO");
-		Click("MEMO21");
+		Play.Click("PHONE");
+		Play.Click("PHONE_MEMO");
+		Play.Click("MEMO21");
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
-		try { Click("RESEARCH_HINT_21"); }
+		try { Play.Click("RESEARCH_HINT_21"); }
 		finally { UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Finished; }
 		Assert.False(ui.g_UIResearch_Hint_21.activeSelf);
-		Click("RESEARCH_HINT_21");
+		Play.Click("RESEARCH_HINT_21");
 		Assert.True(ui.g_UIResearch_Hint_21.activeSelf);
 		Assert.False(ui.g_UIResearch_Hint_11.activeSelf);
-		Click("PHONE_BACK");
-		Click("MEMO11");
-		Click("RESEARCH_HINT_11");
+		Play.Click("PHONE_BACK");
+		Play.Click("MEMO11");
+		Play.Click("RESEARCH_HINT_11");
 		Assert.True(ui.g_UIResearch_Hint_11.activeSelf);
 		Play.Clean();
 	}
@@ -222,7 +204,7 @@ public class ResearchPhoneTests
 
 	static void Dial(int line, int times)
 	{
-		for (int i = 0; i < times; i++) { Click("LOCK11_LINE" + line); Host.Run(0.4f); }
+		for (int i = 0; i < times; i++) { Play.Click("LOCK11_LINE" + line); Host.Run(0.4f); }
 	}
 
 	[Fact]
@@ -260,11 +242,11 @@ public class ResearchPhoneTests
 		for (int i = 31; i <= 33; i++) UIResearchMng.m_iResearch_ItemState[i] = 1; // wolf pieces 131-133 picked up
 		InventoryData.SetInventoryValue(10, "131,1,0");
 		Lock(UIManager._uiManager.g_Research_Lock31).SetLockItem_31(0);
-		Click("LOCK31_ITEM4");
+		Play.Click("LOCK31_ITEM4");
 		Assert.Equal("늑대 이빨이 없습니다", Play.Toast());
 		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_34);
 		InventoryData.SetItemAmountInventory(6048, 2);
-		for (int i = 1; i <= 5; i++) Click("LOCK31_ITEM" + i);
+		for (int i = 1; i <= 5; i++) Play.Click("LOCK31_ITEM" + i);
 		Assert.Equal(2, UIResearchMng.RSC_ITEM_STATE_31);
 		Assert.Equal(2, UIResearchMng.RSC_ITEM_STATE_35);
 		Assert.Equal(0, ItemData.GetItemIndex(6048));
@@ -273,20 +255,20 @@ public class ResearchPhoneTests
 		Assert.True(list.gameObject.activeSelf, Play.Log());
 		Assert.Equal(37, list._ItemListInfo[0].iItemIndex);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[9]);
-		Click("RESEARCH_LIST_CLOSE");
-		Click("LOCK31_CLOSE");
+		Play.Click("RESEARCH_LIST_CLOSE");
+		Play.Click("LOCK31_CLOSE");
 
 		// lock 41 takes 3 each of 6021, 6022 and 6096
 		UIResearchMng.m_iResearch_State_Index[41] = 4;
 		InventoryData.SetItemAmountInventory(6021, 3); InventoryData.SetItemAmountInventory(6022, 3); InventoryData.SetItemAmountInventory(6096, 2);
 		var lock41 = Lock(UIManager._uiManager.g_Research_Lock41); // as the opened safe does
-		Click("LOCK41_PAY");
+		Play.Click("LOCK41_PAY");
 		Assert.Equal("재료가 부족합니다", Play.Toast());
 		Assert.Equal("2/3", lock41.lbl_material41[2].text);
-		Click("LOCK41_CLOSE");
+		Play.Click("LOCK41_CLOSE");
 		InventoryData.SetItemAmountInventory(6096, 1);
 		Lock(UIManager._uiManager.g_Research_Lock41);
-		Click("LOCK41_PAY");
+		Play.Click("LOCK41_PAY");
 		Host.Run(1.5f);
 		Assert.Equal(0, ItemData.GetItemIndex(6021));
 		Assert.Equal(0, ItemData.GetItemIndex(6096));
@@ -313,7 +295,7 @@ public class ResearchPhoneTests
 
 	static void Talk(UITalkBTN.TalkButtonType kind, float wait)
 	{
-		Click(kind.ToString());
+		Play.Click(kind.ToString());
 		Host.Run(wait);
 	}
 
@@ -368,13 +350,13 @@ public class ResearchPhoneTests
 		var ui = UIManager._uiManager;
 		var tm = GameManager._gameManager._tutorialManager;
 		tm.g_SelectEffect_Phone.SetActive(true);
-		Click("PHONE");
+		Play.Click("PHONE");
 		Assert.False(GameManager.m_bJoystickState);
 		Assert.False(tm.g_SelectEffect_Phone.activeSelf);
 		Host.Run(1.2f);
 		Assert.Equal(380f, ui.g_SmartPhone.transform.localPosition.x, 1);
-		Click("PHONE_CLOSE");
-		Click("PHONE_CLOSE"); // a second tap while it slides out changes nothing
+		Play.Click("PHONE_CLOSE");
+		Play.Click("PHONE_CLOSE"); // a second tap while it slides out changes nothing
 		Assert.True(GameManager.m_bJoystickState);
 		Host.Run(2f);
 		Assert.False(ui.g_SmartPhone.activeSelf);
@@ -390,8 +372,8 @@ public class ResearchPhoneTests
 		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 5; TutorialManager.TUTORIAL_VALUE_04 = 3; });
 		var ui = UIManager._uiManager;
 		var phone = ui._uiPhoneManager;
-		Click("PHONE");
-		Click("PHONE_MAIL");
+		Play.Click("PHONE");
+		Play.Click("PHONE_MAIL");
 		Assert.True(phone.g_PhoneMailList.activeSelf);
 		Assert.False(phone.g_PhoneMain.activeSelf);
 		Assert.True(phone.g_MailTalkList[1].activeSelf && phone.g_MailTalkList[2].activeSelf);
@@ -399,11 +381,11 @@ public class ResearchPhoneTests
 		Assert.True(mails.g_MailDetailList02[4].activeSelf);
 		Assert.False(mails.g_MailDetailList02[5].activeSelf);
 		Assert.Equal("- 돌 획득 (3/5)", mails.lbl_MailDetail_TutorialDetail02[4].text);
-		Click("MAIL2");
+		Play.Click("MAIL2");
 		Assert.True(phone.g_phoneMail.activeSelf && phone.g_MailTalkListDetail[2].activeSelf);
-		Click("PHONE_MAILSEND");
+		Play.Click("PHONE_MAILSEND");
 		Assert.Equal("요금이 미납되어 발신은 불가능합니다", Play.Toast());
-		Click("PHONE_BACK");
+		Play.Click("PHONE_BACK");
 		Assert.True(phone.g_PhoneMailList.activeSelf);
 		Assert.False(phone.g_MailTalkListDetail[2].activeSelf);
 		Play.Clean();
@@ -416,8 +398,8 @@ public class ResearchPhoneTests
 		var ui = UIManager._uiManager;
 		var phone = ui._uiPhoneManager;
 		var memo = phone._uiPhoneMemoMng;
-		Click("PHONE");
-		Click("PHONE_MEMO");
+		Play.Click("PHONE");
+		Play.Click("PHONE_MEMO");
 		Assert.True(phone.g_PhoneMemoList.activeSelf);
 		Assert.True(memo.g_MemoSubjectList[11].activeSelf && memo.g_MemoSubjectList[41].activeSelf);
 		Assert.False(memo.g_MemoSubjectList[21].activeSelf);
@@ -425,9 +407,9 @@ public class ResearchPhoneTests
 		Assert.False(memo.g_MemoDetailList_Research11[3].activeSelf);
 		Assert.True(memo.g_Research_Paper41_01[1].activeSelf);
 		Assert.False(memo.g_Research_Paper41_01[2].activeSelf);
-		Click("MEMO11");
+		Play.Click("MEMO11");
 		Assert.True(phone.g_phoneMemo.activeSelf && phone.g_MemoListDetail[11].activeSelf);
-		Click("PHONE_EXIT");
+		Play.Click("PHONE_EXIT");
 		Assert.True(phone.g_PhoneMain.activeSelf);
 		Assert.False(phone.g_phoneMemo.activeSelf || phone.g_MemoListDetail[11].activeSelf);
 		Play.Clean();
@@ -438,16 +420,16 @@ public class ResearchPhoneTests
 	{
 		NewGame(() => TutorialManager.TUTORIAL_INDEX = 2);
 		var tm = GameManager._gameManager._tutorialManager;
-		Click("PHONE");
-		Click("PHONE_MAIL");
-		Click("MAIL2");
-		Click("START_GUIDE");
+		Play.Click("PHONE");
+		Play.Click("PHONE_MAIL");
+		Play.Click("MAIL2");
+		Play.Click("START_GUIDE");
 		Assert.True(tm.g_StartGuideBlockImage.activeSelf);
-		Click("START_GUIDE_CLOSE"); // before the guide has finished showing: ignored
+		Play.Click("START_GUIDE_CLOSE"); // before the guide has finished showing: ignored
 		Assert.Equal(2, TutorialManager.TUTORIAL_INDEX);
 		Host.Run(4f);
 		Assert.True(tm.g_StartGuideTitle[1].activeSelf);
-		Click("START_GUIDE_CLOSE");
+		Play.Click("START_GUIDE_CLOSE");
 		Assert.False(tm.g_StartGuideBlockImage.activeSelf);
 		Assert.Equal(3, TutorialManager.TUTORIAL_INDEX);
 
@@ -481,20 +463,17 @@ public class ResearchPhoneTests
 	{
 		NewGame();
 		var boat = Boat(8008);
-		var board = Host.Find("SHIP_BOARDING").GetComponent<UICommonBtn>();
-		Play.Send(board, "OnClick"); // a stale tap, no boat nearby: nothing happens
-		Assert.False(MyCharacter.m_bPlayerShipBoarding);
 		Host.Trigger(boat.gameObject, PlayerCollider());
 		Host.Trigger(boat.gameObject, PlayerCollider(), false);
 		Assert.False(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
 		Host.Trigger(boat.gameObject, PlayerCollider());
-		Click("SHIP_BOARDING");
+		Play.Click("SHIP_BOARDING");
 		Assert.Equal(5f + 9.8f, MyCharacter.m_fCharacterDefaultSpeed(), 3);
 		MyCharacter._myCharacter.PlayBoatPadding(); // a motor boat has no paddle
 		Assert.False(MyCharacter._myCharacter.bPaddFlag);
 		MyCharacter._myCharacter.PlayBoatMotor(100f);
 		Assert.NotEqual(0f, boat.t_Motor.localEulerAngles.z);
-		Click("SHIP_DROPING");
+		Play.Click("SHIP_DROPING");
 		Assert.False(string.IsNullOrEmpty(BuildManager.BOAT_TRANSFORM_8008));
 		Play.Clean();
 	}

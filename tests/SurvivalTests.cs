@@ -374,7 +374,7 @@ public class SurvivalTests
 			Play.Send(pay, "OnClick");
 			Assert.True(popup.g_SystemPopup[1].activeSelf);
 			Assert.Equal("x " + price, popup.lbl_CurrencyValue[1].text);
-			Play.Send(popup._systemPopupConfirm[1], "OnClick");
+			Play.Click("_systemPopupConfirm1");
 			Assert.False(MyCharacter.m_bCharacterDeadState);
 		}
 		Assert.Equal(30, Global.m_iMyGem);
@@ -382,7 +382,7 @@ public class SurvivalTests
 		Assert.Equal(2, Global.REVIVE_COUNT_PAY);
 		Die(ps);
 		Play.Send(pay, "OnClick");
-		Play.Send(popup._systemPopupConfirm[1], "OnClick");
+		Play.Click("_systemPopupConfirm1");
 		Assert.True(MyCharacter.m_bCharacterDeadState);
 		Assert.Equal(30, Global.m_iMyGem);
 		Assert.Equal(SystemPopupConfirm.PopupConfirm.SHOP_BUY_GO, popup._systemPopupConfirm[0]._popupConfirm);
@@ -395,8 +395,8 @@ public class SurvivalTests
 		var ps = Game();
 		InventoryData.INVENTORY_DATA_03 = "5001,7";
 		Die(ps);
-		Play.Send(Host.Find("GIVE_UP").GetComponent<UICommonBtn>(), "OnClick"); // the popup's button
-		Play.Send(SystempPopup._systemPopup._systemPopupConfirm[0], "OnClick");
+		Play.Click("GIVE_UP"); // the popup's button
+		Play.Click("_systemPopupConfirm0");
 		Assert.True(Host.RunUntil(() => Host.CurrentLevel == "Lobby", 1f));
 		Host.Run(1f);
 		Assert.Equal(0, Global.GAME_OVER);

@@ -133,7 +133,12 @@ public static class Levels
 		// the confirm popups A and B (with a price), closed, each with its confirm button
 		var popup = Root<SystempPopup>();
 		Sized(popup, 2, "g_SystemPopup", "lbl_Text", "lbl_CurrencyValue", "_systemPopupConfirm");
-		for (int i = 0; i < 2; i++) { popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i]; popup.g_SystemPopup[i].SetActive(false); }
+		for (int i = 0; i < 2; i++)
+		{
+			popup._systemPopupConfirm[i].g_SystemPopup = popup.g_SystemPopup[i];
+			foreach (var part in new Component[] { popup.lbl_Text[i], popup.lbl_CurrencyValue[i], popup._systemPopupConfirm[i] }) part.transform.parent = popup.g_SystemPopup[i].transform;
+			popup.g_SystemPopup[i].SetActive(false);
+		}
 		Phone(Root<UIManager>(), Root<UIPhoneManager>());
 		Inventory(Root<UIManager>(), inv);
 		CraftMenu(Root<UIManager>(), Root<UICraft>());
