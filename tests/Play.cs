@@ -35,15 +35,6 @@ public static class Play
 		Load("Game");
 	}
 
-	// A widget as the scene places it: `set` gives what the scene sets, the rest are placeholders.
-	public static T Button<T>(Action<T> set = null) where T : Component
-	{
-		var b = new GameObject(typeof(T).Name).AddComponent<T>();
-		set?.Invoke(b);
-		Host.Fill(b);
-		return b;
-	}
-
 	public static string Log() { return string.Join("\n", Host.Log); }
 
 	public static string Toast() { return GlobalToast.Instance.lbl_Msg.text; }
