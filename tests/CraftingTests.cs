@@ -62,16 +62,15 @@ public class CraftingTests
 	{
 		var inv = Game("1=1001,80", "2=1011,100,1", "3=2201,50");
 		var hand = MyCharacter._myCharacter._weaponManager;
-		hand.g_WeaponRight = new[] { new GameObject("1001"), new GameObject("1011") };
-		foreach (var w in hand.g_WeaponRight) w.SetActive(false);
+		GameObject Held(string item) => System.Array.Find(hand.g_WeaponRight, w => w.name == item);	// the hand's weapons, named by item
 		inv.gameObject.SetActive(true);
 		inv.gameObject.SetActive(false);
 		Play.Send(inv._itemObj_QuickSlot[0], "OnClick");
 		Assert.Equal("1001,80", PlayerEquipManager.WEAPON_EQUIP_DATA);
 		Assert.Equal("1001,80,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("1011,100,0", InventoryData.m_Inventory_Data_ItemData[2]);
-		Assert.True(hand.g_WeaponRight[0].activeSelf, Play.Log());
-		Assert.False(hand.g_WeaponRight[1].activeSelf);
+		Assert.True(Held("1001").activeSelf, Play.Log());
+		Assert.False(Held("1011").activeSelf);
 
 		inv.gameObject.SetActive(true);
 		Play.Send(inv._itemObj[3], "OnClick");
