@@ -220,7 +220,7 @@ public class CraftingTests
 		Play.Click("Craft8001");
 		Assert.Equal(8001, BuildManager._currentBuildInfo.Itemindex);
 		Play.Click("BUILD_MAKE");
-		Assert.StartsWith("0,-14.5,", BuildManager.BOAT_TRANSFORM_8001.Replace("0.", "0"));
+		Assert.Equal(new[] { "-381.4", "-14.5" }, BuildManager.BOAT_TRANSFORM_8001.Split(',')[..2]);	// on the water where the player made it
 		Assert.Equal("6001,8", InventoryData.m_Inventory_Data_ItemData[1]);
 
 		Aim(stand);

@@ -167,6 +167,7 @@ public static class Levels
 		me.g_TargetCollider.AddComponent<TargetCollider>()._myCharacter = me;
 		me.g_TargetCollider.SetActive(false);
 		me.transform.parent = new GameObject("World").transform;
+		Root<GameManager>().Trs_PlayerParent.parent = me.transform; // the model's parent: the character and its build anchor go with the player
 	}
 
 	// the HUD's action and panel buttons start hidden (a target or the weapon shows one); the touch buttons carry the tag and

@@ -26,10 +26,11 @@ public static class Program
 				case "tap": Host.Tap(Host.Find(arg)); Host.Frame(); break;
 				case "click": Message(arg, "OnClick"); Host.Frame(); break;
 				case "key": Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Host.Frame(); break;
+				case "face": Face(arg); Host.Frame(); break;
 				case "wait": Host.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
 				case "show": break;
 				case "quit": return;
-				default: Console.WriteLine("tap NAME | click NAME | key KEY | wait SECONDS | show | quit"); continue;
+				default: Console.WriteLine("tap NAME | click NAME | key KEY | face NAME | wait SECONDS | show | quit"); continue;
 			}
 			Show();
 			if (Host.QuitRequested) { Console.WriteLine("Application.Quit"); return; }
@@ -44,6 +45,15 @@ public static class Program
 		if (!go.activeInHierarchy) { Console.WriteLine(name + " is hidden"); return; }
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 			mb.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null)?.Invoke(mb, null);
+	}
+
+	// The player's box cast hits the named object's solid collider (a tagged one first, as the targeting compares tags); `face` alone: nothing ahead.
+	static void Face(string name)
+	{
+		GameObject go = name == "" ? null : Host.Find(name);
+		Collider c = go == null ? null : go.GetComponentsInChildren<Collider>(true).Where(k => !k.isTrigger).OrderBy(k => k.tag == "Untagged").FirstOrDefault();
+		if (name != "" && c == null) Console.WriteLine("no collider " + name);
+		Host.BoxCastHit = c == null ? null : (center, direction) => c;
 	}
 
 	static int s_LogShown;
