@@ -79,6 +79,7 @@ public static class Levels
 	{
 		// the player: a container per character index (1 Robert, 2 Kate), a model per costume (item - 2000)
 		var me = Root<MyCharacter>();
+		var ui = Root<UIManager>();
 		me._playerContainer = new[] { PlayerContainer(), PlayerContainer(), PlayerContainer() };
 		me._uiPlayerContainer = new[] { PlayerContainer(), PlayerContainer(), PlayerContainer() };
 		var gm = Root<GameManager>();
@@ -93,14 +94,14 @@ public static class Levels
 		for (int i = 0; i < 30; i++) bm.g_Build[i] = Building(7000 + i);
 		bm.Obj_Ship = new GameObject[12];
 		for (int i = 0; i < 12; i++) bm.Obj_Ship[i] = Building(8000 + i);
-		ExitPopup(Root<UIManager>().g_GameExitPopup);
+		ExitPopup(ui.g_GameExitPopup);
 		// the death popup carries UIPlayerDeadMng and opens on death
-		Root<UIManager>().Obj_UIDeadPopup = Root<UIPlayerDeadMng>().gameObject;
+		ui.Obj_UIDeadPopup = Root<UIPlayerDeadMng>().gameObject;
 		DeadPopup(Root<UIPlayerDeadMng>());
 		Root<UIPlayerDeadMng>().gameObject.SetActive(false);
 		// the HUD and panels as the boot indexes them
 		Sized(Root<PlayerStatus>(), "g_PlayerStatus", 12);
-		Sized(Root<UIManager>(), "_statusGauge_HP", 6);
+		Sized(ui, "_statusGauge_HP", 6);
 		var inv = Root<UIInventory>();
 		Sized(inv, 56, "_itemObj"); Sized(inv, 48, "_DragDropContainer_Inventory"); Sized(inv, 24, "_itemObj_Costume", "_DragDropContainer_CostumeInven");
 		Sized(inv, 6, "_itemObj_QuickSlot", "g_QuickSlotInven", "_DragDropContainer_QuickSlot"); Sized(inv, 13, "g_EquipSelect", "_DragDropContainer_MainEquipSlot");
@@ -139,19 +140,17 @@ public static class Levels
 			foreach (var part in new Component[] { popup.lbl_Text[i], popup.lbl_CurrencyValue[i], popup._systemPopupConfirm[i] }) part.transform.parent = popup.g_SystemPopup[i].transform;
 			popup.g_SystemPopup[i].SetActive(false);
 		}
-		Phone(Root<UIManager>(), Root<UIPhoneManager>());
-		Inventory(Root<UIManager>(), inv);
-		CraftMenu(Root<UIManager>(), Root<UICraft>());
-		Stations(Root<UIManager>());
-		Menu(Root<UIManager>(), Root<UIHideManager>());
-		Training(Root<UIManager>(), Root<UITrainingManager>());
-		Shop(Root<UIManager>(), Root<ShopManager>());
-		Research(Root<UIManager>(), Root<UITalkManager>());
-		PhoneButtons(Root<UIManager>(), Root<UIManager>()._uiPhoneManager, Root<TutorialManager>());
-		HudButtons(Root<UIManager>(), Root<UISleepManager>());
-		Player(me); // last but one: a component filled after this finds the player only as a root
-		// PlayerStatus takes the player's trigger messages: it sits under the player, so DontDestroyOnLoad does not keep it (set last, as a root it fills the PlayerStatus fields)
-		Root<PlayerStatus>().transform.parent = Root<MyCharacter>().transform;
+		Phone(ui, Root<UIPhoneManager>());
+		Inventory(ui, inv);
+		CraftMenu(ui, Root<UICraft>());
+		Stations(ui);
+		Menu(ui, Root<UIHideManager>());
+		Training(ui, Root<UITrainingManager>());
+		Shop(ui, Root<ShopManager>());
+		Research(ui, Root<UITalkManager>());
+		PhoneButtons(ui, ui._uiPhoneManager, Root<TutorialManager>());
+		HudButtons(ui, Root<UISleepManager>());
+		Player(me); // last: a component filled after this finds the player and its status only as roots
 	}
 
 	// the player: MyCharacter's object is the one that moves and is placed (its own transform), it carries the capsule tagged
@@ -168,6 +167,7 @@ public static class Levels
 		me.g_TargetCollider.SetActive(false);
 		me.transform.parent = new GameObject("World").transform;
 		Root<GameManager>().Trs_PlayerParent.parent = me.transform; // the model's parent: the character and its build anchor go with the player
+		Root<PlayerStatus>().transform.parent = me.transform; // it takes the player's trigger messages; not a root, DontDestroyOnLoad does not keep it
 	}
 
 	// the HUD's action and panel buttons start hidden (a target or the weapon shows one); the touch buttons carry the tag and
@@ -236,7 +236,7 @@ public static class Levels
 	static void Inventory(UIManager ui, UIInventory inv)
 	{
 		ui.g_Inventory = inv.gameObject;
-		Widget<UICommonBtn>(ui.g_UIMainMenuBTN, "BagBTN", b => { b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.NORMAL; b.ObjEnableUI = inv.gameObject; });
+		Common(ui.g_UIMainMenuBTN, UICommonBtn.BUTTON_TYPE.NORMAL, inv.gameObject, "BagBTN");
 		var windows = new[] { Child(inv.gameObject, "BagWindow"), Child(inv.gameObject, "CostumeWindow") };
 		windows[1].SetActive(false);
 		Tab(inv.gameObject, "BagTab", 1, windows, inv.gameObject);
@@ -255,7 +255,7 @@ public static class Levels
 		ui._tweenCraft = craft.gameObject.AddComponent<TweenPosition>();
 		ui._tweenCraft.enabled = false;
 		ui._tweenCraft.onFinished.Add(new EventDelegate(ui, "ComplteHideUI_CRAFT"));
-		Widget<UICommonBtn>(ui.g_UIMainMenuBTN, "CraftBTN", b => { b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.NORMAL; b.ObjEnableUI = craft.gameObject; });
+		Common(ui.g_UIMainMenuBTN, UICommonBtn.BUTTON_TYPE.NORMAL, craft.gameObject, "CraftBTN");
 		craft.WeaponMatInfo = MatRows(craft.gameObject, "WeaponMat", 18);
 		craft.EtcMatInfo = MatRows(craft.gameObject, "EtcMat", 18);
 		var recipes = new[] { 1001, 1011, 1101, 1201, 1301, 1401 }.Select((w, i) => (w, i + 1))
@@ -277,7 +277,7 @@ public static class Levels
 	static void Stations(UIManager ui)
 	{
 		Widget<UIBuildBTN>(ui.g_BuildUIBTN, "BUILD_MAKE", b => b._buttonType = 1);
-		Widget<UICommonBtn>(ui.gameObject, "BUILD_DESTROY", b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.BUILD_DESTROY);
+		Common(ui.gameObject, UICommonBtn.BUTTON_TYPE.BUILD_DESTROY);
 		// cooking: the list slides in and out (On Finished: ComplteHideUI_GrillCook); a row a dish (campfire rows 0-2, grill all);
 		// the cook buttons on the HUD's cook group, and a campfire's "done" button takes the food
 		var cook = Root<UICookMng>();
@@ -287,7 +287,7 @@ public static class Levels
 		ui._tweenCookList.enabled = false;
 		ui._tweenCookList.onFinished.Add(new EventDelegate(ui, "ComplteHideUI_GrillCook"));
 		foreach (var k in new[] { UICommonBtn.BUTTON_TYPE.COOK, UICommonBtn.BUTTON_TYPE.GRILLCOOK })
-			Widget<UICommonBtn>(ui.Obj_UICookBtnGroup, k.ToString(), b => { b._BUTTON_TYPE = k; b.ObjEnableUI = cookPanel; });
+			Common(ui.Obj_UICookBtnGroup, k, cookPanel);
 		Sized(cook, "_UICookInfo", 5);
 		int[] dishes = { 5007, 5008, 5009, 5015, 5016 };
 		for (int i = 0; i < 5; i++)
