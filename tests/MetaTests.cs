@@ -101,7 +101,7 @@ public class MetaTests
 			int w = kind == ShopButton.ButtonKind.BUY_TRAINING_PACKAGE01 ? 0 : 1;
 			Play.Click(kind.ToString());
 			Assert.True(popup.g_SystemPopup[w].activeSelf);
-			Play.Send(popup._systemPopupConfirm[w], "OnClick");
+			Play.Click("_systemPopupConfirm" + w);
 			Assert.False(popup.g_SystemPopup[w].activeSelf);
 		}
 		Assert.Contains("Log: PluginMng: purchase not completed: " + PluginMng.S_Product_Name[5], Host.Log);

@@ -348,12 +348,11 @@ public class SurvivalTests
 	{
 		var ps = Game();
 		Die(ps);
-		var ads = Host.Find("ADS_REVIVAL").GetComponent<UICommonBtn>(); // the popup's button
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Skipped;
-		Play.Send(ads, "OnClick");
+		Play.Click("ADS_REVIVAL"); // the popup's button
 		Assert.True(MyCharacter.m_bCharacterDeadState); // a skipped ad gives nothing
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Finished;
-		Play.Send(ads, "OnClick");
+		Play.Click("ADS_REVIVAL"); // the popup's button
 		Assert.False(MyCharacter.m_bCharacterDeadState);
 		Assert.Equal(0, Global.GAME_OVER);
 		Assert.Equal(1, Global.REVIVE_COUNT_ADS);
@@ -366,12 +365,11 @@ public class SurvivalTests
 	public void G22_gems_revive_at_30_then_40_and_too_few_are_refused()
 	{
 		var ps = Game(() => Global.MY_GEM = 100);
-		var pay = Host.Find("PAY_REVIVAL").GetComponent<UICommonBtn>(); // the popup's button
 		var popup = SystempPopup._systemPopup;
 		foreach (int price in new[] { 30, 40 })
 		{
 			Die(ps);
-			Play.Send(pay, "OnClick");
+			Play.Click("PAY_REVIVAL");
 			Assert.True(popup.g_SystemPopup[1].activeSelf);
 			Assert.Equal("x " + price, popup.lbl_CurrencyValue[1].text);
 			Play.Click("_systemPopupConfirm1");
@@ -381,7 +379,7 @@ public class SurvivalTests
 		Assert.Equal(30, Global.MY_GEM);
 		Assert.Equal(2, Global.REVIVE_COUNT_PAY);
 		Die(ps);
-		Play.Send(pay, "OnClick");
+		Play.Click("PAY_REVIVAL");
 		Play.Click("_systemPopupConfirm1");
 		Assert.True(MyCharacter.m_bCharacterDeadState);
 		Assert.Equal(30, Global.m_iMyGem);
