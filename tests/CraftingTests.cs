@@ -112,6 +112,20 @@ public class CraftingTests
 	}
 
 	[Fact]
+	public void G36_a_station_material_icon_shows_its_tooltip_while_pressed()
+	{
+		Game("1=6001,5", "2=6002,5");
+		Aim(Place(7021));
+		Play.Click("CRAFTING");
+		var ui = UIManager._uiManager;
+		Program.Press("Stand1_1Need1", true);
+		Assert.True(ui.g_ItemTooltip.activeSelf, Play.Log());
+		Assert.Equal(ItemTable.GetItemName(ItemTable.m_iCraftStandMatIndex_01[0, 0]), ui.lbl_ItemName_Tooltip.text);
+		Program.Press("Stand1_1Need1", false);
+		Assert.False(ui.g_ItemTooltip.activeSelf);
+	}
+
+	[Fact]
 	public void G37_the_quick_slot_bar_mirrors_the_first_slots()
 	{
 		var inv = Game("1=5001,4", "3=1001,80,1", "7=1011,100");
@@ -240,11 +254,10 @@ public class CraftingTests
 		return placed;
 	}
 
-	// The player faces a building: the host's box cast answers the building's own collider, as the targeting reads it.
+	// The player walks up to a building and faces it; the targeting runs a frame.
 	static void Aim(BuildInfo b)
 	{
-		b.transform.position = MyCharacter._myCharacter._transform.position;
-		Host.BoxCastHit = (c, d) => b._CheckCollider;
+		Program.Walk(b.name);
 		Host.Frame();
 	}
 
@@ -297,9 +310,9 @@ public class CraftingTests
 	}
 
 	[Fact]
-	public void G44_the_craft_stand_makes_a_knife_then_arrows()
+	public void G44_the_craft_stand_makes_a_knife_arrows_and_a_knife_of_a_chosen_metal()
 	{
-		Game("1=6032,5", "2=6008,2", "3=6064,2", "4=6001,5", "5=6002,5");
+		Game("1=6032,5", "2=6008,2", "3=6064,2", "4=6001,5", "5=6002,5", "6=6033,2");
 		Aim(Place(7021));
 		Play.Click("CRAFTING");
 		Play.Click("Stand1_1");
@@ -324,6 +337,16 @@ public class CraftingTests
 		Play.Click("StandReceive1");
 		Assert.Equal(8, ItemData.GetItemIndex(5030));
 		Assert.Contains("5030,8,0", InventoryData.m_Inventory_Data_ItemData);
+
+		// the row's material list: the second metal (6033) makes the second knife
+		InventoryData.SetItemAmountInventory(6008, 1); InventoryData.SetItemAmountInventory(6064, 2);
+		Play.Click("StandTab1");
+		Play.Click("Stand1_1List");
+		Play.Click("Stand1_1Mat2");
+		Play.Click("Stand1_1");
+		Assert.Equal(ItemTable.m_iCraftStandItemIndex_01[0, 1], UICraftStandMng.CRAFTING_INDEX_7021_01);
+		Assert.Equal(0, ItemData.GetItemIndex(6033));
+		Assert.Equal(2, ItemData.GetItemIndex(6032));
 	}
 
 	[Fact]

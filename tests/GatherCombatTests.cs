@@ -24,7 +24,7 @@ public class GatherCombatTests
 		Array.Clear(UITrainingManager.m_iTrainingLevel);
 		TutorialManager.m_iTutorialIndex = 10;
 		WeaponManager.m_iEquipedWeaponInvenIndex = WeaponManager.m_iEquipedSubWeaponInvenIndex = WeaponManager.m_iEquipedAxeInvenIndex = WeaponManager.m_iEquipedPickAxeInvenIndex = WeaponManager.m_iEquipedInShirtsInvenIndex = 0;
-		MyCharacter.m_bCharacterDeadState = MyCharacter.m_bCharacterSleepState = GameManager.m_bAimDrag = BuildManager.m_bBuildCraftFlag = false;
+		MyCharacter.m_bCharacterDeadState = MyCharacter.m_bCharacterSleepState = GameManager.m_bAimDrag = GameManager.m_bArrowFireFlag = BuildManager.m_bBuildCraftFlag = false;
 		Play.Load("Game");
 		inventory = Levels.Root<UIInventory>();
 		Host.Log.Clear();
@@ -35,59 +35,33 @@ public class GatherCombatTests
 
 	static int Active(ObjectPool p) { int n = 0; foreach (var go in p.g_Object) if (go.activeSelf) n++; return n; }
 
-	// An animal: AnimalInfo and AnimalAI on one object, in front of the player.
-	static AnimalInfo Animal(int index, int hp, float dist = 2f)
+	// The player walks up to the level's object of that name and faces it; the targeting runs a frame.
+	static T Walk<T>(string name) where T : Component
 	{
-		var a = Target<AnimalInfo>("ANIMAL", dist);
-		a._animalAI = a.gameObject.AddComponent<AnimalAI>();
-		a._animalAI.iAnimalIndex = index;
-		a._animalAI._animalSize = AnimalAI.AnimalSize.MEDIUM;
-		a._collider = a.GetComponent<Collider>();
-		a.hp = hp;
-		return a;
-	}
-
-	// A thing in front of the player that the box cast hits: its collider on it or on a child.
-	static T Target<T>(string tag, float dist, bool childCollider = false) where T : MonoBehaviour
-	{
-		var go = new GameObject(tag);
-		var t = go.AddComponent<T>();
-		Host.Fill(t);
-		var cgo = childCollider ? new GameObject("col") : go;
-		if (childCollider) cgo.transform.parent = go.transform;
-		cgo.tag = tag;
-		var col = cgo.AddComponent<BoxCollider>();
-		go.transform.position = me.transform.position + new Vector3(0, 0, dist);
-		Host.BoxCastHit = (c, d) => col;
-		return t;
-	}
-
-	static TreeInfo Tree(int hp)
-	{
-		var t = Target<TreeInfo>("TREE", 2f);
-		t._collider = t.GetComponent<Collider>(); t._transform = t.transform; t.hp = hp;
-		return t;
+		Program.Walk(name);
+		Host.Frame();
+		return Host.Find(name).GetComponent<T>();
 	}
 
 	[Fact]
 	public void G24_box_cast_sets_the_target_and_its_button()
 	{
 		Game(() => PlayerEquipManager.COLLECT_AXE_EQUIP_DATA = "1301,100,1", "1301,100,1");
-		var tree = Target<TreeInfo>("TREE", 2f);
-		Host.Frame();
+		var tree = Walk<TreeInfo>("Tree1");
 		Assert.Same(tree, me._currectTargetTreeInfo);
 		Assert.True(tree._outLine.enabled);
 		Assert.True(ui.g_AxeBTN.activeSelf);
 		Assert.False(ui.g_PunchBTN.activeSelf);
 
-		var pick = Target<PickInfo>("PICK", 2f);
-		Host.Frame();
+		var pick = Walk<PickInfo>("Stone1");
 		Assert.Same(pick, me._currectTargetPickInfo);
 		Assert.Null(me._currectTargetTreeInfo);
 		Assert.False(tree._outLine.enabled);
 		Assert.True(ui.g_PickUpBTN.activeSelf);
 
-		var far = Target<RockInfo>("ROCK", 5f, true); // out of reach: no target, back to the weapon's button
+		var rock = Walk<RockInfo>("Rock1");
+		Assert.Same(rock, me._currectTargetRockInfo);
+		me._transform.position += (me._transform.position - rock.transform.position) * 4f; // steps back out of reach, still facing it: no target, back to the weapon's button
 		Host.Frame();
 		Assert.Null(me._currectTargetRockInfo);
 		Assert.Null(me._currectTargetPickInfo);
@@ -99,8 +73,7 @@ public class GatherCombatTests
 	public void G25_chop_a_tree_with_the_axe_button()
 	{
 		Game(() => PlayerEquipManager.COLLECT_AXE_EQUIP_DATA = "1301,100,1", "1301,100,1");
-		var tree = Tree(12);
-		Host.Frame();
+		var tree = Walk<TreeInfo>("Tree1");
 		var axe = ui.g_AxeBTN;
 		float trees = ui._ArchieveMng.ArchievementsInfo[5].CurrentCondition; int muscle = PlayerStatus.Instance.m_iStatus_Muscle;
 		Host.Tap(axe); Host.Frame();
@@ -124,9 +97,7 @@ public class GatherCombatTests
 	public void G26_mine_a_rare_rock_with_the_pickaxe_button()
 	{
 		Game(() => PlayerEquipManager.COLLECT_PICKAXE_EQUIP_DATA = "1401,100,1", "1401,100,1");
-		var rock = Target<RockInfo>("ROCK", 2f, true);
-		rock._collider = rock.GetComponentInChildren<Collider>(); rock.ItemIndex = 6015; rock.hp = 12;
-		Host.Frame();
+		var rock = Walk<RockInfo>("RockRare");
 		Assert.True(ui.g_PickAxeBTN.activeSelf);
 		var pickaxe = ui.g_PickAxeBTN;
 		var a = ui._ArchieveMng.ArchievementsInfo;
@@ -147,28 +118,20 @@ public class GatherCombatTests
 
 	static CollectBTN PickUpButton() { Assert.True(ui.g_PickUpBTN.activeSelf); return ui.g_PickUpBTN.GetComponent<CollectBTN>(); }
 
-	static PickInfo Pick(int item)
-	{
-		var p = Target<PickInfo>("PICK", 2f);
-		p.ItemIndex = item; p.ItemValue = 1; p._collider = p.GetComponent<Collider>();
-		Host.Frame();
-		return p;
-	}
-
 	[Fact]
 	public void G27_pick_up_a_world_object_and_the_phone()
 	{
 		Game();
 		TutorialManager.m_iTutorialIndex = 0;
 		var pm = ui._uiPhoneManager;
-		var phone = Pick(1);
+		var phone = Walk<PickInfo>("Phone");
 		Play.Send(PickUpButton(), "OnClick");
 		Assert.False(phone.gameObject.activeSelf);
 		Assert.Equal(1, TutorialManager.TUTORIAL_INDEX);
 		Assert.True(ui.g_MainButton_Phone.activeSelf);
 		Host.Run(1f);
 
-		var berry = Pick(5012);
+		var berry = Walk<PickInfo>("Berry1");
 		Play.Send(PickUpButton(), "OnClick");
 		Assert.False(berry.gameObject.activeSelf);
 		Assert.Equal("5012,1", InventoryData.m_Inventory_Data_ItemData[1]);
@@ -190,9 +153,8 @@ public class GatherCombatTests
 		pool.ObjectMake(me.transform.position, false);
 		pool.ObjectMake(me.transform.position, false);
 		Host.Run(0.5f);
-		var player = me._collider;
-		Host.Collide(pool.g_Object[0], player);
-		Host.Collide(pool.g_Object[1], player);
+		Program.Walk(pool.g_Object[0].name);
+		Program.Walk(pool.g_Object[1].name);
 		Assert.False(pool.g_Object[0].activeSelf);
 		Assert.Equal("6001,2", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal(2, ItemData.ITEM_DATA_6001);
@@ -200,7 +162,7 @@ public class GatherCombatTests
 		var box = ItemManager._itemManager._poolDropItem_ResearchBox11;
 		box.ObjectMake(me.transform.position, false);
 		Host.Run(0.5f);
-		Host.Collide(box.g_Object[0], player);
+		Program.Walk(box.g_Object[0].name);
 		Assert.Equal(2, UIResearchMng.RSC_STATE_INDEX_11);
 		Assert.Equal("11,1", InventoryData.m_Inventory_Data_ItemData[2]);
 		Host.Run(1f);
@@ -211,15 +173,14 @@ public class GatherCombatTests
 	public void G29_sword_combo_on_an_animal()
 	{
 		Game(() => PlayerEquipManager.WEAPON_EQUIP_DATA = "1001,100,1", "1001,100,1");
-		var deer = Animal(12, 100);
+		var deer = Walk<AnimalInfo>("Deer");
 		AnimalAI.m_fAnimalStunDuration = 9f; deer._animalAI.Animal_Stun(); // stunned: it does not run away
-		Host.Frame();
 		Assert.True(ui.g_WeaponBTN.activeSelf);
 		var sword = ui.g_WeaponBTN;
 		float hunger = PlayerStatus.Instance.PlayerHungryValue;
 		Host.Tap(sword); Host.Frame();
 		Host.Run(0.3f);
-		Assert.Equal(93, deer.hp); // sword 1001: 7
+		Assert.Equal(43, deer.hp); // sword 1001: 7
 		Assert.Equal(1, Active(me._effectManager._poolEffect_Punch));
 		Assert.Equal(1, Active(me._effectManager._poolEffect_AnimalMediumHit));
 		Assert.Equal("1001,99,1", InventoryData.m_Inventory_Data_ItemData[1]);
@@ -227,7 +188,7 @@ public class GatherCombatTests
 		Assert.True(PlayerStatus.Instance.PlayerHungryValue < hunger);
 		Host.Tap(sword); Host.Frame(); // within the attack speed (0.91 s): dropped
 		Host.Run(0.3f);
-		Assert.Equal(93, deer.hp);
+		Assert.Equal(43, deer.hp);
 		Host.Run(0.4f);
 		Host.Tap(sword); Host.Frame();
 		Assert.Equal("Sword-Attack-R2", Host.LastPlayedState(me._playerAnim));
@@ -235,7 +196,7 @@ public class GatherCombatTests
 		Host.Tap(sword); Host.Frame();
 		Assert.Equal("Sword-Attack-R3", Host.LastPlayedState(me._playerAnim));
 		Host.Run(0.3f);
-		Assert.Equal(79, deer.hp);
+		Assert.Equal(29, deer.hp);
 		Play.Clean();
 	}
 
@@ -244,8 +205,7 @@ public class GatherCombatTests
 	{
 		Game(); // bare hands: 4 a hit
 		UITrainingManager.m_iTrainingLevel[203] = 9; // leather: 30% + 8% a level
-		var bear = Animal(3, 10);
-		Host.Frame();
+		var bear = Walk<AnimalInfo>("Bear");
 		Assert.Same(bear, me._currectTargetAnimalInfo);
 		float hp = PlayerStatus.Instance.PlayerHpValue;
 		Assert.True(me.SetAnimalDamage(WeaponManager._WeaponType));
@@ -262,59 +222,44 @@ public class GatherCombatTests
 		Play.Clean();
 	}
 
-	// The bow's quiver as the scene's arrow pool holds it.
-	static ObjectPool Quiver(int item)
+	// Aims with the aim stick and lets go: the level's pool fires the equipped arrow or stone; it reaches what the player faces.
+	static ArrowInfo Shoot()
 	{
-		var q = new GameObject("Quiver").AddComponent<ObjectPool>();
-		q.g_Object = new GameObject[4];
-		for (int i = 0; i < 4; i++)
-		{
-			var go = q.g_Object[i] = new GameObject("arrow" + i, typeof(ArrowInfo), typeof(Rigidbody), typeof(BoxCollider));
-			go.transform.parent = q.transform;
-			go.SetActive(false);
-			var a = go.GetComponent<ArrowInfo>();
-			Host.Fill(a);
-			a._rigidBody = go.GetComponent<Rigidbody>(); a._collider = go.GetComponent<BoxCollider>(); a.ItemIndex = item;
-		}
-		return q;
-	}
-
-	// What the absent aim stick does on release: an arrow from the pool, fired, and the shot finished.
-	static ArrowInfo Shoot(ObjectPool quiver)
-	{
-		quiver.ObjectMake_Arrow(me.Trs_ArrowEndPos.position, false);
-		var arrow = quiver._currentArrowInfo;
-		arrow.ArrowFire(arrow.transform.position, me._baseCharacterTransform.forward * 55f);
-		me.ArrowShotFinish(0.1f);
-		return arrow;
+		Program.Press("Obj_ArrowJoystick", true);
+		Assert.True(GameManager.m_bAimDrag);
+		Program.Press("Obj_ArrowJoystick", false);
+		Assert.False(GameManager.m_bAimDrag);
+		Program.Arrive();
+		return Host.Find("ArrowPool").GetComponent<ObjectPool>()._currentArrowInfo;
 	}
 
 	[Fact]
 	public void G31_arrows_hit_poison_and_count_down()
 	{
-		Game(() => { PlayerEquipManager.WEAPON_EQUIP_DATA = "1201,100,1"; PlayerEquipManager.SUB_WEAPON_EQUIP_DATA = "5029,8,1"; }, "1201,100,1", "5029,8,1");
-		ItemData.SetItemIndex(5029, 8);
+		Game(() => { PlayerEquipManager.WEAPON_EQUIP_DATA = "1201,100,1"; PlayerEquipManager.SUB_WEAPON_EQUIP_DATA = "5029,8,1"; }, "1201,100,1", "5029,8,1", "5042,2");
+		ItemData.SetItemIndex(5029, 8); ItemData.SetItemIndex(5042, 2);
 		UITrainingManager.m_iTrainingLevel[118] = 7; // no misses
 		Assert.Equal(WeaponManager.WeaponType.BOW, WeaponManager._WeaponType);
-		var deer = Animal(12, 50, 10f);
-		var arrow = Shoot(Quiver(5029));
+		Program.Walk("Tree1");
+		Assert.Equal(5029, Shoot().ItemIndex); // into a tree: not an animal, nothing
 		Assert.Equal(7, ItemData.GetItemIndex(5029));
 		Assert.Equal("5029,7,1", InventoryData.m_Inventory_Data_ItemData[2]);
 		Assert.Equal("5029,7,1", PlayerEquipManager.SUB_WEAPON_EQUIP_DATA);
-		Host.Frame();
-		var tree = Target<TreeInfo>("TREE", 12f);
-		Host.Trigger(arrow.gameObject, tree.GetComponent<Collider>()); // not an animal: nothing
-		Host.Trigger(arrow.gameObject, deer._collider);
+		Host.Run(1f);
+		var deer = Walk<AnimalInfo>("Deer");
+		Shoot();
 		Assert.Equal(41, deer.hp); // bow 7 + arrow 2
 		Assert.Equal("1201,99,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Null(me._currectTargetAnimalInfo);
 		Host.Run(1f);
 		Assert.Equal(WeaponManager.WeaponType.BOW, WeaponManager._WeaponType);
-		Host.Trigger(Shoot(Quiver(5042)).gameObject, deer._collider); // a poison arrow: bow and quiver 9, then 5 a second
+		Play.Send(inventory._itemObj_QuickSlot[2], "OnClick"); // the poison arrows: bow 7 + arrow 3, then 5 a second
+		Assert.Equal(5042, Shoot().ItemIndex);
+		Assert.Equal(1, ItemData.GetItemIndex(5042));
 		Assert.Equal(6, ItemData.GetItemIndex(5029));
-		Assert.Equal(32, deer.hp);
+		Assert.Equal(31, deer.hp);
 		Host.Run(3.1f);
-		Assert.Equal(17, deer.hp);
+		Assert.Equal(16, deer.hp);
 		Play.Clean();
 	}
 
@@ -336,7 +281,7 @@ public class GatherCombatTests
 		Assert.Single(traps);
 		var trap = traps[0];
 		Assert.True(Vector3.Distance(me.transform.position, trap.transform.position) < 1.5f);
-		var rabbit = Animal(11, 20, 8f);
+		var rabbit = Host.Find("Rabbit1").GetComponent<AnimalInfo>();
 		Host.Collide(trap.gameObject, rabbit._collider);
 		Assert.Equal(13, rabbit.hp); // trap 5081: 7
 		Assert.True(trap._tweenRotation[0].enabled);
@@ -346,20 +291,12 @@ public class GatherCombatTests
 		Play.Clean();
 	}
 
-	static FishAI Shark(float dist)
-	{
-		var shark = new GameObject("Shark", typeof(UnityEngine.AI.NavMeshAgent), typeof(Animator)).AddComponent<FishAI>();
-		shark.iAnimalIndex = 101; shark._transform = shark.transform; shark.t_Player = me.transform;
-		shark.lst_Path01.Add(new GameObject("path1").transform); shark.lst_Path01.Add(new GameObject("path2").transform);
-		shark.transform.position = me.transform.position + new Vector3(0, 0, dist);
-		return shark;
-	}
-
 	[Fact]
 	public void G33_a_shark_bites_and_wears_the_shirt()
 	{
 		Game(() => PlayerEquipManager.INSHIRT_EQUIP_DATA = "2201,100,1", "2201,100,1");
-		var shark = Shark(0.5f);
+		var shark = Host.Find("Shark").GetComponent<FishAI>();
+		Program.Walk("Shark"); // swims up beside it
 		float hp = PlayerStatus.Instance.PlayerHpValue;
 		Host.Run(0.5f);
 		Assert.Equal("Attack", Host.LastPlayedState(shark.mAnimator));
@@ -376,10 +313,7 @@ public class GatherCombatTests
 	public void Targets_a_campfire_and_its_cook_buttons()
 	{
 		Game(() => BuildManager.BUILD_TRANSFORM_7001_01 = "-380,-13.3,-963,0,0,0");
-		var fire = BuildManager._CompleteBuildObject_Campfire[0];
-		fire.transform.position = me.transform.position + new Vector3(0, 0, 2f);
-		Host.BoxCastHit = (c, d) => fire._CheckCollider; // the player faces the saved campfire
-		Host.Frame();
+		var fire = Walk<BuildInfo>(BuildManager._CompleteBuildObject_Campfire[0].name); // the saved campfire
 		Assert.Same(fire, me._currectTargetBuildInfo);
 		Assert.True(ui.Obj_UICookBtnGroup.activeSelf);
 		Assert.True(fire._campFireGauge.g_Guage.activeSelf);
@@ -397,18 +331,16 @@ public class GatherCombatTests
 		Game();
 		TutorialManager.m_iTutorialIndex = 0;
 		var punch = ui.g_PunchBTN;
-		var tree = Tree(36);
-		Host.Frame();
+		var tree = Walk<TreeInfo>("Tree1");
 		Host.Tap(punch); Host.Frame();
 		Assert.Equal("스마트폰을 주워주세요", GlobalToast.Instance.lbl_Msg.text);
-		Assert.Equal(36, tree.hp);
+		Assert.Equal(12, tree.hp);
 		TutorialManager.m_iTutorialIndex = 1;
 		Host.Tap(punch); Host.Frame();
 		Host.Run(0.1f);
 		Assert.Equal("Unarmed-Attack-L1", Host.LastPlayedState(me._playerAnim));
-		Assert.Equal(32, tree.hp); // bare hands: 4
-		var rock = Target<RockInfo>("ROCK", 2f, true);
-		rock.ItemIndex = 6011; rock.hp = 42;
+		Assert.Equal(8, tree.hp); // bare hands: 4
+		var rock = Walk<RockInfo>("Rock1");
 		Host.Run(1f);
 		Host.Tap(punch); Host.Frame();
 		Host.Run(0.3f);
@@ -424,8 +356,7 @@ public class GatherCombatTests
 		var punch = ui.g_PunchBTN;
 		Host.Tap(punch); Host.Frame();
 		Assert.True(me.g_TargetCollider.activeSelf);
-		var rabbit = Animal(11, 20, 1f);
-		Host.BoxCastHit = null;
+		var rabbit = Host.Find("Rabbit1").GetComponent<AnimalInfo>(); // off the box cast's line, in the swing
 		Host.Trigger(me.g_TargetCollider, rabbit._collider);
 		Assert.Same(rabbit, me._currectTargetAnimalInfo);
 		Assert.False(me.g_TargetCollider.activeSelf);
@@ -436,11 +367,10 @@ public class GatherCombatTests
 	public void A_tool_at_its_last_use_breaks_and_is_unequipped()
 	{
 		Game(() => PlayerEquipManager.COLLECT_AXE_EQUIP_DATA = "1301,1,1", "1301,1,1");
-		var tree = Tree(36);
-		Host.Frame();
+		var tree = Walk<TreeInfo>("Tree1");
 		Host.Tap(ui.g_AxeBTN); Host.Frame();
 		Host.Run(1f);
-		Assert.Equal(30, tree.hp);
+		Assert.Equal(6, tree.hp);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("", PlayerEquipManager.COLLECT_AXE_EQUIP_DATA);
 		Assert.Contains("장비가 파손됐어", Texts(ui._ObjPool_PlayerText));
@@ -451,19 +381,20 @@ public class GatherCombatTests
 	public void A_full_bag_refuses_pick_ups_and_loot_and_only_the_player_collects()
 	{
 		Game(null, "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50", "6011,50");
-		var berry = Pick(5012);
+		var berry = Walk<PickInfo>("Berry1");
 		Play.Send(PickUpButton(), "OnClick");
 		Assert.True(berry.gameObject.activeSelf);
 		Assert.Contains("공간이 부족해..", Texts(ui._ObjPool_PlayerText));
 		var pool = ItemManager._itemManager._poolDropItem_Tree01;
 		pool.ObjectMake(me.transform.position, false);
 		Host.Run(0.5f);
-		Host.Collide(pool.g_Object[0], me._collider);
+		string log = pool.g_Object[0].name;
+		Program.Walk(log);
 		Assert.True(pool.g_Object[0].activeSelf);
 		InventoryData.SetInventoryValue(12, "");
-		Host.Collide(pool.g_Object[0], Animal(12, 10)._collider); // not the player
+		Host.Collide(pool.g_Object[0], Host.Find("Deer").GetComponent<Collider>()); // not the player
 		Assert.True(pool.g_Object[0].activeSelf);
-		Host.Collide(pool.g_Object[0], me._collider);
+		Program.Walk("Berry1"); Program.Walk(log); // off it and back
 		Assert.False(pool.g_Object[0].activeSelf);
 		Assert.Equal("6001,1", InventoryData.m_Inventory_Data_ItemData[12]);
 		Play.Clean();
@@ -476,17 +407,17 @@ public class GatherCombatTests
 		ItemData.SetItemIndex(5027, 2);
 		UITrainingManager.m_iTrainingLevel[118] = 7;
 		Assert.True(ui.g_ObjectAttackBTN.activeSelf);
-		var deer = Animal(12, 50, 10f);
-		var stone = Shoot(Quiver(5027));
+		Assert.True(ui.Obj_ArrowJoystick.activeSelf);
+		var deer = Walk<AnimalInfo>("Deer");
+		Assert.Equal(5027, Shoot().ItemIndex);
 		Assert.Equal("5027,1,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal(1, ItemData.GetItemIndex(5027));
-		Host.Trigger(stone.gameObject, deer._collider);
 		Assert.True(deer.hp < 50);
 		Vector3 at = deer.transform.position;
 		Host.Run(2f);
 		Assert.Equal(at, deer.transform.position); // stunned: it does not run
 		Assert.Equal("5027,1,1", PlayerEquipManager.WEAPON_EQUIP_DATA); // a hit does not use up a stone
-		Shoot(Quiver(5027));
+		Shoot();
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[1]);
 		Host.Run(0.6f);
 		Assert.Equal(0, ItemData.GetItemIndex(5027));
@@ -499,14 +430,14 @@ public class GatherCombatTests
 	public void A_shark_out_of_reach_patrols_and_a_dead_player_is_not_bitten()
 	{
 		Game();
-		var far = Shark(6f);
+		var shark = Host.Find("Shark").GetComponent<FishAI>(); // off the island, out of reach
 		Host.Run(0.5f);
-		Assert.Null(Host.LastPlayedState(far.mAnimator));
+		Assert.Null(Host.LastPlayedState(shark.mAnimator));
 		Assert.Equal(60, PlayerStatus.Instance.PlayerHpValue);
 		MyCharacter.m_bCharacterDeadState = true;
-		var near = Shark(0.5f);
+		Program.Walk("Shark");
 		Host.Run(0.5f);
-		Assert.Null(Host.LastPlayedState(near.mAnimator));
+		Assert.Null(Host.LastPlayedState(shark.mAnimator));
 		MyCharacter.m_bCharacterDeadState = false;
 		Play.Clean();
 	}
@@ -515,8 +446,9 @@ public class GatherCombatTests
 	public void Untrained_archers_miss_sometimes()
 	{
 		Game(() => { PlayerEquipManager.WEAPON_EQUIP_DATA = "1201,100,1"; PlayerEquipManager.SUB_WEAPON_EQUIP_DATA = "5029,50,1"; }, "1201,100,1", "5029,50,1");
-		var deer = Animal(12, 1000, 10f);
-		var arrow = Shoot(Quiver(5029));
+		var deer = Walk<AnimalInfo>("Deer");
+		deer.hp = 1000; // lives through every arrow
+		var arrow = Shoot();
 		int misses = 0;
 		for (int i = 0; i < 20; i++) { int hp = deer.hp; Host.Trigger(arrow.gameObject, deer._collider); if (deer.hp == hp) misses++; }
 		Assert.InRange(misses, 1, 10);
@@ -528,14 +460,13 @@ public class GatherCombatTests
 	public void Spear_and_held_stone_attacks()
 	{
 		Game(() => PlayerEquipManager.WEAPON_EQUIP_DATA = "1101,100,1", "1101,100,1", "5027,3,0");
-		var deer = Animal(12, 100);
+		var deer = Walk<AnimalInfo>("Deer");
 		AnimalAI.m_fAnimalStunDuration = 9f; deer._animalAI.Animal_Stun();
-		Host.Frame();
 		Assert.True(ui.g_SpearBTN.activeSelf);
 		Host.Tap(ui.g_SpearBTN); Host.Frame();
 		Host.Run(0.3f);
 		Assert.Equal("2Hand-Spear-Attack1", Host.LastPlayedState(me._playerAnim));
-		Assert.Equal(88, deer.hp); // spear 1101: 12
+		Assert.Equal(38, deer.hp); // spear 1101: 12
 		PlayerEquipManager.SetWeaponEquipData("5027,3,1"); WeaponManager.m_iEquipedWeaponInvenIndex = 2;
 		me._weaponManager.SetEquip(5027, 1);
 		Assert.True(ui.g_ObjectAttackBTN.activeSelf);
@@ -543,7 +474,7 @@ public class GatherCombatTests
 		Host.Tap(ui.g_ObjectAttackBTN); Host.Frame();
 		Host.Run(0.4f);
 		Assert.Equal("1HAttack", Host.LastPlayedState(me._playerAnim));
-		Assert.Equal(82, deer.hp); // stone 5027: 6
+		Assert.Equal(32, deer.hp); // stone 5027: 6
 		Assert.Equal("5027,3,1", PlayerEquipManager.WEAPON_EQUIP_DATA); // hitting with a stone keeps it
 		Play.Clean();
 	}

@@ -42,19 +42,25 @@ public static class Play
 	// nothing the job ran threw
 	public static void Clean() { var e = Host.Log.FindAll(l => l.StartsWith("Exception")); Assert.True(e.Count == 0, string.Join("\n", e)); }
 
-	// NGUI's OnClick to every script on the level's widget of that name, which the player must see
+	// NGUI's OnClick to every script on the level's widget of that name that has one; the player must see the widget
 	public static void Click(string name)
 	{
 		var go = Host.Find(name);
 		Assert.True(go != null && go.activeInHierarchy, name + " is missing or hidden");
-		foreach (var mb in go.GetComponents<MonoBehaviour>()) Send(mb, "OnClick");
+		foreach (var mb in go.GetComponents<MonoBehaviour>()) Handler(mb, "OnClick", 0)?.Invoke(mb, null);
 	}
 
 	// NGUI's OnClick/OnPress, sent to a component as the touched widget would.
 	public static void Send(Component c, string message, params object[] args)
 	{
+		MethodInfo m = Handler(c, message, args.Length) ?? throw new MissingMethodException(c.GetType().Name, message);
+		m.Invoke(c, args);
+	}
+
+	static MethodInfo Handler(Component c, string message, int args)
+	{
 		foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-			if (m.Name == message && m.GetParameters().Length == args.Length) { m.Invoke(c, args); return; }
-		throw new MissingMethodException(c.GetType().Name, message);
+			if (m.Name == message && m.GetParameters().Length == args) return m;
+		return null;
 	}
 }

@@ -12,27 +12,22 @@ public class ResearchPhoneTests
 		Host.Log.Clear();
 	}
 
-	static Collider PlayerCollider() { return MyCharacter._myCharacter._collider; }
+	// where the player left his boat: on the water off island 1 (its save key: x,y,z,rx,ry,rz)
+	const string Afloat = "-370,-14.5,-960,0,0,0";
 
-	static BuildInfo Boat(int index)
+	// a saved game continued with the boat its save key restores, the player at it
+	static BuildInfo Boat(int index, System.Action save)
 	{
-		var b = new GameObject("Boat" + index).AddComponent<BuildInfo>();
-		b.Itemindex = index;
-		b.gameObject.AddComponent<Rigidbody>();
-		Host.Fill(b);
-		b._transform = b.transform;
-		b._rigidBody = b.GetComponent<Rigidbody>();
-		b.MakeBuild(false);
-		return b;
+		NewGame(save);
+		var boat = System.Array.Find(Object.FindObjectsOfType<BuildInfo>(), b => b.Itemindex == index);
+		Program.Walk(boat.name);
+		return boat;
 	}
 
 	[Fact]
 	public void G48_board_paddle_dock_and_leave_a_boat()
 	{
-		NewGame();
-		var boat = Boat(8001);
-		boat.transform.position = new Vector3(10f, 0f, 20f);
-		Host.Trigger(boat.gameObject, PlayerCollider());
+		var boat = Boat(8001, () => BuildManager.BOAT_TRANSFORM_8001 = Afloat);
 		Assert.Same(boat, BuildInfo.Current_BuildInfo);
 		Assert.True(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
 
@@ -44,15 +39,16 @@ public class ResearchPhoneTests
 
 		MyCharacter._myCharacter.PlayBoatPadding();
 		Assert.True(MyCharacter._myCharacter.bPaddFlag);
-		var island = new GameObject("Island").AddComponent<BoxCollider>();
-		island.gameObject.tag = "ISLAND";
-		Host.Collide(boat.gameObject, island);
+		Program.Walk("Island3"); // paddles over to island 3 and runs aground
 		Assert.True(BuildManager.m_bShipDoking);
+		Assert.Equal(3, Global.SAVE_MAP_INDEX);
 
 		Play.Click("SHIP_DROPING");
 		Assert.False(MyCharacter.m_bPlayerShipBoarding, Play.Log());
 		Assert.False(BuildManager.m_bShipDoking);
-		Assert.StartsWith("10,-14.5,20,", BuildManager.BOAT_TRANSFORM_8001);
+		var saved = BuildManager.GetBuildPosition(8001); // left where it landed, on the water
+		Assert.Equal(-14.5f, saved.y);
+		Assert.InRange(Vector3.Distance(saved, Host.Find("Island3").transform.position), 0.5f, 5f);
 		Host.Run(0.2f);
 		Assert.True(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
 		Play.Clean();
@@ -62,52 +58,33 @@ public class ResearchPhoneTests
 	public void G49_an_island_sets_the_respawn_island()
 	{
 		NewGame(() => { Global.SAVE_MAP_INDEX = 1; });
-		var island = new GameObject("Island3").AddComponent<IslandCollider>();
-		island.iMapIndex = 3;
-		Host.Fill(island);
-		var shark = new GameObject("Shark").AddComponent<BoxCollider>();
-		Host.Trigger(island.gameObject, shark);
+		var island = Host.Find("Island3").GetComponent<IslandCollider>();
+		Host.Trigger(island.gameObject, Host.Find("Shark").GetComponent<Collider>()); // not the player
 		Assert.Equal(1, Global.SAVE_MAP_INDEX);
-		Host.Trigger(island.gameObject, PlayerCollider());
+		Program.Walk("Island3");
 		Assert.Equal(3, Global.SAVE_MAP_INDEX);
 		Assert.True(island.g_AnimalGroup.activeSelf && island.g_RockGroup.activeSelf && island.g_PickObjectGroup.activeSelf);
-		Host.Trigger(island.gameObject, PlayerCollider(), false);
+		Program.Walk("Island5"); // on to island 5: island 3's groups sleep, and he starts on island 5 next time
 		Assert.False(island.g_AnimalGroup.activeSelf || island.g_RockGroup.activeSelf || island.g_PickObjectGroup.activeSelf);
+		Assert.Equal(5, Global.SAVE_MAP_INDEX);
 		Play.Load("Game");
-		Assert.Equal(new Vector3(150f, -12.2f, -263f), MyCharacter._myCharacter.transform.localPosition);
+		Assert.Equal(new Vector3(615f, -10.26f, 834f), MyCharacter._myCharacter.transform.localPosition);
 		Play.Clean();
 	}
 
 	// what the player last said (the floating text over his head)
 	static string Said() { foreach (var g in UIManager._uiManager._ObjPool_PlayerText.g_Object) if (g.activeSelf) return g.GetComponent<UILabel>().text; return ""; }
 
-	// a research spot as the scene places it: tag Research, a trigger, ResearchObject and ResearchInfo
-	static GameObject Spot(int index, int step)
-	{
-		var go = new GameObject("Research" + index);
-		go.tag = "Research";
-		go.AddComponent<BoxCollider>();
-		var info = go.AddComponent<ResearchInfo>();
-		info.iResearchIndex = index; info.iResearchStep = step; info.iResearchType = 1;
-		go.AddComponent<ResearchObject>()._researchInfo = info;
-		Host.Fill(info);
-		return go;
-	}
-
 	// the level's reward list window
 	static UIResearchItemList RewardList() { return UIManager._uiManager._researchManager.g_ResearchList.GetComponent<UIResearchItemList>(); }
 
-	// approach the spot and hold a finger on it
-	static void Investigate(GameObject spot, float seconds)
+	// walk onto the level's research spot and hold a finger on the RESEARCH button for a while
+	static void Investigate(string spot, float seconds)
 	{
-		Host.Trigger(spot, PlayerCollider());
-		Collider c = spot.GetComponent<Collider>();
-		Host.RayHit = r => c;
-		Host.MouseDown(new Vector2(640f, 360f));
-		Host.SetTouch(new Vector2(640f, 360f));
+		Program.Walk(spot);
+		Program.Press("RESEARCH", true);
 		Host.Run(seconds);
-		Host.ClearTouches();
-		Host.RayHit = null;
+		Program.Press("RESEARCH", false);
 	}
 
 	[Fact]
@@ -115,12 +92,11 @@ public class ResearchPhoneTests
 	{
 		NewGame(() => TutorialManager.TUTORIAL_INDEX = 10);
 		var list = RewardList();
-		var farm = Spot(11, 0);
-		Investigate(farm, 5f); // too early in the tutorial: the player refuses
+		Investigate("Research11_0", 5f); // too early in the tutorial: the player refuses
 		Assert.Equal("지금은 이럴 시간이 없어..", Said());
 		Assert.False(list.gameObject.activeSelf);
 		TutorialManager.m_iTutorialIndex = 11;
-		Investigate(farm, 5f);
+		Investigate("Research11_0", 5f);
 		Assert.True(list.gameObject.activeSelf, Play.Log());
 		Assert.Equal(12, TutorialManager.TUTORIAL_INDEX);
 		Assert.Equal(11, list._ItemListInfo[0].iItemIndex);
@@ -129,7 +105,7 @@ public class ResearchPhoneTests
 		// the cabin door opens with the storage key (item 41), which it uses up
 		UIResearchMng.m_iResearch_ItemState[41] = 1;
 		InventoryData.SetInventoryValue(5, "41,1,0");
-		Investigate(Spot(41, 3), 2.5f);
+		Investigate("Research41_3", 2.5f);
 		Assert.Equal(3, UIResearchMng.RSC_STATE_INDEX_41);
 		Assert.Equal("", InventoryData.m_Inventory_Data_ItemData[5]);
 		Assert.False(GameManager._gameManager._researchManager.g_Collider_CabinDoor41.activeSelf);
@@ -145,7 +121,7 @@ public class ResearchPhoneTests
 		Global.m_iMyGem = Global.MY_GEM = 50;
 		var list = RewardList();
 		var popup = SystempPopup._systemPopup;
-		Investigate(Spot(11, 0), 5f);
+		Investigate("Research11_0", 5f);
 		Claim(list._ItemListInfo[0]);
 		Claim(list._ItemListInfo[1]);
 		Assert.Equal(1, UIResearchMng.RSC_STATE_INDEX_11);
@@ -154,7 +130,7 @@ public class ResearchPhoneTests
 		Assert.Equal(5, ItemData.GetItemIndex(5057));
 		Play.Click("RESEARCH_LIST_CLOSE");
 
-		Investigate(Spot(21, 0), 5f);
+		Investigate("Research21_0", 5f);
 		var suit = list._ItemListInfo[2];
 		Assert.Equal(2001, suit.iItemIndex);
 		Play.Click("RESEARCH_GEM3");
@@ -277,20 +253,12 @@ public class ResearchPhoneTests
 		Play.Clean();
 	}
 
-	// an NPC as the scene places it: its ResearchInfo (talk type 2) on the body, the collider tagged Research below it
+	// the player walks up to the level's NPC and faces its body: the targeting offers the talk
 	static ResearchInfo Npc(int index)
 	{
-		var info = new GameObject("Npc" + index).AddComponent<ResearchInfo>();
-		info.iResearchIndex = index; info.iResearchStep = 1; info.iResearchType = 2;
-		Host.Fill(info);
-		var body = new GameObject("Body").AddComponent<BoxCollider>();
-		body.tag = "Research";
-		body.transform.parent = info.transform;
-		var me = MyCharacter._myCharacter;
-		info.transform.position = me._transform.position + new Vector3(0f, 0f, 2f);
-		Host.BoxCastHit = (c, d) => body; // the player stays facing the NPC
+		Program.Walk("Npc" + index);
 		Host.Frame();
-		return info;
+		return Host.Find("Npc" + index).GetComponent<ResearchInfo>();
 	}
 
 	static void Talk(UITalkBTN.TalkButtonType kind, float wait)
@@ -461,12 +429,10 @@ public class ResearchPhoneTests
 	[Fact]
 	public void Boats_walking_away_hides_boarding_and_the_motor_boat_runs_on_its_motor()
 	{
-		NewGame();
-		var boat = Boat(8008);
-		Host.Trigger(boat.gameObject, PlayerCollider());
-		Host.Trigger(boat.gameObject, PlayerCollider(), false);
+		var boat = Boat(8008, () => BuildManager.BOAT_TRANSFORM_8008 = Afloat);
+		Program.Walk("Tree1"); // and out of its trigger
 		Assert.False(UIManager._uiManager.Obj_UIShipBoarding.activeSelf);
-		Host.Trigger(boat.gameObject, PlayerCollider());
+		Program.Walk(boat.name);
 		Play.Click("SHIP_BOARDING");
 		Assert.Equal(5f + 9.8f, MyCharacter.m_fCharacterDefaultSpeed(), 3);
 		MyCharacter._myCharacter.PlayBoatPadding(); // a motor boat has no paddle
@@ -483,15 +449,16 @@ public class ResearchPhoneTests
 	{
 		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 12; UIResearchMng.RSC_STATE_INDEX_11 = 1; }); // the vines are there
 		var mng = UIManager._uiManager._researchManager;
-		var vines = Spot(11, 1);
-		Investigate(vines, 2f);
+		Program.Walk("Research11_1");
+		Program.Press("RESEARCH", true);
+		Host.Run(2f);
 		Assert.True(mng.sprite_RSCGaugeTypeA.fillAmount > 0.4f);
-		Play.Send(Host.Find("RESEARCH").GetComponent<UIResearchBtn>(), "OnPress", false);
+		Program.Press("RESEARCH", false);
 		Assert.Equal(0f, mng.sprite_RSCGaugeTypeA.fillAmount);
 		Assert.True(GameManager._gameManager._researchManager.g_ResearchCollider[11].activeSelf);
 
 		UIResearchMng.m_iResearch_ItemState[42] = 1; // one blueprint piece of four
-		Investigate(Spot(42, 4), 5f);
+		Investigate("Research42_4", 5f);
 		Assert.Equal("수리가 필요해..", Said());
 		Assert.Equal(0f, mng.sprite_RSCGaugeTypeA.fillAmount);
 		Play.Clean();
@@ -503,7 +470,7 @@ public class ResearchPhoneTests
 		NewGame(() => { TutorialManager.TUTORIAL_INDEX = 12; UIResearchMng.RSC_STATE_INDEX_41 = 1; });
 		for (int i = 1; i <= 48; i++) InventoryData.SetInventoryValue(i, "1001,100,0");
 		var list = RewardList();
-		Investigate(Spot(11, 0), 5f);
+		Investigate("Research11_0", 5f);
 		Claim(list._ItemListInfo[1]);
 		Assert.Equal("공간이 부족합니다", Play.Toast());
 		Assert.Equal(0, UIResearchMng.RSC_ITEM_STATE_12);

@@ -67,25 +67,24 @@ public class SurvivalTests
 		Assert.False(ps.m_bBleedingState);
 	}
 
-	// the saved campfire, with `fuel` left, and its warmth trigger
-	static CampFireGauge Campfire(float fuel, out Collider fire)
+	// the saved campfire with `fuel` left; the player walks up to it, into its warmth
+	static CampFireGauge Campfire(float fuel)
 	{
-		var cf = BuildManager._CompleteBuildObject_Campfire[0]._campFireGauge;
-		cf.sprite_Gauge.fillAmount = fuel;
-		fire = cf.transform.Find("Fire").GetComponent<Collider>();
-		return cf;
+		var fire = BuildManager._CompleteBuildObject_Campfire[0];
+		fire._campFireGauge.sprite_Gauge.fillAmount = fuel;
+		Program.Walk(fire.name);
+		return fire._campFireGauge;
 	}
 
 	[Fact]
 	public void G11_a_lit_campfire_warms_until_the_player_leaves()
 	{
 		var ps = Game(() => { PlayerStatus.PLYAER_TEMPERATURE = 50; BuildManager.BUILD_TRANSFORM_7001_01 = "-380,-13.3,-963,0,0,0"; });
-		Campfire(1f, out Collider fire);
-		Host.Trigger(ps.gameObject, fire);
+		Campfire(1f);
 		Host.Run(1f);
 		Assert.Equal(1, MyCharacter.m_CharacterCampFireCount);
 		Assert.True(ps.m_fStatus_Temperature > 52f);
-		Host.Trigger(ps.gameObject, fire, false);
+		Program.Walk("Tree1"); // away from the fire
 		float t = ps.m_fStatus_Temperature;
 		Host.Run(1f);
 		Assert.Equal(0, MyCharacter.m_CharacterCampFireCount);
@@ -96,8 +95,7 @@ public class SurvivalTests
 	public void An_unlit_campfire_gives_no_warmth()
 	{
 		var ps = Game(() => { PlayerStatus.PLYAER_TEMPERATURE = 50; BuildManager.BUILD_TRANSFORM_7001_01 = "-380,-13.3,-963,0,0,0"; });
-		var cf = Campfire(0f, out Collider fire);
-		Host.Trigger(ps.gameObject, fire);
+		var cf = Campfire(0f);
 		Host.Run(1f);
 		Assert.Equal(0, MyCharacter.m_CharacterCampFireCount);
 		Assert.False(cf.bCharacterOnCheck);
@@ -207,8 +205,7 @@ public class SurvivalTests
 	public void G17_sleep_restores_fatigue_advances_time_and_wakes_up()
 	{
 		var ps = Game(() => { PlayerStatus.PLYAER_FATIGUE = 40; BuildManager.BUILD_TRANSFORM_7006 = "-381.4,-13.3,-963,0,0,0"; });
-		var shelter = BuildManager._CompleteBuildObject[6].GetComponent<BuildInfo>()._CheckCollider;
-		Host.BoxCastHit = (c, d) => shelter; // the player faces the saved shelter
+		Program.Walk(BuildManager._CompleteBuildObject[6].name); // up to the saved shelter
 		Host.Frame();
 		var sleepButton = Me._uiManager.Obj_UISleepingBtn;
 		Assert.True(sleepButton.activeSelf);

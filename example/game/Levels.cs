@@ -150,7 +150,117 @@ public static class Levels
 		Research(ui, Root<UITalkManager>());
 		PhoneButtons(ui, ui._uiPhoneManager, Root<TutorialManager>());
 		HudButtons(ui, Root<UISleepManager>());
-		Player(me); // last: a component filled after this finds the player and its status only as roots
+		Player(me); // a component filled after this finds the player and its status only as roots
+		World(me);
+	}
+
+	// the world under the world root, as the scene places it: the five islands at their start points, each (tag ISLAND) a trigger
+	// (IslandCollider) and its ground (where a boat docks), with its animal, rock and pick-up groups; on island 1 trees of each kind,
+	// rocks (a silver ore and a rare one), pick-ups (the tutorial phone, a berry, stones, grass, cotton) and animals (small, medium,
+	// large); the research spots that the research and talk code tells apart, each a trigger tagged Research with ResearchObject, and
+	// the NPCs (type 2, their body's collider tagged Research under them); the shark off island 1 with its path; the pool the aim stick
+	// fires arrows and stones from. Positions are relative to an island's start point.
+	static void World(MyCharacter me)
+	{
+		var world = me.transform.parent.gameObject;
+		var start = new[] { new Vector3(-381.4f, -13.275f, -965.2f), new Vector3(-555f, -11.7f, -475f), new Vector3(150f, -12.2f, -263f),
+			new Vector3(-300f, -10.7f, 407f), new Vector3(615f, -10.26f, 834f) };
+		var islands = new IslandCollider[5];
+		for (int i = 0; i < 5; i++)
+		{
+			var island = islands[i] = Place(world, "Island" + (i + 1), start[i], typeof(IslandCollider), typeof(BoxCollider), typeof(BoxCollider))
+				.GetComponent<IslandCollider>();
+			island.iMapIndex = i + 1;
+			island.tag = "ISLAND";
+			island.GetComponent<Collider>().isTrigger = true;
+			Host.Fill(island);
+			island.g_AnimalGroup.name = "Animals" + (i + 1); island.g_RockGroup.name = "Rocks" + (i + 1); island.g_PickObjectGroup.name = "PickObjects" + (i + 1);
+		}
+		var tutorial = Place(islands[1].gameObject, "Tutorial_Island02", new Vector3(0f, 0f, 10f), typeof(BoxCollider));
+		tutorial.tag = "Tutorial_Island02";
+		tutorial.GetComponent<Collider>().isTrigger = true;
+		for (int i = 1; i <= 8; i++)
+		{
+			var t = Place(islands[0].gameObject, "Tree" + i, new Vector3(5f * i - 20f, 0f, 6f), typeof(TreeInfo), typeof(BoxCollider)).GetComponent<TreeInfo>();
+			t.tag = "TREE"; t.hp = 12; t._collider = t.GetComponent<Collider>(); t._transform = t.transform;
+			t._TREE_TYPE = new[] { TreeInfo.TREE_TYPE.NONE, TreeInfo.TREE_TYPE.BRANCH, TreeInfo.TREE_TYPE.APPLE, TreeInfo.TREE_TYPE.COCONUT,
+				TreeInfo.TREE_TYPE.BRANCH, TreeInfo.TREE_TYPE.BIGTREE, TreeInfo.TREE_TYPE.BRANCH, TreeInfo.TREE_TYPE.BRANCH }[i - 1];
+			Host.Fill(t);
+		}
+		foreach (var (name, item, hp, at) in new[] { ("Rock1", 6011, 42, new Vector3(8f, 0f, -4f)), ("Rock2", 6011, 42, new Vector3(12f, 0f, -4f)),
+			("Rock3", 6011, 42, new Vector3(16f, 0f, -4f)), ("RockSilver", 6014, 81, new Vector3(20f, 0f, -4f)), ("RockRare", 6015, 12, new Vector3(-8f, 0f, -5f)) })
+		{
+			var r = Place(islands[0].g_RockGroup, name, at, typeof(RockInfo)).GetComponent<RockInfo>();
+			r.ItemIndex = item; r.hp = hp;
+			var body = Place(r.gameObject, name + "Body", Vector3.zero, typeof(BoxCollider), typeof(RockCollider));
+			body.tag = "ROCK";
+			body.GetComponent<RockCollider>()._rockInfo = r;
+			r._collider = body.GetComponent<Collider>();
+			Host.Fill(r);
+		}
+		foreach (var (name, item, at) in new[] { ("Phone", 1, new Vector3(2f, 0f, 3f)), ("Berry1", 5012, new Vector3(-3f, 0f, 10f)), ("Stone1", 6011, new Vector3(3f, 0f, -2f)),
+			("Stone2", 6011, new Vector3(5f, 0f, -2f)), ("Stone3", 6011, new Vector3(7f, 0f, -2f)), ("Stone4", 6011, new Vector3(9f, 0f, -2f)),
+			("Grass1", 6062, new Vector3(-3f, 0f, -2f)), ("Grass2", 6062, new Vector3(-5f, 0f, -2f)), ("Grass3", 6062, new Vector3(-7f, 0f, -2f)),
+			("Grass4", 6062, new Vector3(-9f, 0f, -2f)), ("Cotton1", 6061, new Vector3(-3f, 0f, -14f)), ("Cotton2", 6061, new Vector3(-5f, 0f, -14f)),
+			("Cotton3", 6061, new Vector3(-7f, 0f, -14f)), ("Cotton4", 6061, new Vector3(-9f, 0f, -14f)) })
+		{
+			var p = Place(islands[0].g_PickObjectGroup, name, at, typeof(PickInfo), typeof(BoxCollider)).GetComponent<PickInfo>();
+			p.tag = "PICK"; p.ItemIndex = item; p.ItemValue = 1; p._collider = p.GetComponent<Collider>();
+			Host.Fill(p);
+		}
+		foreach (var (name, index, size, hp, at) in new[] { ("Rabbit1", 11, AnimalAI.AnimalSize.SMALL, 20, new Vector3(12f, 0f, 10f)),
+			("Rabbit2", 11, AnimalAI.AnimalSize.SMALL, 20, new Vector3(14f, 0f, 16f)), ("Deer", 12, AnimalAI.AnimalSize.MEDIUM, 50, new Vector3(-14f, 0f, 12f)),
+			("Bear", 3, AnimalAI.AnimalSize.LARGE, 10, new Vector3(20f, 0f, -14f)) })
+		{
+			var a = Place(islands[0].g_AnimalGroup, name, at, typeof(AnimalInfo), typeof(AnimalAI), typeof(BoxCollider), typeof(Animator)).GetComponent<AnimalInfo>();
+			a.tag = "ANIMAL"; a.hp = hp; a._collider = a.GetComponent<Collider>(); a._animalAI = a.GetComponent<AnimalAI>();
+			a._animalAI.iAnimalIndex = index; a._animalAI._animalSize = size;
+		}
+		var rm = Root<ResearchManager>();
+		Func<int, GameObject, string, Vector3, int, int, int, ResearchInfo> spot = (island, go, name, at, index, step, type) =>
+		{
+			go = go ?? new GameObject();
+			go.name = name;
+			go.transform.parent = islands[island - 1].transform;
+			go.transform.localPosition = at;
+			var info = go.AddComponent<ResearchInfo>();
+			info.iResearchIndex = index; info.iResearchStep = step; info.iResearchType = type;
+			Host.Fill(info);
+			if (type == 2) Place(go, name + "Body", Vector3.zero, typeof(BoxCollider)).tag = "Research";
+			else
+			{
+				go.tag = "Research";
+				go.AddComponent<BoxCollider>().isTrigger = true;
+				go.AddComponent<ResearchObject>()._researchInfo = info;
+			}
+			return info;
+		};
+		spot(1, null, "Research11_0", new Vector3(-10f, 0f, -10f), 11, 0, 1);
+		spot(1, rm.g_ResearchCollider[11], "Research11_1", new Vector3(10f, 0f, -12f), 11, 1, 1);
+		spot(2, null, "Research21_0", new Vector3(-10f, 0f, -10f), 21, 0, 1);
+		spot(2, rm.g_ResearchCollider[21], "Research21_2", new Vector3(10f, 0f, -12f), 21, 2, 1);
+		for (int k = 1; k <= 6; k++) spot(3, rm.g_ResearchCollider[30 + k], "Research31_" + k, new Vector3(4f * k, 0f, -10f), 31, -k, 1);
+		spot(3, null, "Npc31", new Vector3(-6f, 0f, 6f), 31, 1, 2);
+		spot(4, rm.g_Collider_CabinDoor41, "Research41_3", new Vector3(-10f, 0f, -10f), 41, 3, 1);
+		spot(4, null, "Research42_4", new Vector3(10f, 0f, -10f), 42, 4, 1);
+		spot(4, null, "Research43_0", new Vector3(12f, 0f, -4f), 43, 0, 1);
+		spot(4, null, "Research44_0", new Vector3(14f, 0f, 2f), 44, 0, 1);
+		spot(4, null, "Npc41", new Vector3(-6f, 0f, 6f), 41, 1, 2);
+		var shark = Place(world, "Shark", new Vector3(start[0].x + 30f, -15.5f, start[0].z), typeof(UnityEngine.AI.NavMeshAgent), typeof(Animator),
+			typeof(BoxCollider), typeof(FishAI)).GetComponent<FishAI>();
+		shark.iAnimalIndex = 101; shark._transform = shark.transform; shark.t_Player = me.transform;
+		for (int k = 1; k <= 2; k++) shark.lst_Path01.Add(Place(world, "SharkPath" + k, shark.transform.position + new Vector3(0f, 0f, 8f * k - 12f)).transform);
+		Host.Fill(shark);
+		var pool = Place(world, "ArrowPool", Vector3.zero, typeof(ObjectPool)).GetComponent<ObjectPool>();
+		pool.g_Object = Enumerable.Range(0, 5).Select(i =>
+		{
+			var a = Place(pool.gameObject, "Arrow" + i, Vector3.zero, typeof(ArrowInfo), typeof(Rigidbody), typeof(BoxCollider)).GetComponent<ArrowInfo>();
+			a._rigidBody = a.GetComponent<Rigidbody>(); a._collider = a.GetComponent<BoxCollider>();
+			Host.Fill(a);
+			a.gameObject.SetActive(false);
+			return a.gameObject;
+		}).ToArray();
+		Button<ArrowJoystick>(Root<UIManager>().Obj_ArrowJoystick, b => b._arrowPool = pool);
 	}
 
 	// the player: MyCharacter's object is the one that moves and is placed (its own transform), it carries the capsule tagged
@@ -171,7 +281,8 @@ public static class Levels
 	}
 
 	// the HUD's action and panel buttons start hidden (a target or the weapon shows one); the touch buttons carry the tag and
-	// collider that the touch rays of CollectManager and AttackBTN compare; pick-up, run, jump, sleep and wake-up carry their scripts
+	// collider that the touch rays of CollectManager and AttackBTN compare; pick-up, run, jump, sleep and wake-up carry their scripts;
+	// the item tooltip, with its labels, starts hidden
 	static void HudButtons(UIManager ui, UISleepManager sleep)
 	{
 		foreach (var b in new[] { ui.g_PunchBTN, ui.g_WeaponBTN, ui.g_SpearBTN, ui.g_ObjectAttackBTN, ui.g_AxeBTN, ui.g_PickAxeBTN, ui.g_PickUpBTN,
@@ -188,6 +299,8 @@ public static class Levels
 		Button<GameButtonManager>(ui.g_RunButton, b => b._buttonKind = GameButtonManager.ButtonKind.RUN);
 		Button<GameButtonManager>(ui.g_JumpBTN, b => b._buttonKind = GameButtonManager.ButtonKind.JUMP);
 		Button<UICommonBtn>(ui.Obj_UISleepingBtn, b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
+		foreach (var l in new[] { ui.lbl_ItemName_Tooltip, ui.lbl_ItemDetail_Tooltip, ui.lbl_ItemOption_Tooltip }) l.transform.parent = ui.g_ItemTooltip.transform;
+		ui.g_ItemTooltip.SetActive(false);
 		Widget<UISleep_WakeUpBTN>(sleep.g_SleepLoading, "UISleep_WakeUpBTN");
 		sleep.g_SleepLoading.SetActive(false);
 	}
@@ -231,12 +344,13 @@ public static class Levels
 		}).ToArray();
 	}
 
-	// the bag, closed at the start, opened from the main menu's button; its tabs: the bag, the training slots' tab (shown by
-	// training 104) and the costumes. The quick-slot frames sit on the HUD; the used-item marks start empty.
+	// the bag, closed at the start, opened from the main menu's button, with its closer; its tabs: the bag, the training slots' tab
+	// (shown by training 104) and the costumes. The quick-slot frames sit on the HUD; the used-item marks start empty.
 	static void Inventory(UIManager ui, UIInventory inv)
 	{
 		ui.g_Inventory = inv.gameObject;
 		Common(ui.g_UIMainMenuBTN, UICommonBtn.BUTTON_TYPE.NORMAL, inv.gameObject, "BagBTN");
+		Close(inv.gameObject, "BAG_CLOSE", "lock");
 		var windows = new[] { Child(inv.gameObject, "BagWindow"), Child(inv.gameObject, "CostumeWindow") };
 		windows[1].SetActive(false);
 		Tab(inv.gameObject, "BagTab", 1, windows, inv.gameObject);
@@ -247,7 +361,8 @@ public static class Levels
 		inv.gameObject.SetActive(false);
 	}
 
-	// the craft menu (UICraft), closed, opened from the main menu and slid out by its tween (On Finished: ComplteHideUI_CRAFT);
+	// the craft menu (UICraft), closed, opened from the main menu (its On Click also slides it in) and slid out by its closer's tween
+	// (On Finished: ComplteHideUI_CRAFT);
 	// its material rows (weapons 3 a recipe, the others 2), a button a recipe (index, its materials' row) and the NEW badges, hidden
 	static void CraftMenu(UIManager ui, UICraft craft)
 	{
@@ -255,7 +370,9 @@ public static class Levels
 		ui._tweenCraft = craft.gameObject.AddComponent<TweenPosition>();
 		ui._tweenCraft.enabled = false;
 		ui._tweenCraft.onFinished.Add(new EventDelegate(ui, "ComplteHideUI_CRAFT"));
-		Common(ui.g_UIMainMenuBTN, UICommonBtn.BUTTON_TYPE.NORMAL, craft.gameObject, "CraftBTN");
+		Common(ui.g_UIMainMenuBTN, UICommonBtn.BUTTON_TYPE.NORMAL, craft.gameObject, "CraftBTN").gameObject.AddComponent<UIButton>()
+			.onClick.Add(new EventDelegate(ui, "OpenCraftUI"));
+		Close(craft.gameObject, "CRAFT_CLOSE", "craft");
 		craft.WeaponMatInfo = MatRows(craft.gameObject, "WeaponMat", 18);
 		craft.EtcMatInfo = MatRows(craft.gameObject, "EtcMat", 18);
 		var recipes = new[] { 1001, 1011, 1101, 1201, 1301, 1401 }.Select((w, i) => (w, i + 1))
@@ -298,6 +415,7 @@ public static class Levels
 			row.transform.parent = ui.Obj_GrillCook_List.transform;
 			Sized(row, "Lb_MatAmount", Count(ItemTable.m_iGrillCookMatIndex, i));
 			Widget<UICookBtn>(row.gameObject, "Cook" + dishes[i], b => { b.m_iCookIndex = n; b.m_iItemIndex = dishes[n]; });
+			Tips(row.gameObject, "Cook" + dishes[i], ItemTable.m_iGrillCookMatIndex, i);
 		}
 		foreach (var done in cook.g_CookBTN_COMPLETE) { done.AddComponent<UICookReceiveBtn>()._UICookMng = cook; done.AddComponent<BoxCollider>(); }
 		// the craft stand (7021): two tabs of recipe rows, each row's craft button; three making slots with receive and cancel
@@ -320,6 +438,21 @@ public static class Levels
 				var btn = rows[i]._craftStandCraftBtn;
 				btn.m_iTapIndex = t; btn.m_iCraftIndex = i + 1; btn.name = "Stand" + t + "_" + (i + 1);
 				btn.gameObject.AddComponent<BoxCollider>();
+				// the material list button, its list (closed) with a select button a material, and the row's fixed material icons
+				var row = rows[i]; int flow = i + 1, tap = t;
+				var select = t == 1 ? ItemTable.m_iCraftStandSelectMat_01 : ItemTable.m_iCraftStandSelectMat_02;
+				var mats = Child(row.gameObject, btn.name + "Mats");
+				var icons = Tips(row.gameObject, btn.name, t == 1 ? ItemTable.m_iCraftStandMatIndex_01 : ItemTable.m_iCraftStandMatIndex_02, i);
+				Action<GameObject, UICraftStand_MatertialBTN.MaterialBtnType, int> mat = (p, k, n) =>
+					Widget<UICraftStand_MatertialBTN>(p, btn.name + (n == 0 ? "List" : "Mat" + n), b =>
+				{
+					b._materialBtnType = k; b._iTapIndex = tap; b._iCraftFlowIndex = flow; b._iMatFlowIndex = n;
+					b._craftStandCraftBtn = btn; b.g_MaterialList = mats; b.g_OtherMatIcon = icons;
+					if (n > 0) b.gameObject.AddComponent<UI_Tooltip>()._itemIndex = select[flow - 1, n - 1];
+				});
+				mat(row.gameObject, UICraftStand_MatertialBTN.MaterialBtnType.MATERIAL_LIST_BTN, 0);
+				for (int n = 1; n <= Count(select, i); n++) mat(mats, UICraftStand_MatertialBTN.MaterialBtnType.MATERIAL_LIST_SELECT_BTN, n);
+				mats.SetActive(false);
 			}
 		}
 		standLists[1].SetActive(false);
@@ -354,6 +487,7 @@ public static class Levels
 				loomRows[t - 1][i].transform.parent = loomLists[t - 1].transform;
 				Sized(loomRows[t - 1][i], "Lb_MatAmount", Count(loomMats[t - 1], i));
 				Widget<UILoomCraftBtn>(loomRows[t - 1][i].gameObject, "Loom" + t + "_" + n, b => { b.m_iTapIndex = tab; b.m_iCraftIndex = n; });
+				Tips(loomRows[t - 1][i].gameObject, "Loom" + t + "_" + n, loomMats[t - 1], i);
 			}
 		}
 		loomLists[1].SetActive(false); loomLists[2].SetActive(false);
@@ -557,7 +691,7 @@ public static class Levels
 			Close(panels[i], name + "_CLOSE", "lock");
 			panels[i].SetActive(false);
 		}
-		Widget<UIResearchBtn>(ui.Obj_UIResearchBtn, "RESEARCH");
+		Widget<UIResearchBtn>(ui.Obj_UIResearchBtn, "RESEARCH").tag = "Research"; // held: the touch ray hits it
 		Common(ui.Obj_UIShipBoarding, UICommonBtn.BUTTON_TYPE.SHIP_BOARDING);
 		Common(ui.Obj_UIShipDroping, UICommonBtn.BUTTON_TYPE.SHIP_DROPING);
 		Func<GameObject, UITalkBTN.TalkButtonType, GameObject> say = (p, k) => Widget<UITalkBTN>(p, k.ToString(), b => b._talkButtonType = k).gameObject;
@@ -615,6 +749,14 @@ public static class Levels
 		return go;
 	}
 
+	// an object of the scene under another, at a position relative to it
+	static GameObject Place(GameObject parent, string name, Vector3 at, params Type[] components)
+	{
+		var go = Child(parent, name, components);
+		go.transform.localPosition = at;
+		return go;
+	}
+
 	// an object of the scene under another
 	static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
@@ -650,12 +792,13 @@ public static class Levels
 		return go.AddComponent<BoxCollider>();
 	}
 
-	// a station's panel, closed: opening it runs its manager's init (UIOnEnableManager)
+	// a station's panel, closed, with its closer: opening it runs its manager's init (UIOnEnableManager)
 	static GameObject Panel(GameObject panel, UIOnEnableManager.MANAGER_TYPE type)
 	{
 		var m = panel.AddComponent<UIOnEnableManager>();
 		m._MANAGER_TYPE = type;
 		Host.Fill(m);
+		Close(panel, type + "_CLOSE", type == UIOnEnableManager.MANAGER_TYPE.COOK ? "cook" : "lock");
 		panel.SetActive(false);
 		return panel;
 	}
@@ -664,6 +807,12 @@ public static class Levels
 	static GameObject Tab(GameObject parent, string name, int index, GameObject[] windows, GameObject inventory = null)
 	{
 		return Widget<MenuTap>(parent, name, t => { t.iTapIndex = index; t.g_Window = windows; t.g_inventory = inventory; }).gameObject;
+	}
+
+	// a station row's material icons (NAMENeed1..), each showing its item's tooltip while pressed
+	static GameObject[] Tips(GameObject row, string name, int[,] table, int i)
+	{
+		return Enumerable.Range(1, Count(table, i)).Select(n => Widget<UI_Tooltip>(row, name + "Need" + n, b => b._itemIndex = table[i, n - 1]).gameObject).ToArray();
 	}
 
 	// how many materials a recipe row of an item table names
@@ -690,6 +839,7 @@ public static class Levels
 		b._BuildInfoBonfire = null;
 		if (item == 7001) Tagged(b._campFireGauge, "Fire").isTrigger = true; // the warmth PlayerStatus feels near a lit fire
 		b._CheckCollider.tag = item >= 8000 ? "SHIP" : item == 7001 ? "CAMPFIRE" : "BUILD"; // the collider the player's targeting reads
+		if (item >= 8000) b.gameObject.AddComponent<BoxCollider>().isTrigger = true; // the boat's deck: the player who steps on it may board
 		return b.gameObject;
 	}
 
