@@ -129,14 +129,19 @@ public static class Program
 		return null;
 	}
 
-	static HashSet<ArrowInfo> s_Arrived = new HashSet<ArrowInfo>();
+	static ArrowInfo s_Arrived;
 
-	// a fired arrow or stone reaches what the player faces
+	// the arrow or stone just fired (while the shot is on, m_bArrowFireFInished) reaches what the player faces, once; with nothing
+	// ahead it flies off
 	public static void Arrive()
 	{
-		s_Arrived.RemoveWhere(a => a == null || a._rigidBody.isKinematic);
-		foreach (ArrowInfo a in UnityEngine.Object.FindObjectsOfType<ArrowInfo>())
-			if (!a._rigidBody.isKinematic && s_Faced != null && s_Arrived.Add(a)) Host.Trigger(a.gameObject, s_Faced);
+		if (!GameManager.m_bArrowFireFInished) { s_Arrived = null; return; }
+		foreach (ObjectPool pool in UnityEngine.Object.FindObjectsOfType<ObjectPool>())
+			if (pool._currentArrowInfo != null && pool._currentArrowInfo != s_Arrived)
+			{
+				s_Arrived = pool._currentArrowInfo;
+				if (s_Faced != null) Host.Trigger(s_Arrived.gameObject, s_Faced);
+			}
 	}
 
 	static int s_LogShown;
