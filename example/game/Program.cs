@@ -77,7 +77,8 @@ public static class Program
 		GameObject go = Host.Find(name);
 		if (go == null || !go.activeInHierarchy) { Console.WriteLine("no object " + name); return; }
 		MyCharacter me = MyCharacter._myCharacter;
-		Collider[] own = go.GetComponentsInChildren<Collider>().Where(k => Placed(k.transform) == Placed(go.transform)).ToArray(); // not those of what stands on it
+		GameObject placed = Placed(go.transform);
+		Collider[] own = go.GetComponentsInChildren<Collider>().Where(k => Placed(k.transform) == placed).ToArray(); // not those of what stands on it
 		Collider solid = own.Where(k => !k.isTrigger && k.enabled).OrderBy(k => k.tag == "Untagged").FirstOrDefault();
 		Vector3 at = go.transform.position, to = at;
 		if (solid != null)
