@@ -72,8 +72,13 @@ public class ResearchPhoneTests
 		Play.Clean();
 	}
 
-	// what the player last said (the floating text over his head)
-	static string Said() { foreach (var g in UIManager._uiManager._ObjPool_PlayerText.g_Object) if (g.activeSelf) return g.GetComponent<UILabel>().text; return ""; }
+	// what the player last said (the floating text over his head): the label the pool showed last, faded out and hidden since or not
+	static string Said()
+	{
+		var pool = UIManager._uiManager._ObjPool_PlayerText;
+		int next = (int)typeof(ObjectPool).GetField("iObjectCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(pool);
+		return pool.g_Object[(next + pool.g_Object.Length - 1) % pool.g_Object.Length].GetComponent<UILabel>().text;
+	}
 
 	// the level's reward list window
 	static UIResearchItemList RewardList() { return UIManager._uiManager._researchManager.g_ResearchList.GetComponent<UIResearchItemList>(); }

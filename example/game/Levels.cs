@@ -73,6 +73,26 @@ public static class Levels
 				b._lobbyManager = lobby;
 			}
 		ExitPopup(lobby.g_GameExitPopup);
+		Toast(UnityEngine.Object.FindObjectsOfType<GlobalToast>().Last());
+	}
+
+	// the global toast (closed): its message and background on it; shown, it fades out, and its fade's On Finished hides it
+	static void Toast(GlobalToast toast)
+	{
+		GameObject box = toast.oGlobalToast;
+		foreach (Component c in new Component[] { toast.lbl_Msg, toast.sprite_BG }) c.transform.parent = box.transform;
+		UnityEngine.Object.DestroyImmediate(toast._tweenAlpha.gameObject);
+		Fade(toast._tweenAlpha = box.AddComponent<TweenAlpha>(), 1.5f);
+		box.SetActive(false);
+	}
+
+	// a fade out after `delay` seconds (TweenAlpha, 1 to 0 in half a second) whose On Finished hides its object (TweenFinished, OBJ_DISABLE)
+	static void Fade(TweenAlpha fade, float delay)
+	{
+		fade.from = 1f; fade.to = 0f; fade.delay = delay; fade.duration = 0.5f;
+		var end = fade.gameObject.AddComponent<TweenFinished>();
+		end._TWEEN_TYPE = TweenFinished.TWEEN_TYPE.OBJ_DISABLE;
+		fade.onFinished.Add(new EventDelegate(end, "TweenFinish"));
 	}
 
 	static void SetupGame()
@@ -95,6 +115,7 @@ public static class Levels
 		bm.Obj_Ship = new GameObject[12];
 		for (int i = 0; i < 12; i++) bm.Obj_Ship[i] = Building(8000 + i);
 		ExitPopup(ui.g_GameExitPopup);
+		Toast(UnityEngine.Object.FindObjectsOfType<GlobalToast>().Last());
 		// the death popup carries UIPlayerDeadMng and opens on death
 		ui.Obj_UIDeadPopup = Root<UIPlayerDeadMng>().gameObject;
 		DeadPopup(Root<UIPlayerDeadMng>());
@@ -114,7 +135,8 @@ public static class Levels
 		Sized(tr, 3, "g_TrainingSlot_Training", "g_TrainingSlot_NotUse", "g_TrainingSlot_Lock", "lbl_TrainingText_Training", "g_TrainingCancel",
 			"g_TrainingComplete", "g_CompleteNoticeImage", "lbl_TrainingGaugeTime_Training", "sprite_TrainingGauge_Training", "sprite_TrainingIcon_Training");
 		Pools(me, Root<ItemManager>());
-		// object pools: five pooled objects each, carrying what the pools' users read (a tweened label, an icon, a "Sprite" child)
+		// object pools: five pooled objects each, carrying what the pools' users read (a tweened label, an icon, a "Sprite" child); a pooled
+		// object fades out and hides itself
 		foreach (var pool in UnityEngine.Object.FindObjectsOfType<ObjectPool>())
 			if (pool.g_Object.Length == 0)
 			{
@@ -123,6 +145,7 @@ public static class Levels
 				{
 					var o = pool.g_Object[i] = Child(pool.gameObject, "pooled" + i, typeof(TweenPosition), typeof(TweenAlpha), typeof(TweenScale), typeof(UILabel), typeof(UISprite), typeof(pool_child));
 					Host.Fill(o.GetComponent<pool_child>());
+					Fade(o.GetComponent<TweenAlpha>(), 1.5f);
 					Child(o, "Sprite", typeof(UISprite));
 					o.SetActive(false);
 				}
@@ -282,7 +305,7 @@ public static class Levels
 
 	// the HUD's action and panel buttons start hidden (a target or the weapon shows one); the touch buttons carry the tag and
 	// collider that the touch rays of CollectManager and AttackBTN compare; pick-up, run, jump, sleep and wake-up carry their scripts;
-	// the item tooltip, with its labels, starts hidden
+	// the item tooltip, with its labels, starts hidden; the sleep screen fills the HUD's gauges
 	static void HudButtons(UIManager ui, UISleepManager sleep)
 	{
 		foreach (var b in new[] { ui.g_PunchBTN, ui.g_WeaponBTN, ui.g_SpearBTN, ui.g_ObjectAttackBTN, ui.g_AxeBTN, ui.g_PickAxeBTN, ui.g_PickUpBTN,
@@ -301,6 +324,8 @@ public static class Levels
 		Button<UICommonBtn>(ui.Obj_UISleepingBtn, b => b._BUTTON_TYPE = UICommonBtn.BUTTON_TYPE.PLAYER_SLEEPING);
 		foreach (var l in new[] { ui.lbl_ItemName_Tooltip, ui.lbl_ItemDetail_Tooltip, ui.lbl_ItemOption_Tooltip }) l.transform.parent = ui.g_ItemTooltip.transform;
 		ui.g_ItemTooltip.SetActive(false);
+		foreach (var g in new[] { sleep._statusGauge_Temperature, sleep._statusGauge_Hungry, sleep._statusGauge_Fatigue }) UnityEngine.Object.DestroyImmediate(g.gameObject);
+		sleep._statusGauge_Temperature = ui._statusGauge_Temperature; sleep._statusGauge_Hungry = ui._statusGauge_Hungry; sleep._statusGauge_Fatigue = ui._statusGauge_Fatigue;
 		Widget<UISleep_WakeUpBTN>(sleep.g_SleepLoading, "UISleep_WakeUpBTN");
 		sleep.g_SleepLoading.SetActive(false);
 	}
@@ -358,6 +383,7 @@ public static class Levels
 		inv.g_CostumeInventoryTap = new[] { Tab(inv.gameObject, "CostumeTab", 2, windows, inv.gameObject) };
 		foreach (var s in inv.g_QuickSlotInven) s.transform.parent = Root<UIQuickSlotManager>().transform;
 		inv._UsedChk_ItemObj = new UIItemObj[20];
+		foreach (var slot in inv._itemObj.Concat(inv._itemObj_Costume).Concat(inv._itemObj_QuickSlot)) slot.gameObject.AddComponent<BoxCollider>(); // touched
 		inv.gameObject.SetActive(false);
 	}
 
@@ -418,6 +444,7 @@ public static class Levels
 			Tips(row.gameObject, "Cook" + dishes[i], ItemTable.m_iGrillCookMatIndex, i);
 		}
 		foreach (var done in cook.g_CookBTN_COMPLETE) { done.AddComponent<UICookReceiveBtn>()._UICookMng = cook; done.AddComponent<BoxCollider>(); }
+		foreach (var b in cook.g_CookBTN_EMPTY.Concat(cook.g_CookBTN_START).Concat(cook.g_CookBTN_COMPLETE)) b.SetActive(false); // a targeted campfire shows one
 		// the craft stand (7021): two tabs of recipe rows, each row's craft button; three making slots with receive and cancel
 		var stand = Root<UICraftStandMng>();
 		var standPanel = Panel(Child(stand.gameObject, "CraftStandPanel"), UIOnEnableManager.MANAGER_TYPE.CRAFT_STAND);
@@ -700,6 +727,7 @@ public static class Levels
 		talk.g_ConfirmBTN = say(talk.g_TalkBox, UITalkBTN.TalkButtonType.TALK_CONFIRM);
 		talk.g_CancelBTN = say(talk.g_TalkBox, UITalkBTN.TalkButtonType.TALK_CANCEL);
 		talk.g_ExitBTN = say(talk.g_TalkBox, UITalkBTN.TalkButtonType.TALK_EXIT);
+		foreach (var l in new[] { talk.lbl_TalkName, talk.lbl_TalkDetail }) l.transform.parent = talk.g_TalkBox.transform;
 		talk.g_TalkBox.SetActive(false);
 	}
 

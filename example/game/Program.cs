@@ -24,13 +24,13 @@ public static class Program
 			int shown = Host.Log.Count;
 			switch (w[0])
 			{
-				case "tap": Host.Tap(Host.Find(arg)); Host.Frame(); break;
-				case "click": Message(arg, "OnClick"); Host.Frame(); break;
+				case "tap": if (Shown(arg) is GameObject tapped) Host.Tap(tapped); Host.Frame(); break;
+				case "click": Message(Shown(arg), "OnClick"); Host.Frame(); break;
 				case "press": Press(arg, true); Host.Frame(); break;
 				case "release": Press(arg, false); Host.Frame(); break;
-				case "key": Host.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Host.Frame(); break;
+				case "key" when Enum.TryParse(arg, out KeyCode key): Host.PressKey(key); Host.Frame(); break;
 				case "walk": Walk(arg); Host.Frame(); break;
-				case "wait": Host.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+				case "wait" when float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds): Host.Run(seconds); break;
 				case "show": break;
 				case "quit": return;
 				default: Console.WriteLine("tap NAME | click NAME | press NAME | release NAME | key KEY | walk NAME | wait SECONDS | show | quit"); continue;
@@ -41,12 +41,20 @@ public static class Program
 		}
 	}
 
-	// NGUI sends OnClick (or OnPress) to every script on the touched widget; only a shown widget can be touched.
-	static void Message(string name, string message, params object[] args)
+	// only a shown widget can be touched: the named one, else null and why not
+	static GameObject Shown(string name)
 	{
 		GameObject go = Host.Find(name);
-		if (go == null) { Console.WriteLine("no object " + name); return; }
-		if (!go.activeInHierarchy) { Console.WriteLine(name + " is hidden"); return; }
+		if (go == null) Console.WriteLine("no object " + name);
+		else if (!go.activeInHierarchy) Console.WriteLine(name + " is hidden");
+		else return go;
+		return null;
+	}
+
+	// NGUI sends OnClick (or OnPress) to every script on the touched widget
+	static void Message(GameObject go, string message, params object[] args)
+	{
+		if (go == null) return;
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 			mb.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null)?.Invoke(mb, args);
 	}
@@ -54,8 +62,8 @@ public static class Program
 	// NGUI's OnPress to a shown widget; while it is held the finger stays on it, so the screen's touch ray hits its collider
 	public static void Press(string name, bool down)
 	{
-		GameObject go = Host.Find(name);
-		if (down && go != null && go.activeInHierarchy)
+		GameObject go = Shown(name);
+		if (down && go != null)
 		{
 			Collider c = go.GetComponent<Collider>();
 			Host.RayHit = r => c;
@@ -63,7 +71,7 @@ public static class Program
 			Host.SetTouch(new Vector2(640f, 360f));
 		}
 		else if (!down) { Host.ClearTouches(); Host.RayHit = null; }
-		Message(name, "OnPress", down);
+		Message(go, "OnPress", down);
 	}
 
 	static Collider s_Faced;
@@ -130,6 +138,9 @@ public static class Program
 		return null;
 	}
 
+	// a collider of the world (under its root, or one that a world object carries), not a widget
+	static bool InWorld(Transform t) { return Placed(t) != null || t.root.name == "World"; }
+
 	static ArrowInfo s_Arrived;
 
 	// the arrow or stone just fired (while the shot is on, m_bArrowFireFInished) reaches what the player faces, once; with nothing
@@ -147,12 +158,22 @@ public static class Program
 
 	static int s_LogShown;
 
-	// The screen: the level, the active labels with text, the world objects near the player, and the new log lines.
+	// The screen: the level, the shown labels with text (not faded out), the widgets the player can touch (with the icon each shows),
+	// the filled gauges, the world objects near the player, and the new log lines.
 	static void Show()
 	{
 		Console.WriteLine("== level " + Host.CurrentLevel + ", t=" + Time.time.ToString("0.0", CultureInfo.InvariantCulture) + "s");
-		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>().Where(l => l.gameObject.activeInHierarchy && !string.IsNullOrEmpty(l.text)))
-			Console.WriteLine("  [" + l.name + "] " + l.text);
+		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>().Where(l => l.gameObject.activeInHierarchy && l.alpha > 0f && !string.IsNullOrEmpty(l.text)))
+			Console.WriteLine("  [" + l.name + "] " + l.text.Replace("\n", "\n      "));
+		// the widgets: a collider that a script answers or a touch ray compares by its tag, each with the icon it shows, if any
+		var touch = UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy && !InWorld(c.transform) && (c.tag != "Untagged"
+			|| c.GetComponent<MonoBehaviour>() != null)).Select(c => c.gameObject).Distinct().Select(g => g.name + g.GetComponentsInChildren<UISprite>()
+			.Where(i => !string.IsNullOrEmpty(i.spriteName)).Select(i => "(" + i.spriteName + ")").FirstOrDefault());
+		Console.WriteLine("  touch: " + string.Join(" ", touch)); // what `tap`, `click` and `press` reach
+		var gauges = UnityEngine.Object.FindObjectsOfType<PlayerStatusGauge>().Select(g => (g.gameObject, g.sprite_Gauge))
+			.Concat(UnityEngine.Object.FindObjectsOfType<RunGuage>().Select(g => (g.gameObject, g.sprite_Gauge)))
+			.Select(g => g.Item1.name + " " + (g.Item2.fillAmount * 100f).ToString("0", CultureInfo.InvariantCulture) + "%");
+		Console.WriteLine("  gauges: " + string.Join(" ", gauges)); // the HUD's, as the code fills them
 		if (MyCharacter._myCharacter != null)
 		{
 			Vector3 p = MyCharacter._myCharacter.transform.position;
