@@ -674,7 +674,8 @@ public static class Levels
 
 	// research: the reward window (closed) with four rows, each with its get and gem buttons; the hint windows (closed) opened by the video
 	// buttons in the phone's memos; the lock panels (closed), each holding its LockManager (31 is the level's) with its dials or item slots;
-	// the research button (held while investigating), the boat buttons; the NPC talk button and the talk box (closed) with its buttons
+	// the research button (held while investigating) with its caption, and its gauge (closed); the boat buttons; the NPC talk button and
+	// the talk box (closed) with its buttons and its name and text
 	static void Research(UIManager ui, UITalkManager talk)
 	{
 		var g = ui._researchManager.g_ResearchList;
@@ -719,6 +720,10 @@ public static class Levels
 			panels[i].SetActive(false);
 		}
 		Widget<UIResearchBtn>(ui.Obj_UIResearchBtn, "RESEARCH").tag = "Research"; // held: the touch ray hits it
+		var research = ui._researchManager;
+		research.lbl_ResearchText.transform.parent = ui.Obj_UIResearchBtn.transform; // the button's caption
+		research.sprite_RSCGaugeTypeA.transform.parent = research.g_RSCGaugeTypeA.transform; // the gauge, shown while investigating
+		research.g_RSCGaugeTypeA.SetActive(false);
 		Common(ui.Obj_UIShipBoarding, UICommonBtn.BUTTON_TYPE.SHIP_BOARDING);
 		Common(ui.Obj_UIShipDroping, UICommonBtn.BUTTON_TYPE.SHIP_DROPING);
 		Func<GameObject, UITalkBTN.TalkButtonType, GameObject> say = (p, k) => Widget<UITalkBTN>(p, k.ToString(), b => b._talkButtonType = k).gameObject;

@@ -172,8 +172,9 @@ public static class Program
 		Console.WriteLine("  touch: " + string.Join(" ", touch)); // what `tap`, `click` and `press` reach
 		var gauges = UnityEngine.Object.FindObjectsOfType<PlayerStatusGauge>().Select(g => (g.gameObject, g.sprite_Gauge))
 			.Concat(UnityEngine.Object.FindObjectsOfType<RunGuage>().Select(g => (g.gameObject, g.sprite_Gauge)))
+			.Concat(UnityEngine.Object.FindObjectsOfType<UIResearchMng>().Select(r => (r.g_RSCGaugeTypeA, r.sprite_RSCGaugeTypeA)).Where(r => r.Item1.activeInHierarchy))
 			.Select(g => g.Item1.name + " " + (g.Item2.fillAmount * 100f).ToString("0", CultureInfo.InvariantCulture) + "%");
-		Console.WriteLine("  gauges: " + string.Join(" ", gauges)); // the HUD's, as the code fills them
+		Console.WriteLine("  gauges: " + string.Join(" ", gauges)); // the HUD's and, while investigating, the research gauge, as the code fills them
 		if (MyCharacter._myCharacter != null)
 		{
 			Vector3 p = MyCharacter._myCharacter.transform.position;
