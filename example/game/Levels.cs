@@ -82,14 +82,14 @@ public static class Levels
 		GameObject box = toast.oGlobalToast;
 		foreach (Component c in new Component[] { toast.lbl_Msg, toast.sprite_BG }) c.transform.parent = box.transform;
 		UnityEngine.Object.DestroyImmediate(toast._tweenAlpha.gameObject);
-		Fade(toast._tweenAlpha = box.AddComponent<TweenAlpha>(), 1.5f);
+		Fade(toast._tweenAlpha = box.AddComponent<TweenAlpha>());
 		box.SetActive(false);
 	}
 
-	// a fade out after `delay` seconds (TweenAlpha, 1 to 0 in half a second) whose On Finished hides its object (TweenFinished, OBJ_DISABLE)
-	static void Fade(TweenAlpha fade, float delay)
+	// a fade out after 1.5 seconds (TweenAlpha, 1 to 0 in half a second) whose On Finished hides its object (TweenFinished, OBJ_DISABLE)
+	static void Fade(TweenAlpha fade)
 	{
-		fade.from = 1f; fade.to = 0f; fade.delay = delay; fade.duration = 0.5f;
+		fade.from = 1f; fade.to = 0f; fade.delay = 1.5f; fade.duration = 0.5f;
 		var end = fade.gameObject.AddComponent<TweenFinished>();
 		end._TWEEN_TYPE = TweenFinished.TWEEN_TYPE.OBJ_DISABLE;
 		fade.onFinished.Add(new EventDelegate(end, "TweenFinish"));
@@ -145,7 +145,7 @@ public static class Levels
 				{
 					var o = pool.g_Object[i] = Child(pool.gameObject, "pooled" + i, typeof(TweenPosition), typeof(TweenAlpha), typeof(TweenScale), typeof(UILabel), typeof(UISprite), typeof(pool_child));
 					Host.Fill(o.GetComponent<pool_child>());
-					Fade(o.GetComponent<TweenAlpha>(), 1.5f);
+					Fade(o.GetComponent<TweenAlpha>());
 					Child(o, "Sprite", typeof(UISprite));
 					o.SetActive(false);
 				}

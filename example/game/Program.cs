@@ -166,7 +166,8 @@ public static class Program
 		foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>().Where(l => l.gameObject.activeInHierarchy && l.alpha > 0f && !string.IsNullOrEmpty(l.text)))
 			Console.WriteLine("  [" + l.name + "] " + l.text.Replace("\n", "\n      "));
 		// the widgets: a collider that a script answers or a touch ray compares by its tag, each with the icon it shows, if any
-		var touch = UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy && !InWorld(c.transform) && (c.tag != "Untagged"
+		Collider[] colliders = UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled).ToArray(); // of shown objects
+		var touch = colliders.Where(c => !InWorld(c.transform) && (c.tag != "Untagged"
 			|| c.GetComponent<MonoBehaviour>() != null)).Select(c => c.gameObject).Distinct().Select(g => g.name + g.GetComponentsInChildren<UISprite>()
 			.Where(i => !string.IsNullOrEmpty(i.spriteName)).Select(i => "(" + i.spriteName + ")").FirstOrDefault());
 		Console.WriteLine("  touch: " + string.Join(" ", touch)); // what `tap`, `click` and `press` reach
@@ -178,7 +179,7 @@ public static class Program
 		if (MyCharacter._myCharacter != null)
 		{
 			Vector3 p = MyCharacter._myCharacter.transform.position;
-			var near = UnityEngine.Object.FindObjectsOfType<Collider>().Where(c => c.enabled).Select(c => Placed(c.transform)).Where(g => g != null
+			var near = colliders.Select(c => Placed(c.transform)).Where(g => g != null
 				&& g != MyCharacter._myCharacter.gameObject && g.GetComponent<ObjectPool>() == null
 				&& (g.GetComponent<IslandCollider>() != null || Vector3.Distance(g.transform.position, p) < 60f)).Distinct().Select(g => g.name);
 			Console.WriteLine("  world: " + string.Join(" ", near)); // what `walk` reaches from here: the islands, and what is within 60
