@@ -123,6 +123,7 @@ public static class Levels
 		// the HUD and panels as the boot indexes them
 		Sized(Root<PlayerStatus>(), "g_PlayerStatus", 12);
 		Sized(ui, "_statusGauge_HP", 6);
+		foreach (var bar in ui._statusGauge_HP) bar.gameObject.SetActive(false); // the HP the player has shows its bars
 		var inv = Root<UIInventory>();
 		Sized(inv, 56, "_itemObj"); Sized(inv, 48, "_DragDropContainer_Inventory"); Sized(inv, 24, "_itemObj_Costume", "_DragDropContainer_CostumeInven");
 		Sized(inv, 6, "_itemObj_QuickSlot", "g_QuickSlotInven", "_DragDropContainer_QuickSlot"); Sized(inv, 13, "g_EquipSelect", "_DragDropContainer_MainEquipSlot");
@@ -136,14 +137,14 @@ public static class Levels
 			"g_TrainingComplete", "g_CompleteNoticeImage", "lbl_TrainingGaugeTime_Training", "sprite_TrainingGauge_Training", "sprite_TrainingIcon_Training");
 		Pools(me, Root<ItemManager>());
 		// object pools: five pooled objects each, carrying what the pools' users read (a tweened label, an icon, a "Sprite" child); a pooled
-		// object fades out and hides itself
+		// object fades out from the start each time it is shown and hides itself
 		foreach (var pool in UnityEngine.Object.FindObjectsOfType<ObjectPool>())
 			if (pool.g_Object.Length == 0)
 			{
 				pool.g_Object = new GameObject[5];
 				for (int i = 0; i < 5; i++)
 				{
-					var o = pool.g_Object[i] = Child(pool.gameObject, "pooled" + i, typeof(TweenPosition), typeof(TweenAlpha), typeof(TweenScale), typeof(UILabel), typeof(UISprite), typeof(pool_child));
+					var o = pool.g_Object[i] = Child(pool.gameObject, "pooled" + i, typeof(TweenPosition), typeof(TweenAlpha), typeof(TweenScale), typeof(UILabel), typeof(UISprite), typeof(pool_child), typeof(FadeOnShow));
 					Host.Fill(o.GetComponent<pool_child>());
 					Fade(o.GetComponent<TweenAlpha>());
 					Child(o, "Sprite", typeof(UISprite));
@@ -887,5 +888,16 @@ public static class Levels
 		FieldInfo f = c.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 		f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), n));
 		Host.Fill(c);
+	}
+}
+
+// a pooled object's fade as its prefab plays it: from the start each time the object is shown
+public class FadeOnShow : MonoBehaviour
+{
+	void OnEnable()
+	{
+		var fade = GetComponent<TweenAlpha>();
+		fade.ResetToBeginning();
+		fade.enabled = true;
 	}
 }
