@@ -89,6 +89,13 @@ public class LowPolyTests
 		Near(Color.blue, c[3]);
 		foreach (Color g in c.Skip(6)) Near(Color.green, g);
 		Assert.True(Enumerable.Range(0, 4).All(t => c[3 * t] == c[3 * t + 1] && c[3 * t] == c[3 * t + 2]));
+
+		// Mipmap option on a texture without mips, vertex alpha on a mesh without colours: the material keeps its texture, alpha reads white.
+		Texture2D plain = new Texture2D(2, 2, TextureFormat.ARGB32, false);
+		m0.SetTexture("_MainTex", plain);
+		low = LowPolyMeshGenerator.GenerateLowPolyMesh(go.GetComponent<Renderer>(), out _, out _, new LowPolyMeshOptions { texture_1_useMipmap = true, alpha = LowPolyMeshOptions.ALPHA.VertexAlpha });
+		Assert.False(plain == null);
+		Assert.Equal(1f, low.colors[0].a);
 	}
 
 	[Fact]
@@ -128,6 +135,10 @@ public class LowPolyTests
 		Assert.Equal(3f, m.vertices.Max(v => v.x), 4);
 		foreach (Color c in m.colors) Near(Color.red, c);
 		Assert.True(group.transform.position == new Vector3(100f, 0f, 0f));
+
+		// 43,344 vertices in all, but 65,016 once flattened: over the limit.
+		MeshObject("C", Quads("quadC", 1, 10834), red).transform.SetParent(group.transform, false);
+		Assert.Equal(LowPolyMeshGenerator.COMBINE_INFO.VertexCountLimitExceeded, LowPolyMeshGenerator.CanBeMeshesCombined(group.transform));
 	}
 
 	[Fact]
@@ -186,6 +197,24 @@ public class LowPolyTests
 			Assert.Equal(24, m.vertexCount);
 			Assert.Equal(24, m.triangles.Length);
 		}
+	}
+
+	[Fact]
+	public void L3_MipmapOption_TiledLayer_LayersWithoutTextureReadAccessOrMips()
+	{
+		Terrain t = MakeTerrain();
+		Texture2D locked = Tex(2, 2, (x, y) => Color.red), plain = new Texture2D(2, 2, TextureFormat.ARGB32, false);
+		locked.Apply(false, true);
+		t.terrainData.splatPrototypes = new[] { new SplatPrototype { texture = Tex(4, 4, (x, y) => x < 2 ? Color.red : Color.blue), tileSize = Vector2.one },
+			new SplatPrototype(), new SplatPrototype { texture = locked }, new SplatPrototype { texture = plain } };   // layer 0 weighs 1 everywhere
+
+		Mesh[] one = LowPolyMeshGenerator.GenerateLowPolyTerrain(t, out _, out _, new LowPolyTerrainOptions
+			{ vertexCountHorizontal = 3, vertexCountVertical = 3, samplingType = LowPolyTerrainOptions.SAMPLING_TYPE.Hard, useMipmap = true });
+
+		// Triangle 2's centroid (u 0.666) tiles to 1.332 on the 2x2 mip copy: it wraps to texels 0 (red) and 1 (blue), not the edge.
+		Near(new Color(0.336f, 0f, 0.664f), one[0].colors[6]);
+		Assert.False(plain == null);
+		Assert.True(t.transform.position == new Vector3(10f, 5f, 20f));
 	}
 
 	[Fact]

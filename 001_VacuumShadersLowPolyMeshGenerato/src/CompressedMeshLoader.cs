@@ -38,8 +38,8 @@ namespace VacuumShaders.LowPolyMeshGenerator
     }
 
     /// <summary>
-    /// Succeeds only if every mesh exists and all have the same vertex count, the number of direct
-    /// children equals the chunk grid size, and the vertex count equals (vertexCountHorizontal - 1)
+    /// Succeeds only if every mesh exists and all have the same vertex count, the number of mesh
+    /// filters equals the chunk grid size, and the vertex count equals (vertexCountHorizontal - 1)
     /// * (vertexCountVertical - 1) * 6, for example 24 * 24 * 6 = 3456 for 25 by 25. Any failure
     /// logs an error, disables the component and returns false.
     /// </summary>
@@ -74,7 +74,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
       if (chunkCountHorizontal < 1) chunkCountHorizontal = 1;
       if (chunkCountVertical < 1) chunkCountVertical = 1;
       // The clamps write back to the fields, so the later index math uses the clamped values.
-      if (transform.childCount != chunkCountHorizontal * chunkCountVertical)
+      if (childMeshFilter.Length != chunkCountHorizontal * chunkCountVertical)
       {
         Tools.ConsoleDebug(LogType.Error, "CompressedMeshLoader: Total chunk count is not correct.\n", null, this);
         enabled = false;

@@ -22,7 +22,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
     {
         /// <summary>
         /// The upper bound on the vertex count of a generated mesh. It is compared with the
-        /// flattened vertex count of a single mesh, the summed vertex count of meshes to combine,
+        /// flattened vertex count of a single mesh, the summed flattened count of meshes to combine,
         /// and the per-chunk vertex count of a terrain.
         /// </summary>
         private static int maxVertexCount = 65000;
@@ -140,12 +140,13 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     return COMBINE_INFO.SomeMeshesAreNull;
                 }
             }
-            // Sums the vertex counts of the source meshes. For example, 30,000 + 20,000 + 16,000 =
-            // 66,000 is above 65,000 and returns VertexCountLimitExceeded.
+            // Sums the flattened vertex counts (one per triangle index) of the source meshes. For
+            // example, 30,000 + 20,000 + 16,000 = 66,000 is above 65,000 and returns
+            // VertexCountLimitExceeded.
             int num2 = 0;
             for (int j = 0; j < componentsInChildren.Length; j++)
             {
-                num2 += componentsInChildren[j].sharedMesh.vertexCount;
+                num2 += componentsInChildren[j].sharedMesh.triangles.Length;
             }
             if (num2 > maxVertexCount)
             {
@@ -437,12 +438,14 @@ namespace VacuumShaders.LowPolyMeshGenerator
                             {
                                 if (lowPolyMeshOptions.texture_1_useMipmap)
                                 {
-                                    // A texture with only one mip level cannot be reduced, so it
-                                    // is used at full size and a warning is recorded.
+                                    // A texture with only one mip level cannot be reduced, so a
+                                    // full-size copy is used and a warning is recorded. The copy
+                                    // keeps blur and Cleanup off the material's own texture.
                                     if (list[num4].mipmapCount == 1)
                                     {
                                         buildInfo.Add(CONVERTION_INFO.Mesh_Texture_1_Has_No_Mipmaps);
                                         buildInfoFull.Add(string.Concat(new object[] { "(", renderer.name, ") materials[", num4, "] texture parameter (", lowPolyMeshOptions.texture_1_Name, ") has no mipmaps. Main texture will be baked without mipmaps." }));
+                                        list[num4] = UnityEngine.Object.Instantiate(list[num4]);
                                     }
                                     else
                                     {
@@ -468,8 +471,8 @@ namespace VacuumShaders.LowPolyMeshGenerator
                                     BlurTexture(list[num4], lowPolyMeshOptions.texture_1_blurAmount, lowPolyMeshOptions.texture_1_blurDownSample, ref copy);
                                     // Without mipmapping, the entry is still the material's own
                                     // texture, so a new texture receives the blurred pixels. With
-                                    // mipmapping, the entry is already the copy made by
-                                    // GetTextureByMipmap and is resized in place.
+                                    // mipmapping, the entry is already the copy made above and is
+                                    // resized in place.
                                     if (!lowPolyMeshOptions.texture_1_useMipmap)
                                     {
                                         list[num4] = new Texture2D(copy.width, copy.height);
@@ -480,9 +483,8 @@ namespace VacuumShaders.LowPolyMeshGenerator
                                     }
                                     list[num4].SetPixels(copy.GetPixels());
                                     list[num4].Apply();
-                                    // Clamping keeps bilinear samples near UV edges from wrapping
-                                    // to the opposite border of the texture.
-                                    list[num4].wrapMode = TextureWrapMode.Clamp;
+                                    // Repeat keeps the material's tiling: tiled UVs run above 1.
+                                    list[num4].wrapMode = TextureWrapMode.Repeat;
                                     // The blurred texture only carried pixels across, so it is
                                     // destroyed at once.
                                     UnityEngine.Object.DestroyImmediate(copy);
@@ -621,6 +623,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
                                     {
                                         buildInfo.Add(CONVERTION_INFO.Mesh_Texture_2_Has_No_Mipmaps);
                                         buildInfoFull.Add(string.Concat(new object[] { "(", renderer.name, ") materials[", num6, "] texture parameter (", lowPolyMeshOptions.texture_2_Name, ") has no mipmaps. Second texture will be baked without mipmaps." }));
+                                        list4[num6] = UnityEngine.Object.Instantiate(list4[num6]);
                                     }
                                     else
                                     {
@@ -648,7 +651,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
                                     }
                                     list4[num6].SetPixels(target.GetPixels());
                                     list4[num6].Apply();
-                                    list4[num6].wrapMode = TextureWrapMode.Clamp;
+                                    list4[num6].wrapMode = TextureWrapMode.Repeat;
                                     UnityEngine.Object.DestroyImmediate(target);
                                 }
                             }
@@ -695,7 +698,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
         /// <summary>
         /// Validates the terrain conversion and prepares one sampling texture per splat layer.
         /// Missing options, a null terrain and too many vertices per chunk are blocking. Per-layer
-        /// texture problems are only reported. Layers without a texture get the white default
+        /// texture problems are only reported. Layers without a readable texture get the white default
         /// texture with tile size 1, and every layer can then be mip-reduced or blurred like mesh
         /// textures.
         /// </summary>
@@ -764,9 +767,9 @@ namespace VacuumShaders.LowPolyMeshGenerator
             splatmapOffset = new Vector2[terrain.terrainData.splatPrototypes.Length];
             for (int j = 0; j < splatmaps.Length; j++)
             {
-                // A layer without a texture samples plain white at tile size one, so its weight
-                // still adds white to the blend.
-                if ((terrain.terrainData.splatPrototypes[j] == null) || (terrain.terrainData.splatPrototypes[j].texture == null))
+                // A layer without a readable texture samples plain white at tile size one, so its
+                // weight still adds white to the blend.
+                if ((terrain.terrainData.splatPrototypes[j] == null) || (terrain.terrainData.splatPrototypes[j].texture == null) || !IsTextureReadable(terrain.terrainData.splatPrototypes[j].texture))
                 {
                     splatmaps[j] = defaultWhiteTexture;
                     splatmaps[j].wrapMode = TextureWrapMode.Repeat;
@@ -792,7 +795,9 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     if (splatmaps[k].mipmapCount == 1)
                     {
                         buildInfo.Add(CONVERTION_INFO.Terrain_Splatmap_Has_No_Mipmaps);
-                        buildInfoFull.Add("(" + terrain.name + ") splat texture (" + terrain.terrainData.splatPrototypes[k].texture.name + ") has no mipmaps. Terrain texture will be baked without mipmaps.");
+                        buildInfoFull.Add("(" + terrain.name + ") splat texture (" + splatmaps[k].name + ") has no mipmaps. Terrain texture will be baked without mipmaps.");
+                        // A copy, so blur and Cleanup never touch the layer's own texture.
+                        splatmaps[k] = UnityEngine.Object.Instantiate(splatmaps[k]);
                     }
                     else
                     {
@@ -824,7 +829,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     }
                     splatmaps[k].SetPixels(target.GetPixels());
                     splatmaps[k].Apply();
-                    splatmaps[k].wrapMode = TextureWrapMode.Clamp;
+                    splatmaps[k].wrapMode = TextureWrapMode.Repeat;
                     UnityEngine.Object.DestroyImmediate(target);
                 }
             }
@@ -1006,7 +1011,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     callback(componentsInChildren[i].name + " ", ((float)i) / ((float)componentsInChildren.Length));
                 }
                 // Each GenerateLowPolyMesh call ends in Cleanup, which nulls the callback, so it
-                // is kept here and put back after a successful child.
+                // is kept here and put back after every child.
                 ProgressFunction function = callback;
                 callback = null;
                 meshArray[i] = GenerateLowPolyMesh(componentsInChildren[i], out _buildInfo, out _buildInfoFull, _data);
@@ -1021,10 +1026,10 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     }
                     // Each child is reduced to one submesh before combining.
                     RemoveSubMeshes(ref meshArray[i]);
-                    callback = function;
                     list.AddRange(_buildInfo);
                     collection.AddRange(_buildInfoFull);
                 }
+                callback = function;
             }
             Mesh mesh = new Mesh();
             mesh.name = string.IsNullOrEmpty(str) ? CorrectName(_parent.name) : CorrectName(str);
@@ -1159,7 +1164,9 @@ namespace VacuumShaders.LowPolyMeshGenerator
             mesh.name = CorrectName(_originalMesh.name);
             Vector2[] uv = mesh.uv;
             Vector2[] vector2Array2 = mesh.uv2;
-            Color[] colors = mesh.colors;
+            // A mesh without vertex colours reads as white, as a shader sees it, so the vertex-alpha
+            // blend and alpha modes still find a colour for every vertex.
+            Color[] colors = (mesh.colors.Length == mesh.vertexCount) ? mesh.colors : Array.ConvertAll(mesh.vertices, v => Color.white);
             List<Color> list = new List<Color>();
             for (int num4 = 0; num4 < mesh.subMeshCount; num4++)
             {
@@ -2434,7 +2441,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
             }
             Texture2D dstTexture = new Texture2D((int)Mathf.Pow(2f, (float)a), (int)Mathf.Pow(2f, (float)num2), TextureFormat.ARGB32, false);
             dstTexture.name = _srcTexture.name + "_mipmap_" + _mipmap;
-            dstTexture.wrapMode = TextureWrapMode.Clamp;
+            dstTexture.wrapMode = _srcTexture.wrapMode;
             dstTexture.hideFlags = HideFlags.HideAndDontSave;
             // GetPixels(_mipmap) returns the pixels of that mip level only.
             dstTexture.SetPixels(_srcTexture.GetPixels(_mipmap));
