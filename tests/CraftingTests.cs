@@ -356,6 +356,7 @@ public class CraftingTests
 		var loom = Levels.Root<UILoomManager>();
 		var bags = GameManager._gameManager._etcEquipManager;
 		UIManager._uiManager.ShowGetRecipeNotice(9002);	// the bag's recipe, a research reward
+		UIManager._uiManager.ShowGetRecipeNotice(9003);	// and the cloth bag's
 		Aim(Place(7023));
 		Play.Click("CRAFTING");
 		Play.Click("Loom1_1");
@@ -379,6 +380,14 @@ public class CraftingTests
 
 		Play.Click("Loom3_4");
 		Assert.Equal("이미 제작한 아이템입니다", GlobalToast.Instance.lbl_Msg.text);
+		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
+
+		InventoryData.SetItemAmountInventory(6042, 5); InventoryData.SetItemAmountInventory(6044, 2); InventoryData.SetItemAmountInventory(6064, 2);
+		Play.Click("Loom3_5");	// the cloth bag; then the leather bag is refused too
+		Host.Run(11f);
+		Play.Click("LoomReceive1");
+		Assert.Equal(2, UIInventory.m_iInventoryBagLevel);
+		Play.Click("Loom3_4");
 		Assert.Equal(0, UILoomManager.CRAFTING_INDEX_7023_01);
 	}
 
@@ -444,6 +453,11 @@ public class CraftingTests
 		UIInventory.m_iInventoryBagLevel = 1;
 		Play.Click("Craft1101");
 		Assert.Equal("1101,100", InventoryData.m_Inventory_Data_ItemData[13]);
+		var bag = Levels.Root<UIInventory>(); bag.gameObject.SetActive(true); bag.gameObject.SetActive(false);
+		UIInventory.m_iInventoryBagLevel = 2; UITrainingManager.m_iTrainingLevel[104] = 1; // the cloth bag and the first training slots: 27 in all
+		bag.gameObject.SetActive(true);
+		Assert.True(bag._DragDropContainer_Inventory[26].gameObject.activeSelf);
+		Assert.False(bag._DragDropContainer_Inventory[27].gameObject.activeSelf);
 	}
 
 	[Fact]

@@ -304,6 +304,10 @@ public class GatherCombatTests
 		Assert.Equal(PlayerStatus.Instance.PlayerHpValue, PlayerStatus.PLYAER_HP);
 		Assert.Equal("2201,99,1", InventoryData.m_Inventory_Data_ItemData[1]);
 		Assert.Equal("2201,99,1", PlayerEquipManager.INSHIRT_EQUIP_DATA);
+		Program.Walk("Island1"); // out of its reach: no more bites
+		hp = PlayerStatus.Instance.PlayerHpValue;
+		Host.Run(3f);
+		Assert.Equal(hp, PlayerStatus.Instance.PlayerHpValue);
 		Play.Clean();
 	}
 

@@ -181,7 +181,7 @@ public class MetaTests
 		Assert.Equal(1, Global.VIBRATION_CHK);
 		Assert.Equal(1, Global.PUSH_CHK);
 		Assert.True(o.g_PUSH_OFF.activeSelf);
-		Assert.Contains(Host.Log, l => l.StartsWith("OpenURL: mailto:support@studio.example"));
+		Assert.Contains(Host.Log, l => l.StartsWith("OpenURL: mailto:support@studio.example?subject=RustyMemory%20Cs&body=%0a%0agameName%20%3a%20RustyMemory"));
 		Assert.Contains("Log: Authentication failed.", Host.Log);
 		int before = Host.VibrateCount;
 		Global.SetVibration();
@@ -205,9 +205,10 @@ public class MetaTests
 		Play.Click("UNITYADS_REWARDVIDEO");
 		Assert.DoesNotContain("Log: Ads Complete", Host.Log);	// a skipped video rewards nothing
 		UnityEngine.Advertisements.Advertisement.Answer = UnityEngine.Advertisements.ShowResult.Finished;
-		UICommonBtn.m_iRewardVideoType = 0;
+		UICommonBtn.m_iRewardVideoType = 1;	// left from an earlier ad revival
 		Play.Click("UNITYADS_REWARDVIDEO");
 		Assert.Contains("Log: Ads Complete", Host.Log);
+		Assert.Equal(0, Global.REVIVE_COUNT_ADS);	// no revival replayed
 		Assert.Equal(5, Global.MY_GEM);
 	}
 

@@ -200,10 +200,11 @@ public class ResearchPhoneTests
 		Host.Run(2f);
 		Assert.False(lock11.bLockClearState);
 		Dial(1, 9); // 2000
-		Dial(3, 3); // 2330
-		Dial(2, 3); // 2630
-		Dial(4, 7); // 2637
+		Dial(4, 7); // 2007
+		Dial(2, 3); // 2307
+		Dial(3, 3); // 2637, the last step turning two dials at once
 		Assert.True(lock11.bLockClearState);
+		Assert.Single(Host.Log, l => l == "Log: matching success!!"); // cleared once, not once a dial
 		Host.Run(2f);
 		Assert.False(lock11.g_LockContainer.activeSelf);
 		Assert.True(list.gameObject.activeSelf, Play.Log());

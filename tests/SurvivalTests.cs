@@ -89,6 +89,10 @@ public class SurvivalTests
 		Host.Run(1f);
 		Assert.Equal(0, MyCharacter.m_CharacterCampFireCount);
 		Assert.True(ps.m_fStatus_Temperature < t);
+		ps.m_fStatus_Temperature = 0f; // frozen, back at the fire: it warms from zero too
+		Campfire(1f);
+		Host.Run(1f);
+		Assert.True(ps.m_fStatus_Temperature > 2f);
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 public class BuildManager : MonoBehaviour
 {
@@ -764,7 +765,7 @@ public class BuildManager : MonoBehaviour
     // BUILD_TRANSFORM 정보 저장
     public static void SaveBuildTransform(int _buildIndex, Vector3 _pos, Vector3 _rot)
     {
-        string transformInfo = _pos.x + "," + _pos.y + "," + _pos.z + "," + _rot.x + "," + _rot.y + "," + _rot.z;
+        string transformInfo = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}", _pos.x, _pos.y, _pos.z, _rot.x, _rot.y, _rot.z);
 
         if(_buildIndex == 7001)
         {
@@ -916,7 +917,7 @@ public class BuildManager : MonoBehaviour
         }
 
         string[] result = buildInfo.Split(","[0]);
-        pos = new Vector3(float.Parse(result[0]), float.Parse(result[1]), float.Parse(result[2]));
+        pos = new Vector3(float.Parse(result[0], CultureInfo.InvariantCulture), float.Parse(result[1], CultureInfo.InvariantCulture), float.Parse(result[2], CultureInfo.InvariantCulture));
 
         return pos;
     }
@@ -976,7 +977,7 @@ public class BuildManager : MonoBehaviour
         }
 
         string[] result = buildInfo.Split(","[0]);
-        rot = new Vector3(float.Parse(result[3]), float.Parse(result[4]), float.Parse(result[5]));
+        rot = new Vector3(float.Parse(result[3], CultureInfo.InvariantCulture), float.Parse(result[4], CultureInfo.InvariantCulture), float.Parse(result[5], CultureInfo.InvariantCulture));
 
         return rot;
     }
@@ -1049,7 +1050,7 @@ public class BuildManager : MonoBehaviour
         }
 
         string[] result = buildInfo.Split(","[0]);
-        pos = new Vector3(float.Parse(result[0]), float.Parse(result[1]), float.Parse(result[2]));
+        pos = new Vector3(float.Parse(result[0], CultureInfo.InvariantCulture), float.Parse(result[1], CultureInfo.InvariantCulture), float.Parse(result[2], CultureInfo.InvariantCulture));
 
         return pos;
     }
@@ -1122,7 +1123,7 @@ public class BuildManager : MonoBehaviour
         }
 
         string[] result = buildInfo.Split(","[0]);
-        rot = new Vector3(float.Parse(result[3]), float.Parse(result[4]), float.Parse(result[5]));
+        rot = new Vector3(float.Parse(result[3], CultureInfo.InvariantCulture), float.Parse(result[4], CultureInfo.InvariantCulture), float.Parse(result[5], CultureInfo.InvariantCulture));
 
         return rot;
     }

@@ -117,6 +117,7 @@ public class FishAI : MonoBehaviour {
                {
                   mAgent.enabled = true;
                }
+               bAttackState = false;
                vDis = _transform.localPosition - t_CurrentPath.localPosition; //타겟과의 거리
                vDestination = _transform.localPosition - vDis;
 

@@ -99,6 +99,7 @@ public class GlobalToast : MonoBehaviour {
     }
     void TextIndex(int index , string sz_text)
     {
+        MSG = sz_text;
         switch (index)
         {
             case 1:
@@ -118,7 +119,7 @@ public class GlobalToast : MonoBehaviour {
         else if (_instance != this)
         {
             Debug.LogWarning("A singleton already exists! Destroying new one.");
-            Destroy(this);
+            Destroy(gameObject);
         }
     }
     public static GlobalToast Instance

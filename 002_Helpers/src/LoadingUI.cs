@@ -48,7 +48,7 @@ public class LoadingUI : MonoBehaviour {
         else if (_instance != this)
         {
             Debug.LogWarning("A singleton already exists! Destroying new one.");
-            Destroy(this);
+            Destroy(gameObject);
         }
     }
     public static LoadingUI Instance

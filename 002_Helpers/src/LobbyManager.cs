@@ -693,7 +693,7 @@ public class LobbyManager : MonoBehaviour
             }
             for (int i = 0; i < m_PlayerContainer._HairDesign.Length; i++)
             {
-                  m_PlayerContainer._HairDesign[i].gameObject.SetActive(false);
+                  if (m_PlayerContainer._HairDesign[i] != null) m_PlayerContainer._HairDesign[i].gameObject.SetActive(false);
             }
 
             g_HairDesignSelectImage[_selectIndex - 1].SetActive(true);

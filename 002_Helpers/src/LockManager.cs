@@ -61,7 +61,11 @@ public class LockManager : MonoBehaviour
 	public void ResearchLockClear41()
 	{
 		// Relies on the flag from the most recent SetLock41 call rather than recounting the
-		// materials.
+		// materials. A second tap while the lock is already clearing does nothing.
+		if (this.bLockClearState)
+		{
+			return;
+		}
 		if (this.bMaterialCheck41)
 		{
 			base.StartCoroutine(this._researchLockClear41());
@@ -75,7 +79,7 @@ public class LockManager : MonoBehaviour
 	// Token: 0x06002FBD RID: 12221 RVA: 0x0012BD4C File Offset: 0x0012A14C
 	private IEnumerator _researchLockClear41()
 	{
-		// Set first so dial buttons stop responding during the two 0.6 s waits; nothing in this
+		// Set first so the pay button stops responding during the two 0.6 s waits; nothing in this
 		// class clears it again.
 		this.bLockClearState = true;
 		this.g_LockClearEffect.SetActive(true);
@@ -207,7 +211,7 @@ public class LockManager : MonoBehaviour
 			{
 				text += this._lockLine[i].iNumber;
 			}
-			if (a == text)
+			if (a == text && !this.bLockClearState)
 			{
 				Debug.Log("matching success!!");
 				base.StartCoroutine(this.ResearchLockClear());
@@ -221,7 +225,7 @@ public class LockManager : MonoBehaviour
 			{
 				text2 += this._lockLine[j].iNumber;
 			}
-			if (a2 == text2)
+			if (a2 == text2 && !this.bLockClearState)
 			{
 				Debug.Log("matching success!!");
 				base.StartCoroutine(this.ResearchLockClear());

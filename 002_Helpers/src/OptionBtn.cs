@@ -44,7 +44,7 @@ public class OptionBtn : MonoBehaviour {
 				string message = "RustyMemory Cs";
 				string body	   = "\n\n" + "gameName : "+gameName+", ClinentVersion : " + Global.m_ClientVersion + ", appVersion : "+appVersion+", Device : "+Device+"\n\n\n";
 				
-				Application.OpenURL ("mailto:support@studio.example?subject="+message+"&body="+body);
+				Application.OpenURL ("mailto:support@studio.example?subject="+EscapeUrl(message)+"&body="+EscapeUrl(body));
 				break;
 			}
 			case BUTTON_TYPE.OPTION_COUPON :

@@ -25,7 +25,7 @@ using UnityEngine;using System.Collections;public class PlayerContainer : MonoBe
 		
 		// 일단 머리카락은 다 꺼
 		for( int i= 0 ;i<_HairDesign.Length; i++ )
-			_HairDesign[i].gameObject.SetActive( false );
+			if( _HairDesign[i] != null ) _HairDesign[i].gameObject.SetActive( false );
 
 		// Every hair is switched off first so only the chosen one shows; if that slot is empty, no
 		// hair stays visible and no colour is applied.

@@ -202,7 +202,7 @@ public class PlayerStatus : MonoBehaviour
 						}
 
 						//// 캐릭터 온도 수치
-						if (PlayerTemperatureValue > 0) {
+						if (PlayerTemperatureValue > 0 || MyCharacter.m_CharacterCampFireCount > 0) {
 								//// 온도 수치가 100 이상이면 100에 고정시키기
 								if (PlayerTemperatureValue >= 100) {
 										PlayerTemperatureValue = 100;

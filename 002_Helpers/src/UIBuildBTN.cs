@@ -55,7 +55,8 @@ public class UIBuildBTN : MonoBehaviour {
             
             _myChar.g_TempTargetObject = null;
             BuildManager.m_bBuildCraftFlag = false;
-            Destroy(BuildManager._currentBuildInfo.gameObject);
+            if (BuildManager._currentBuildInfo != null)
+                Destroy(BuildManager._currentBuildInfo.gameObject);
             UIManager._uiManager.DisableBuildMakeBTN();
 
         }

@@ -156,6 +156,7 @@ public class UICommonBtn : MonoBehaviour
 				Tapjoy.SpendCurrency(UserInfo.Instance.TapjoyGetCrystal);
 				break;
 			case BUTTON_TYPE.UNITYADS_REWARDVIDEO:
+				m_iRewardVideoType = 0;
 				ShowRewardedVideo();
 				break;
 			case BUTTON_TYPE.RESEARCH_HINT_11:

@@ -775,7 +775,6 @@ public class UICraftStandMng : MonoBehaviour
 
 	public void ITEMDATA_CLEAR(int MakingIndex)
 	{
-		BuildManager._buildManager.HideCompleteEffect(7021, 0f);
 		_CRAFT_ITEMDATA[MakingIndex].ITEM_INDEX = 0;
 		_CRAFT_ITEMDATA[MakingIndex].ITEM_AMOUNT = 0;
 		_CRAFT_ITEMDATA[MakingIndex].ITEM_COMPLETE = 0;
@@ -784,6 +783,14 @@ public class UICraftStandMng : MonoBehaviour
 		SetCraftingIndex_SAVE(MakingIndex + 1, 0);
 		SetCraftingAmount_SAVE(MakingIndex + 1, 0);
 		SetCraftingComplete_SAVE(MakingIndex + 1, 0);
+		for (int i = 0; i < _CRAFT_ITEMDATA.Length; i++)
+		{
+			if (_CRAFT_ITEMDATA[i].ITEM_COMPLETE > 0)
+			{
+				return;
+			}
+		}
+		BuildManager._buildManager.HideCompleteEffect(7021, 0f);
 	}
 
 	public void RECEIVEINFO_EMPTY(int MakingIndex, bool Empty)

@@ -160,7 +160,7 @@ public class UIInventory : MonoBehaviour
 		} 
         else if (iLevel == 2) 
         {
-			for (int i = 12; i < iAddCount + 12 + 12; i++) {
+			for (int i = 12; i < iAddCount + iAddCount + 12; i++) {
 				_DragDropContainer_Inventory [i].gameObject.SetActive (true);
 			}
 		} 

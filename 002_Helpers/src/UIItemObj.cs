@@ -170,7 +170,7 @@ public class UIItemObj : MonoBehaviour
 							
 							
 							ItemConsumptionInit(iItemIndex); //수량을 차감시킨다..
-							
+							return ; //먹었으면 연료로 넣지 않는다..
 						}
 					}	
 				}
@@ -419,7 +419,7 @@ public class UIItemObj : MonoBehaviour
 							
 							
 							ItemConsumptionInit(iItemIndex); //수량을 차감시킨다..
-							
+							yield break; //먹었으면 연료로 넣지 않는다..
 						}
 					}	
 				}

@@ -249,7 +249,7 @@ public partial class UILoomManager : MonoBehaviour
             return;
         }
 
-        if ((_tapIndex == 3 && _craftFlowNum == 4 && UIInventory.m_iInventoryBagLevel == 1)
+        if ((_tapIndex == 3 && _craftFlowNum == 4 && UIInventory.m_iInventoryBagLevel >= 1)
             || (_tapIndex == 3 && _craftFlowNum == 5 && UIInventory.m_iInventoryBagLevel == 2))
         {            
             GlobalToast.Instance.ShowGlobalToast("이미 제작한 아이템입니다", "red");

@@ -306,8 +306,6 @@ public partial class UILoomManager : MonoBehaviour
     // 제작 제료 초기화
     public void ITEMDATA_CLEAR(int MakingIndex)
     {
-        BuildManager._buildManager.HideCompleteEffect(7023, 0);
-
         _CRAFT_ITEMDATA[MakingIndex].ITEM_INDEX = 0;
         _CRAFT_ITEMDATA[MakingIndex].ITEM_AMOUNT = 0;
         _CRAFT_ITEMDATA[MakingIndex].ITEM_COMPLETE = 0;
@@ -318,6 +316,14 @@ public partial class UILoomManager : MonoBehaviour
         SetCraftingAmount_SAVE(MakingIndex + 1, 0);
         SetCraftingComplete_SAVE(MakingIndex + 1, 0);
 
+        for (int i = 0; i < _CRAFT_ITEMDATA.Length; i++)
+        {
+            if (_CRAFT_ITEMDATA[i].ITEM_COMPLETE > 0)
+            {
+                return;
+            }
+        }
+        BuildManager._buildManager.HideCompleteEffect(7023, 0);
     }
     // 제작 아이템 슬롯 초기화
     public void RECEIVEINFO_EMPTY(int MakingIndex, bool Empty)

@@ -516,6 +516,7 @@ public class UIManager : MonoBehaviour {
 			Obj_UISleepingBtn.SetActive(false);
 			break;
 		case 7021:
+		case 7023:
 			Obj_UICraftBtn.SetActive(false);
 			break;
 		case 7027:

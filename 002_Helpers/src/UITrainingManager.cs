@@ -1504,7 +1504,10 @@ public class UITrainingManager : MonoBehaviour {
 			if(m_iTrainingLevel[_index] >= GetTrainingMaxLevel(_index))
 			{
 				sprite_LineImage[GetTrainingIndexFlow(_index)].spriteName = LineSpriteName[2];
-				sprite_LineImage[GetTrainingIndexFlow(_index + 10)].spriteName = LineSpriteName[1];
+				if (Array.IndexOf(iTrainingIndexTable, _index + 10) >= 0)
+				{
+					sprite_LineImage[GetTrainingIndexFlow(_index + 10)].spriteName = LineSpriteName[1];
+				}
 			}
 			else
 			{
