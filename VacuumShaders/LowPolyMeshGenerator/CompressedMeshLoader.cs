@@ -140,8 +140,6 @@ namespace VacuumShaders.LowPolyMeshGenerator
       Vector3[] _vertices = _mesh.vertices;
       Vector2[] _uv = _mesh.uv;
       Vector2[] _uv2 = _mesh.uv2;
-      Vector3[] _normals = _mesh.normals;
-      Vector4[] _tangents = _mesh.tangents;
 
       bool hasUV = _mesh.uv != null && _mesh.uv.Length == _mesh.vertices.Length;
       bool hasUV2 = _mesh.uv2 != null && _mesh.uv2.Length == _mesh.vertices.Length;
