@@ -128,14 +128,14 @@ namespace VacuumShaders.LowPolyMeshGenerator
             }
             // Also includes inactive children, unlike the Renderer search in
             // GenerateLowPolyMeshesAndThenCombine.
-            MeshFilter[] componentsInChildren = _parent.GetComponentsInChildren<MeshFilter>(true);
-            if ((componentsInChildren == null) || (componentsInChildren.Length == 0))
+            MeshFilter[] meshFilters = _parent.GetComponentsInChildren<MeshFilter>(true);
+            if ((meshFilters == null) || (meshFilters.Length == 0))
             {
                 return COMBINE_INFO.NoMeshData;
             }
-            for (int i = 0; i < componentsInChildren.Length; i++)
+            for (int i = 0; i < meshFilters.Length; i++)
             {
-                if (componentsInChildren[i].sharedMesh == null)
+                if (meshFilters[i].sharedMesh == null)
                 {
                     return COMBINE_INFO.SomeMeshesAreNull;
                 }
@@ -143,12 +143,12 @@ namespace VacuumShaders.LowPolyMeshGenerator
             // Sums the flattened vertex counts (one per triangle index) of the source meshes. For
             // example, 30,000 + 20,000 + 16,000 = 66,000 is above 65,000 and returns
             // VertexCountLimitExceeded.
-            int num2 = 0;
-            for (int j = 0; j < componentsInChildren.Length; j++)
+            int totalVertexCount = 0;
+            for (int j = 0; j < meshFilters.Length; j++)
             {
-                num2 += componentsInChildren[j].sharedMesh.triangles.Length;
+                totalVertexCount += meshFilters[j].sharedMesh.triangles.Length;
             }
-            if (num2 > maxVertexCount)
+            if (totalVertexCount > maxVertexCount)
             {
                 return COMBINE_INFO.VertexCountLimitExceeded;
             }
@@ -178,18 +178,18 @@ namespace VacuumShaders.LowPolyMeshGenerator
             {
                 // The renderer must come with either a MeshFilter or a SkinnedMeshRenderer on the
                 // same GameObject. When both exist, the MeshFilter wins.
-                MeshFilter component = renderer.GetComponent<MeshFilter>();
-                MeshRenderer renderer2 = renderer.GetComponent<MeshRenderer>();
-                SkinnedMeshRenderer renderer3 = renderer.GetComponent<SkinnedMeshRenderer>();
-                if ((component == null) && (renderer3 == null))
+                MeshFilter meshFilter = renderer.GetComponent<MeshFilter>();
+                MeshRenderer meshRenderer = renderer.GetComponent<MeshRenderer>();
+                SkinnedMeshRenderer skinnedMeshRenderer = renderer.GetComponent<SkinnedMeshRenderer>();
+                if ((meshFilter == null) && (skinnedMeshRenderer == null))
                 {
                     buildInfo.Add(CONVERTION_INFO.Renderer_Is_Not_Valid);
                     buildInfoFull.Add("(" + renderer.name + ") has no component for mesh rendering.");
                     return CONVERTION_INFO.Renderer_Is_Not_Valid;
                 }
-                if (component != null)
+                if (meshFilter != null)
                 {
-                    origMesh = component.sharedMesh;
+                    origMesh = meshFilter.sharedMesh;
                     if (origMesh == null)
                     {
                         buildInfo.Add(CONVERTION_INFO.Mesh_Is_Null);
@@ -198,16 +198,16 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     }
                     // A MeshFilter alone is not enough; the same object also needs a MeshRenderer,
                     // because the materials are read from it.
-                    if (renderer2 == null)
+                    if (meshRenderer == null)
                     {
                         buildInfo.Add(CONVERTION_INFO.Renderer_Is_Not_Valid);
                         buildInfoFull.Add("(" + renderer.name + ") has no MeshRenderer component");
                         return CONVERTION_INFO.Renderer_Is_Not_Valid;
                     }
                 }
-                else if (renderer3 != null)
+                else if (skinnedMeshRenderer != null)
                 {
-                    origMesh = renderer3.sharedMesh;
+                    origMesh = skinnedMeshRenderer.sharedMesh;
                     if (origMesh == null)
                     {
                         buildInfo.Add(CONVERTION_INFO.Mesh_Is_Null);
@@ -233,13 +233,13 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     return CONVERTION_INFO.Vertex_Count_Limit_21666_Exceeded;
                 }
                 Material[] rendererSharedMaterials = null;
-                if (renderer2 != null)
+                if (meshRenderer != null)
                 {
-                    rendererSharedMaterials = renderer2.sharedMaterials;
+                    rendererSharedMaterials = meshRenderer.sharedMaterials;
                 }
-                else if (renderer3 != null)
+                else if (skinnedMeshRenderer != null)
                 {
-                    rendererSharedMaterials = renderer3.sharedMaterials;
+                    rendererSharedMaterials = skinnedMeshRenderer.sharedMaterials;
                 }
                 // With no material array, the options are dropped. All baking below is then
                 // skipped, and each triangle ends up in defaultColor.
@@ -256,25 +256,25 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     if (rendererSharedMaterials.Length > origMesh.subMeshCount)
                     {
                         buildInfoFull.Add(string.Concat(new object[] { "(", renderer.name, ") has more materials (", rendererSharedMaterials.Length, ") than subsets (", origMesh.subMeshCount, "). Shrinked material array will be used." }));
-                        Material[] materialArray2 = new Material[origMesh.subMeshCount];
+                        Material[] shrunkMaterials = new Material[origMesh.subMeshCount];
                         for (int i = 0; i < origMesh.subMeshCount; i++)
                         {
-                            materialArray2[i] = rendererSharedMaterials[i];
+                            shrunkMaterials[i] = rendererSharedMaterials[i];
                         }
-                        rendererSharedMaterials = materialArray2;
+                        rendererSharedMaterials = shrunkMaterials;
                     }
                     else if (origMesh.subMeshCount > rendererSharedMaterials.Length)
                     {
                         buildInfoFull.Add(string.Concat(new object[] { "(", renderer.name, ") has more submeshes (", origMesh.subMeshCount, ") than shared materials (", rendererSharedMaterials.Length, ")." }));
                         // Missing materials are filled with the last one. For example, 3 submeshes
                         // with materials [A] become [A, A, A].
-                        Material[] materialArray3 = new Material[origMesh.subMeshCount];
-                        rendererSharedMaterials.CopyTo(materialArray3, 0);
+                        Material[] extendedMaterials = new Material[origMesh.subMeshCount];
+                        rendererSharedMaterials.CopyTo(extendedMaterials, 0);
                         for (int j = rendererSharedMaterials.Length; j < origMesh.subMeshCount; j++)
                         {
-                            materialArray3[j] = rendererSharedMaterials[rendererSharedMaterials.Length - 1];
+                            extendedMaterials[j] = rendererSharedMaterials[rendererSharedMaterials.Length - 1];
                         }
-                        rendererSharedMaterials = materialArray3;
+                        rendererSharedMaterials = extendedMaterials;
                     }
                     // One flag set per material slot. After the reshaping above, this equals the
                     // submesh count, so GenerateLowPoly can index it by submesh.
@@ -324,66 +324,66 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     {
                         // The three lists grow in step, and every branch of the loop adds exactly
                         // one entry, so the list index always equals the material slot index.
-                        List<Texture2D> list = new List<Texture2D>();
-                        List<Vector2> list2 = new List<Vector2>();
-                        List<Vector2> list3 = new List<Vector2>();
+                        List<Texture2D> mainTextureList = new List<Texture2D>();
+                        List<Vector2> mainScaleList = new List<Vector2>();
+                        List<Vector2> mainOffsetList = new List<Vector2>();
                         mainTexturesIDs = new int[origMesh.subMeshCount];
-                        for (int num3 = 0; num3 < rendererSharedMaterials.Length; num3++)
+                        for (int slotIndex = 0; slotIndex < rendererSharedMaterials.Length; slotIndex++)
                         {
-                            if (rendererSharedMaterials[num3] == null)
+                            if (rendererSharedMaterials[slotIndex] == null)
                             {
                                 buildInfo.Add(CONVERTION_INFO.Material_Is_Null);
-                                buildInfoFull.Add("(" + renderer.name + ") materials[" + num3 + "] is null. Main texture will not be baked.");
-                                list.Add(null);
-                                list2.Add(Vector2.zero);
-                                list3.Add(Vector2.zero);
+                                buildInfoFull.Add("(" + renderer.name + ") materials[" + slotIndex + "] is null. Main texture will not be baked.");
+                                mainTextureList.Add(null);
+                                mainScaleList.Add(Vector2.zero);
+                                mainOffsetList.Add(Vector2.zero);
                             }
-                            else if (!rendererSharedMaterials[num3].HasProperty(lowPolyMeshOptions.texture_1_Name))
+                            else if (!rendererSharedMaterials[slotIndex].HasProperty(lowPolyMeshOptions.texture_1_Name))
                             {
-                                perSubMeshData[num3].mainTexture = false;
+                                perSubMeshData[slotIndex].mainTexture = false;
                                 buildInfo.Add(CONVERTION_INFO.Material_Has_No_Variable_Texture);
-                                buildInfoFull.Add("(" + renderer.name + ") material (" + rendererSharedMaterials[num3].name + ") has no texture parameter with name \"" + lowPolyMeshOptions.texture_1_Name + "\". Main texture will not be baked.");
-                                list.Add(null);
-                                list2.Add(Vector2.zero);
-                                list3.Add(Vector2.zero);
+                                buildInfoFull.Add("(" + renderer.name + ") material (" + rendererSharedMaterials[slotIndex].name + ") has no texture parameter with name \"" + lowPolyMeshOptions.texture_1_Name + "\". Main texture will not be baked.");
+                                mainTextureList.Add(null);
+                                mainScaleList.Add(Vector2.zero);
+                                mainOffsetList.Add(Vector2.zero);
                             }
                             else
                             {
                                 // GetTexture returns null when the property holds a texture that
                                 // is not a Texture2D (the as cast), and any exception is
                                 // swallowed, so both cases fall through to the procedural attempt.
-                                Texture2D item = null;
+                                Texture2D texture = null;
                                 try
                                 {
-                                    item = rendererSharedMaterials[num3].GetTexture(lowPolyMeshOptions.texture_1_Name) as Texture2D;
+                                    texture = rendererSharedMaterials[slotIndex].GetTexture(lowPolyMeshOptions.texture_1_Name) as Texture2D;
                                 }
                                 catch
                                 {
                                 }
-                                if (item == null)
+                                if (texture == null)
                                 {
                                     // Procedural materials can still provide a readable copy of
                                     // their generated texture. That copy is tracked in
                                     // proceduralTextures.
-                                    TryProceduralMaterial(rendererSharedMaterials[num3], lowPolyMeshOptions.texture_1_Name, out item);
+                                    TryProceduralMaterial(rendererSharedMaterials[slotIndex], lowPolyMeshOptions.texture_1_Name, out texture);
                                 }
-                                if (item == null)
+                                if (texture == null)
                                 {
-                                    perSubMeshData[num3].mainTexture = false;
+                                    perSubMeshData[slotIndex].mainTexture = false;
                                     buildInfo.Add(CONVERTION_INFO.Mesh_Texture_1_Is_Null);
-                                    buildInfoFull.Add("(" + renderer.name + ") materials[" + num3 + "] texture parameter (" + lowPolyMeshOptions.texture_1_Name + ") is empty. Main texture will not be baked.");
-                                    list.Add(null);
-                                    list2.Add(Vector2.zero);
-                                    list3.Add(Vector2.zero);
+                                    buildInfoFull.Add("(" + renderer.name + ") materials[" + slotIndex + "] texture parameter (" + lowPolyMeshOptions.texture_1_Name + ") is empty. Main texture will not be baked.");
+                                    mainTextureList.Add(null);
+                                    mainScaleList.Add(Vector2.zero);
+                                    mainOffsetList.Add(Vector2.zero);
                                 }
-                                else if (!IsTextureReadable(item))
+                                else if (!IsTextureReadable(texture))
                                 {
-                                    perSubMeshData[num3].mainTexture = false;
+                                    perSubMeshData[slotIndex].mainTexture = false;
                                     buildInfo.Add(CONVERTION_INFO.Mesh_Texture_1_Is_Not_Readable);
-                                    buildInfoFull.Add("(" + renderer.name + ") materials[" + num3 + "] texture parameter (" + lowPolyMeshOptions.texture_1_Name + ") is not readable. Main texture will not be baked.\nThe texture must have the Read/Write Enabled flag set in the import settings.");
-                                    list.Add(null);
-                                    list2.Add(Vector2.zero);
-                                    list3.Add(Vector2.zero);
+                                    buildInfoFull.Add("(" + renderer.name + ") materials[" + slotIndex + "] texture parameter (" + lowPolyMeshOptions.texture_1_Name + ") is not readable. Main texture will not be baked.\nThe texture must have the Read/Write Enabled flag set in the import settings.");
+                                    mainTextureList.Add(null);
+                                    mainScaleList.Add(Vector2.zero);
+                                    mainOffsetList.Add(Vector2.zero);
                                 }
                                 else
                                 {
@@ -392,60 +392,60 @@ namespace VacuumShaders.LowPolyMeshGenerator
                                     // texture is not baked for it.
                                     try
                                     {
-                                        item.GetPixel(0, 0);
+                                        texture.GetPixel(0, 0);
                                     }
                                     catch
                                     {
-                                        perSubMeshData[num3].mainTexture = false;
+                                        perSubMeshData[slotIndex].mainTexture = false;
                                         buildInfo.Add(CONVERTION_INFO.Mesh_Texture_1_Is_Not_Readable);
-                                        buildInfoFull.Add("(" + renderer.name + ") materials[" + num3 + "] texture parameter (" + lowPolyMeshOptions.texture_1_Name + ") is not readable. Main texture will not be baked.");
-                                        list.Add(null);
-                                        list2.Add(Vector2.zero);
-                                        list3.Add(Vector2.zero);
+                                        buildInfoFull.Add("(" + renderer.name + ") materials[" + slotIndex + "] texture parameter (" + lowPolyMeshOptions.texture_1_Name + ") is not readable. Main texture will not be baked.");
+                                        mainTextureList.Add(null);
+                                        mainScaleList.Add(Vector2.zero);
+                                        mainOffsetList.Add(Vector2.zero);
                                         // The null entries were added before continuing, so the
                                         // one-entry-per-slot rule still holds.
                                         continue;
                                     }
-                                    perSubMeshData[num3].mainTexture = true;
+                                    perSubMeshData[slotIndex].mainTexture = true;
                                     // Slots that share a texture reuse the first slot's entry. For
                                     // example, slots 0 and 2 both using texture T, with slot 1
-                                    // using U, give list [T, U, null] and IDs [0, 1, 0]. Slot 2
+                                    // using U, give mainTextureList [T, U, null] and IDs [0, 1, 0]. Slot 2
                                     // then also uses slot 0's scale and offset.
-                                    if (!list.Contains(item))
+                                    if (!mainTextureList.Contains(texture))
                                     {
-                                        list.Add(item);
-                                        list2.Add(rendererSharedMaterials[num3].GetTextureScale(lowPolyMeshOptions.texture_1_Name));
-                                        list3.Add(rendererSharedMaterials[num3].GetTextureOffset(lowPolyMeshOptions.texture_1_Name));
+                                        mainTextureList.Add(texture);
+                                        mainScaleList.Add(rendererSharedMaterials[slotIndex].GetTextureScale(lowPolyMeshOptions.texture_1_Name));
+                                        mainOffsetList.Add(rendererSharedMaterials[slotIndex].GetTextureOffset(lowPolyMeshOptions.texture_1_Name));
                                         // Setting the ID to the slot index works because the list
-                                        // held exactly num3 entries before this add.
-                                        mainTexturesIDs[num3] = num3;
+                                        // held exactly slotIndex entries before this add.
+                                        mainTexturesIDs[slotIndex] = slotIndex;
                                     }
                                     else
                                     {
-                                        mainTexturesIDs[num3] = list.IndexOf(item);
-                                        list.Add(null);
-                                        list2.Add(Vector2.zero);
-                                        list3.Add(Vector2.zero);
+                                        mainTexturesIDs[slotIndex] = mainTextureList.IndexOf(texture);
+                                        mainTextureList.Add(null);
+                                        mainScaleList.Add(Vector2.zero);
+                                        mainOffsetList.Add(Vector2.zero);
                                     }
                                 }
                             }
                         }
                         // Post-processing runs only on real entries, so a shared texture is
                         // reduced or blurred once. Mipmap reduction runs before blur.
-                        for (int num4 = 0; num4 < list.Count; num4++)
+                        for (int slotIndex = 0; slotIndex < mainTextureList.Count; slotIndex++)
                         {
-                            if (list[num4] != null)
+                            if (mainTextureList[slotIndex] != null)
                             {
                                 if (lowPolyMeshOptions.texture_1_useMipmap)
                                 {
                                     // A texture with only one mip level cannot be reduced, so a
                                     // full-size copy is used and a warning is recorded. The copy
                                     // keeps blur and Cleanup off the material's own texture.
-                                    if (list[num4].mipmapCount == 1)
+                                    if (mainTextureList[slotIndex].mipmapCount == 1)
                                     {
                                         buildInfo.Add(CONVERTION_INFO.Mesh_Texture_1_Has_No_Mipmaps);
-                                        buildInfoFull.Add(string.Concat(new object[] { "(", renderer.name, ") materials[", num4, "] texture parameter (", lowPolyMeshOptions.texture_1_Name, ") has no mipmaps. Main texture will be baked without mipmaps." }));
-                                        list[num4] = UnityEngine.Object.Instantiate(list[num4]);
+                                        buildInfoFull.Add(string.Concat(new object[] { "(", renderer.name, ") materials[", slotIndex, "] texture parameter (", lowPolyMeshOptions.texture_1_Name, ") has no mipmaps. Main texture will be baked without mipmaps." }));
+                                        mainTextureList[slotIndex] = UnityEngine.Object.Instantiate(mainTextureList[slotIndex]);
                                     }
                                     else
                                     {
@@ -453,8 +453,8 @@ namespace VacuumShaders.LowPolyMeshGenerator
                                         // mip. For example, 10 mip levels with bias 0.5 give
                                         // (int)Lerp(1, 9, 0.5) = level 5. Bias 0 still drops to
                                         // level 1.
-                                        int num13 = (int)Mathf.Lerp(1f, (float)(list[num4].mipmapCount - 1), lowPolyMeshOptions.texture_1_mipmapBias);
-                                        list[num4] = GetTextureByMipmap(list[num4], num13);
+                                        int mipLevel = (int)Mathf.Lerp(1f, (float)(mainTextureList[slotIndex].mipmapCount - 1), lowPolyMeshOptions.texture_1_mipmapBias);
+                                        mainTextureList[slotIndex] = GetTextureByMipmap(mainTextureList[slotIndex], mipLevel);
                                     }
                                 }
                                 // If the blur shader cannot be found, blur is switched off for
@@ -468,32 +468,32 @@ namespace VacuumShaders.LowPolyMeshGenerator
                                 if (lowPolyMeshOptions.texture_1_useBlur)
                                 {
                                     Texture2D copy = null;
-                                    BlurTexture(list[num4], lowPolyMeshOptions.texture_1_blurAmount, lowPolyMeshOptions.texture_1_blurDownSample, ref copy);
+                                    BlurTexture(mainTextureList[slotIndex], lowPolyMeshOptions.texture_1_blurAmount, lowPolyMeshOptions.texture_1_blurDownSample, ref copy);
                                     // Without mipmapping, the entry is still the material's own
                                     // texture, so a new texture receives the blurred pixels. With
                                     // mipmapping, the entry is already the copy made above and is
                                     // resized in place.
                                     if (!lowPolyMeshOptions.texture_1_useMipmap)
                                     {
-                                        list[num4] = new Texture2D(copy.width, copy.height);
+                                        mainTextureList[slotIndex] = new Texture2D(copy.width, copy.height);
                                     }
                                     else
                                     {
-                                        list[num4].Resize(copy.width, copy.height);
+                                        mainTextureList[slotIndex].Resize(copy.width, copy.height);
                                     }
-                                    list[num4].SetPixels(copy.GetPixels());
-                                    list[num4].Apply();
+                                    mainTextureList[slotIndex].SetPixels(copy.GetPixels());
+                                    mainTextureList[slotIndex].Apply();
                                     // Repeat keeps the material's tiling: tiled UVs run above 1.
-                                    list[num4].wrapMode = TextureWrapMode.Repeat;
+                                    mainTextureList[slotIndex].wrapMode = TextureWrapMode.Repeat;
                                     // The blurred texture only carried pixels across, so it is
                                     // destroyed at once.
                                     UnityEngine.Object.DestroyImmediate(copy);
                                 }
                             }
                         }
-                        mainTextures = list.ToArray();
-                        mainTextures_Scale = list2.ToArray();
-                        mainTextures_Offset = list3.ToArray();
+                        mainTextures = mainTextureList.ToArray();
+                        mainTextures_Scale = mainScaleList.ToArray();
+                        mainTextures_Offset = mainOffsetList.ToArray();
                     }
                     // The second texture is only blended over the main one, so it is dropped
                     // whenever the main texture is not in use.
@@ -511,124 +511,124 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     // blur.
                     if (!string.IsNullOrEmpty(lowPolyMeshOptions.texture_2_Name)) {
                         
-                        List<Texture2D> list4 = new List<Texture2D>();
-                        List<Vector2> list5 = new List<Vector2>();
-                        List<Vector2> list6 = new List<Vector2>();
+                        List<Texture2D> secondTextureList = new List<Texture2D>();
+                        List<Vector2> secondScaleList = new List<Vector2>();
+                        List<Vector2> secondOffsetList = new List<Vector2>();
                         secondTexturesIDs = new int[origMesh.subMeshCount];
-                        for (int num5 = 0; num5 < rendererSharedMaterials.Length; num5++)
+                        for (int slotIndex = 0; slotIndex < rendererSharedMaterials.Length; slotIndex++)
                         {
                             // A slot whose main texture failed never bakes a second texture, but
                             // it still gets a null entry to keep indices aligned.
-                            if (!perSubMeshData[num5].mainTexture)
+                            if (!perSubMeshData[slotIndex].mainTexture)
                             {
-                                perSubMeshData[num5].secondTexture = false;
-                                list4.Add(null);
-                                list5.Add(Vector2.zero);
-                                list6.Add(Vector2.zero);
+                                perSubMeshData[slotIndex].secondTexture = false;
+                                secondTextureList.Add(null);
+                                secondScaleList.Add(Vector2.zero);
+                                secondOffsetList.Add(Vector2.zero);
                             }
-                            else if (rendererSharedMaterials[num5] == null)
+                            else if (rendererSharedMaterials[slotIndex] == null)
                             {
                                 buildInfo.Add(CONVERTION_INFO.Material_Is_Null);
-                                buildInfoFull.Add("(" + renderer.name + ") materials[" + num5 + "] is null. Second texture will not be baked.");
-                                list4.Add(null);
-                                list5.Add(Vector2.zero);
-                                list6.Add(Vector2.zero);
+                                buildInfoFull.Add("(" + renderer.name + ") materials[" + slotIndex + "] is null. Second texture will not be baked.");
+                                secondTextureList.Add(null);
+                                secondScaleList.Add(Vector2.zero);
+                                secondOffsetList.Add(Vector2.zero);
                             }
-                            else if (!rendererSharedMaterials[num5].HasProperty(lowPolyMeshOptions.texture_2_Name))
+                            else if (!rendererSharedMaterials[slotIndex].HasProperty(lowPolyMeshOptions.texture_2_Name))
                             {
-                                perSubMeshData[num5].secondTexture = false;
+                                perSubMeshData[slotIndex].secondTexture = false;
                                 buildInfo.Add(CONVERTION_INFO.Material_Has_No_Variable_Texture);
-                                buildInfoFull.Add("(" + renderer.name + ") material (" + rendererSharedMaterials[num5].name + ") has no texture parameter with name \"" + lowPolyMeshOptions.texture_2_Name + "\". Second texture will not be baked.");
-                                list4.Add(null);
-                                list5.Add(Vector2.zero);
-                                list6.Add(Vector2.zero);
+                                buildInfoFull.Add("(" + renderer.name + ") material (" + rendererSharedMaterials[slotIndex].name + ") has no texture parameter with name \"" + lowPolyMeshOptions.texture_2_Name + "\". Second texture will not be baked.");
+                                secondTextureList.Add(null);
+                                secondScaleList.Add(Vector2.zero);
+                                secondOffsetList.Add(Vector2.zero);
                             }
                             else
                             {
-                                Texture2D item = null;
+                                Texture2D texture = null;
                                 try
                                 {
-                                    item = rendererSharedMaterials[num5].GetTexture(lowPolyMeshOptions.texture_2_Name) as Texture2D;
+                                    texture = rendererSharedMaterials[slotIndex].GetTexture(lowPolyMeshOptions.texture_2_Name) as Texture2D;
                                 }
                                 catch
                                 {
                                 }
-                                if (item == null)
+                                if (texture == null)
                                 {
-                                    TryProceduralMaterial(rendererSharedMaterials[num5], lowPolyMeshOptions.texture_2_Name, out item);
+                                    TryProceduralMaterial(rendererSharedMaterials[slotIndex], lowPolyMeshOptions.texture_2_Name, out texture);
                                 }
-                                if (item == null)
+                                if (texture == null)
                                 {
-                                    perSubMeshData[num5].secondTexture = false;
+                                    perSubMeshData[slotIndex].secondTexture = false;
                                     buildInfo.Add(CONVERTION_INFO.Mesh_Texture_2_Is_Null);
-                                    buildInfoFull.Add("(" + renderer.name + ") materials[" + num5 + "] texture parameter (" + lowPolyMeshOptions.texture_2_Name + ") is empty. Second texture will not be baked.");
-                                    list4.Add(null);
-                                    list5.Add(Vector2.zero);
-                                    list6.Add(Vector2.zero);
+                                    buildInfoFull.Add("(" + renderer.name + ") materials[" + slotIndex + "] texture parameter (" + lowPolyMeshOptions.texture_2_Name + ") is empty. Second texture will not be baked.");
+                                    secondTextureList.Add(null);
+                                    secondScaleList.Add(Vector2.zero);
+                                    secondOffsetList.Add(Vector2.zero);
                                 }
-                                else if (!IsTextureReadable(item))
+                                else if (!IsTextureReadable(texture))
                                 {
-                                    perSubMeshData[num5].secondTexture = false;
+                                    perSubMeshData[slotIndex].secondTexture = false;
                                     buildInfo.Add(CONVERTION_INFO.Mesh_Texture_2_Is_Not_Readable);
-                                    buildInfoFull.Add("(" + renderer.name + ") materials[" + num5 + "] texture parameter (" + lowPolyMeshOptions.texture_2_Name + ") is not readable. Second texture will not be baked.\nThe texture must have the Read/Write Enabled flag set in the import settings.");
-                                    list4.Add(null);
-                                    list5.Add(Vector2.zero);
-                                    list6.Add(Vector2.zero);
+                                    buildInfoFull.Add("(" + renderer.name + ") materials[" + slotIndex + "] texture parameter (" + lowPolyMeshOptions.texture_2_Name + ") is not readable. Second texture will not be baked.\nThe texture must have the Read/Write Enabled flag set in the import settings.");
+                                    secondTextureList.Add(null);
+                                    secondScaleList.Add(Vector2.zero);
+                                    secondOffsetList.Add(Vector2.zero);
                                 }
                                 else
                                 {
                                     try
                                     {
-                                        item.GetPixel(0, 0);
+                                        texture.GetPixel(0, 0);
                                     }
                                     catch
                                     {
-                                        perSubMeshData[num5].secondTexture = false;
+                                        perSubMeshData[slotIndex].secondTexture = false;
                                         buildInfo.Add(CONVERTION_INFO.Mesh_Texture_2_Is_Not_Readable);
-                                        buildInfoFull.Add("(" + renderer.name + ") materials[" + num5 + "] texture parameter (" + lowPolyMeshOptions.texture_2_Name + ") is not readable. Second texture will not be baked.");
-                                        list4.Add(null);
-                                        list5.Add(Vector2.zero);
-                                        list6.Add(Vector2.zero);
+                                        buildInfoFull.Add("(" + renderer.name + ") materials[" + slotIndex + "] texture parameter (" + lowPolyMeshOptions.texture_2_Name + ") is not readable. Second texture will not be baked.");
+                                        secondTextureList.Add(null);
+                                        secondScaleList.Add(Vector2.zero);
+                                        secondOffsetList.Add(Vector2.zero);
                                         continue;
                                     }
-                                    perSubMeshData[num5].secondTexture = true;
+                                    perSubMeshData[slotIndex].secondTexture = true;
                                     // Deduplicates by texture object in the same way as the main
                                     // texture, so shared textures are processed once.
-                                    if (!list4.Contains(item))
+                                    if (!secondTextureList.Contains(texture))
                                     {
-                                        list4.Add(item);
-                                        list5.Add(rendererSharedMaterials[num5].GetTextureScale(lowPolyMeshOptions.texture_2_Name));
-                                        list6.Add(rendererSharedMaterials[num5].GetTextureOffset(lowPolyMeshOptions.texture_2_Name));
-                                        secondTexturesIDs[num5] = num5;
+                                        secondTextureList.Add(texture);
+                                        secondScaleList.Add(rendererSharedMaterials[slotIndex].GetTextureScale(lowPolyMeshOptions.texture_2_Name));
+                                        secondOffsetList.Add(rendererSharedMaterials[slotIndex].GetTextureOffset(lowPolyMeshOptions.texture_2_Name));
+                                        secondTexturesIDs[slotIndex] = slotIndex;
                                     }
                                     else
                                     {
-                                        secondTexturesIDs[num5] = list4.IndexOf(item);
-                                        list4.Add(null);
-                                        list5.Add(Vector2.zero);
-                                        list6.Add(Vector2.zero);
+                                        secondTexturesIDs[slotIndex] = secondTextureList.IndexOf(texture);
+                                        secondTextureList.Add(null);
+                                        secondScaleList.Add(Vector2.zero);
+                                        secondOffsetList.Add(Vector2.zero);
                                     }
                                 }
                             }
                         }
                         // Same mipmap-then-blur treatment as the main texture, driven by the
                         // texture_2 options.
-                        for (int num6 = 0; num6 < list4.Count; num6++)
+                        for (int slotIndex = 0; slotIndex < secondTextureList.Count; slotIndex++)
                         {
-                            if (list4[num6] != null)
+                            if (secondTextureList[slotIndex] != null)
                             {
                                 if (lowPolyMeshOptions.texture_2_useMipmap)
                                 {
-                                    if (list4[num6].mipmapCount == 1)
+                                    if (secondTextureList[slotIndex].mipmapCount == 1)
                                     {
                                         buildInfo.Add(CONVERTION_INFO.Mesh_Texture_2_Has_No_Mipmaps);
-                                        buildInfoFull.Add(string.Concat(new object[] { "(", renderer.name, ") materials[", num6, "] texture parameter (", lowPolyMeshOptions.texture_2_Name, ") has no mipmaps. Second texture will be baked without mipmaps." }));
-                                        list4[num6] = UnityEngine.Object.Instantiate(list4[num6]);
+                                        buildInfoFull.Add(string.Concat(new object[] { "(", renderer.name, ") materials[", slotIndex, "] texture parameter (", lowPolyMeshOptions.texture_2_Name, ") has no mipmaps. Second texture will be baked without mipmaps." }));
+                                        secondTextureList[slotIndex] = UnityEngine.Object.Instantiate(secondTextureList[slotIndex]);
                                     }
                                     else
                                     {
-                                        int num14 = (int)Mathf.Lerp(1f, (float)(list4[num6].mipmapCount - 1), lowPolyMeshOptions.texture_2_mipmapBias);
-                                        list4[num6] = GetTextureByMipmap(list4[num6], num14);
+                                        int mipLevel = (int)Mathf.Lerp(1f, (float)(secondTextureList[slotIndex].mipmapCount - 1), lowPolyMeshOptions.texture_2_mipmapBias);
+                                        secondTextureList[slotIndex] = GetTextureByMipmap(secondTextureList[slotIndex], mipLevel);
                                     }
                                 }
                                 if (lowPolyMeshOptions.texture_2_useBlur && (Shader.Find("Hidden/VacuumShaders/Low Poly Mesh Generator/Blur") == null))
@@ -640,25 +640,25 @@ namespace VacuumShaders.LowPolyMeshGenerator
                                 if (lowPolyMeshOptions.texture_2_useBlur)
                                 {
                                     Texture2D target = null;
-                                    BlurTexture(list4[num6], lowPolyMeshOptions.texture_2_blurAmount, lowPolyMeshOptions.texture_2_blurDownSample, ref target);
+                                    BlurTexture(secondTextureList[slotIndex], lowPolyMeshOptions.texture_2_blurAmount, lowPolyMeshOptions.texture_2_blurDownSample, ref target);
                                     if (!lowPolyMeshOptions.texture_2_useMipmap)
                                     {
-                                        list4[num6] = new Texture2D(target.width, target.height);
+                                        secondTextureList[slotIndex] = new Texture2D(target.width, target.height);
                                     }
                                     else
                                     {
-                                        list4[num6].Resize(target.width, target.height);
+                                        secondTextureList[slotIndex].Resize(target.width, target.height);
                                     }
-                                    list4[num6].SetPixels(target.GetPixels());
-                                    list4[num6].Apply();
-                                    list4[num6].wrapMode = TextureWrapMode.Repeat;
+                                    secondTextureList[slotIndex].SetPixels(target.GetPixels());
+                                    secondTextureList[slotIndex].Apply();
+                                    secondTextureList[slotIndex].wrapMode = TextureWrapMode.Repeat;
                                     UnityEngine.Object.DestroyImmediate(target);
                                 }
                             }
                         }
-                        secondTextures = list4.ToArray();
-                        secondTextures_Scale = list5.ToArray();
-                        secondTextures_Offset = list6.ToArray();
+                        secondTextures = secondTextureList.ToArray();
+                        secondTextures_Scale = secondScaleList.ToArray();
+                        secondTextures_Offset = secondOffsetList.ToArray();
                     }
                     // Vertex colours are baked only if the mesh has one colour per vertex.
                     // Otherwise the feature is turned off.
@@ -720,9 +720,9 @@ namespace VacuumShaders.LowPolyMeshGenerator
             }
             // The vertex count per chunk comes from the terrain options. A single chunk above
             // 65,000 vertices stops the conversion.
-            int num = lowPolyTerrainOptions.GetVertexCountPerChunk();
+            int vertexCountPerChunk = lowPolyTerrainOptions.GetVertexCountPerChunk();
             lowPolyTerrainOptions.GetTriangleCountPerChunk();
-            if (num > maxVertexCount)
+            if (vertexCountPerChunk > maxVertexCount)
             {
                 buildInfo.Add(CONVERTION_INFO.Vertex_Count_Limit_21666_Exceeded);
                 buildInfoFull.Add("(" + terrain.name + ") mesh can not be flattened bacause generated mesh vertex count will be more than 65,000");
@@ -803,8 +803,8 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     {
                         // For example, a splat texture with 12 mip levels and mipmapBias 0.25 uses
                         // (int)Lerp(1, 11, 0.25) = level 3.
-                        int num6 = (int)Mathf.Lerp(1f, (float)(splatmaps[k].mipmapCount - 1), lowPolyTerrainOptions.mipmapBias);
-                        splatmaps[k] = GetTextureByMipmap(splatmaps[k], num6);
+                        int mipLevel = (int)Mathf.Lerp(1f, (float)(splatmaps[k].mipmapCount - 1), lowPolyTerrainOptions.mipmapBias);
+                        splatmaps[k] = GetTextureByMipmap(splatmaps[k], mipLevel);
                     }
                 }
                 if (lowPolyTerrainOptions.useBlur && (Shader.Find("Hidden/VacuumShaders/Low Poly Mesh Generator/Blur") == null))
@@ -997,69 +997,69 @@ namespace VacuumShaders.LowPolyMeshGenerator
             _parent.transform.localScale = Vector3.one;
             // Without an argument, GetComponentsInChildren skips inactive objects, so only active
             // renderers are converted.
-            Renderer[] componentsInChildren = _parent.GetComponentsInChildren<Renderer>();
-            Mesh[] meshArray = new Mesh[componentsInChildren.Length];
-            List<CONVERTION_INFO> list = new List<CONVERTION_INFO>();
-            List<string> collection = new List<string>();
-            string str = string.Empty;
-            for (int i = 0; i < componentsInChildren.Length; i++)
+            Renderer[] childRenderers = _parent.GetComponentsInChildren<Renderer>();
+            Mesh[] childMeshes = new Mesh[childRenderers.Length];
+            List<CONVERTION_INFO> combinedBuildInfo = new List<CONVERTION_INFO>();
+            List<string> combinedBuildInfoFull = new List<string>();
+            string combinedName = string.Empty;
+            for (int i = 0; i < childRenderers.Length; i++)
             {
-                if ((callback != null) && (componentsInChildren[i] != null))
+                if ((callback != null) && (childRenderers[i] != null))
                 {
                     // The fraction is the share of children already started. For example, the
                     // third of four children reports 2/4 = 0.5.
-                    callback(componentsInChildren[i].name + " ", ((float)i) / ((float)componentsInChildren.Length));
+                    callback(childRenderers[i].name + " ", ((float)i) / ((float)childRenderers.Length));
                 }
                 // Each GenerateLowPolyMesh call ends in Cleanup, which nulls the callback, so it
                 // is kept here and put back after every child.
-                ProgressFunction function = callback;
+                ProgressFunction savedCallback = callback;
                 callback = null;
-                meshArray[i] = GenerateLowPolyMesh(componentsInChildren[i], out _buildInfo, out _buildInfoFull, _data);
-                if (!(meshArray[i] == null))
+                childMeshes[i] = GenerateLowPolyMesh(childRenderers[i], out _buildInfo, out _buildInfoFull, _data);
+                if (!(childMeshes[i] == null))
                 {
-                    meshArray[i].hideFlags = HideFlags.HideAndDontSave;
+                    childMeshes[i].hideFlags = HideFlags.HideAndDontSave;
                     // The first successfully converted child gives the combined mesh its name. If
                     // none succeeds, the parent's name is used.
-                    if (string.IsNullOrEmpty(str))
+                    if (string.IsNullOrEmpty(combinedName))
                     {
-                        str = meshArray[i].name;
+                        combinedName = childMeshes[i].name;
                     }
                     // Each child is reduced to one submesh before combining.
-                    RemoveSubMeshes(ref meshArray[i]);
-                    list.AddRange(_buildInfo);
-                    collection.AddRange(_buildInfoFull);
+                    RemoveSubMeshes(ref childMeshes[i]);
+                    combinedBuildInfo.AddRange(_buildInfo);
+                    combinedBuildInfoFull.AddRange(_buildInfoFull);
                 }
-                callback = function;
+                callback = savedCallback;
             }
-            Mesh mesh = new Mesh();
-            mesh.name = string.IsNullOrEmpty(str) ? CorrectName(_parent.name) : CorrectName(str);
+            Mesh combinedMesh = new Mesh();
+            combinedMesh.name = string.IsNullOrEmpty(combinedName) ? CorrectName(_parent.name) : CorrectName(combinedName);
             // Entry j pairs child mesh j with the transform of renderer j, because both arrays
             // follow the same renderer order.
-            CombineInstance[] instanceArray = new CombineInstance[meshArray.Length];
-            for (int j = 0; j < instanceArray.Length; j++)
+            CombineInstance[] combineInstances = new CombineInstance[childMeshes.Length];
+            for (int j = 0; j < combineInstances.Length; j++)
             {
-                instanceArray[j].mesh = meshArray[j];
-                instanceArray[j].transform = componentsInChildren[j].transform.localToWorldMatrix;
+                combineInstances[j].mesh = childMeshes[j];
+                combineInstances[j].transform = childRenderers[j].transform.localToWorldMatrix;
             }
             // The first true merges all submeshes into one; the second applies each instance's
             // matrix to its vertices.
-            mesh.CombineMeshes(instanceArray, true, true);
+            combinedMesh.CombineMeshes(combineInstances, true, true);
             _parent.transform.position = position;
             _parent.transform.rotation = rotation;
             _parent.transform.localScale = localScale;
             // The per-child meshes are only intermediates. Clearing them frees their vertex data
             // once the combined mesh exists.
-            for (int k = 0; k < meshArray.Length; k++)
+            for (int k = 0; k < childMeshes.Length; k++)
             {
-                if (meshArray[k] != null)
+                if (childMeshes[k] != null)
                 {
-                    meshArray[k].Clear();
-                    meshArray[k] = null;
+                    childMeshes[k].Clear();
+                    childMeshes[k] = null;
                 }
             }
-            _buildInfo = list.ToArray();
-            _buildInfoFull = collection.ToArray();
-            return mesh;
+            _buildInfo = combinedBuildInfo.ToArray();
+            _buildInfoFull = combinedBuildInfoFull.ToArray();
+            return combinedMesh;
         }
 
         /// <summary>
@@ -1095,19 +1095,19 @@ namespace VacuumShaders.LowPolyMeshGenerator
                 Cleanup();
                 return null;
             }
-            Mesh[] meshArray = null;
+            Mesh[] terrainMeshes = null;
             try
             {
                 // A single chunk is built directly over the whole terrain, with no border ring.
                 if (lowPolyTerrainOptions.GetChunkCount() == 1)
                 {
-                    meshArray = new Mesh[] { GenerateTerrain() };
+                    terrainMeshes = new Mesh[] { GenerateTerrain() };
                 }
                 else
                 {
                     // Several chunks are built in two passes. The first pass creates bordered grid
                     // meshes; the second bakes colours and strips the border from each one.
-                    GenerateTerrainChunkGrid(out meshArray);
+                    GenerateTerrainChunkGrid(out terrainMeshes);
                     int index = -1;
                     for (int i = 0; i < lowPolyTerrainOptions.chunkCountHorizontal; i++)
                     {
@@ -1116,19 +1116,19 @@ namespace VacuumShaders.LowPolyMeshGenerator
                             // For example, a terrain 1,000 wide split into 4 horizontal chunks
                             // gives each chunk a width of 250, and chunk i = 2 starts at x = 500.
                             float chunkH_Width = terrain.terrainData.size.x / lowPolyTerrainOptions.chunkCountHorizontal;
-                            float num5 = i * chunkH_Width;
+                            float chunkH_StartOffset = i * chunkH_Width;
                             float chunkV_Length = terrain.terrainData.size.z / lowPolyTerrainOptions.chunkCountVertical;
-                            float num7 = j * chunkV_Length;
+                            float chunkV_StartOffset = j * chunkV_Length;
                             if (callback != null)
                             {
                                 // Reports the number of chunks already finished. The first chunk
                                 // shows "0 of N" with progress 0.
-                                callback("Generating chunk [" + (index + 1) + " of " + meshArray.Length + "]  ", (((float)1) + index) / ((float)(lowPolyTerrainOptions.chunkCountHorizontal * lowPolyTerrainOptions.chunkCountVertical)));
+                                callback("Generating chunk [" + (index + 1) + " of " + terrainMeshes.Length + "]  ", (1f + index) / ((float)(lowPolyTerrainOptions.chunkCountHorizontal * lowPolyTerrainOptions.chunkCountVertical)));
                             }
                             index++;
                             // Chunks are visited in the same i-then-j order as in
                             // GenerateTerrainChunkGrid, so index picks the matching grid mesh.
-                            GenerateTerrainFinalChunks(ref meshArray[index], index, chunkH_Width, num5, chunkV_Length, num7);
+                            GenerateTerrainFinalChunks(ref terrainMeshes[index], index, chunkH_Width, chunkH_StartOffset, chunkV_Length, chunkV_StartOffset);
                         }
                     }
                 }
@@ -1145,7 +1145,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
             terrain.transform.rotation = terrainOriginalTransform.rotation;
             terrain.transform.localScale = terrainOriginalTransform.localScale;
             Cleanup();
-            return meshArray;
+            return terrainMeshes;
         }
 
         /// <summary>
@@ -1158,246 +1158,245 @@ namespace VacuumShaders.LowPolyMeshGenerator
         private static Mesh GenerateLowPoly(ref Mesh _originalMesh)
         {
             // After flattening, vertex k of the copy is the k-th triangle corner in submesh order.
-            // The loops below visit corners in that same order, so list[k] ends up belonging to
+            // The loops below visit corners in that same order, so newColors[k] ends up belonging to
             // vertex k.
             Mesh mesh = CopyMeshAsLowPoly(ref _originalMesh);
             mesh.name = CorrectName(_originalMesh.name);
             Vector2[] uv = mesh.uv;
-            Vector2[] vector2Array2 = mesh.uv2;
             // A mesh without vertex colours reads as white, as a shader sees it, so the vertex-alpha
             // blend and alpha modes still find a colour for every vertex.
             Color[] colors = (mesh.colors.Length == mesh.vertexCount) ? mesh.colors : Array.ConvertAll(mesh.vertices, v => Color.white);
-            List<Color> list = new List<Color>();
-            for (int num4 = 0; num4 < mesh.subMeshCount; num4++)
+            List<Color> newColors = new List<Color>();
+            for (int subMeshIndex = 0; subMeshIndex < mesh.subMeshCount; subMeshIndex++)
             {
-                int[] triangles = mesh.GetTriangles(num4);
+                int[] triangles = mesh.GetTriangles(subMeshIndex);
                 for (int i = 0; i < triangles.Length; i += 3)
                 {
-                    int index = triangles[i];
-                    int num8 = triangles[i + 1];
-                    int num9 = triangles[i + 2];
+                    int vertexIndex1 = triangles[i];
+                    int vertexIndex2 = triangles[i + 1];
+                    int vertexIndex3 = triangles[i + 2];
                     // A submesh with no tint, no main texture and no vertex colour gets
                     // defaultColor on all three corners.
-                    if (!perSubMeshData[num4].tintColor && (!perSubMeshData[num4].mainTexture && !lowPolyMeshOptions.includeVertexColor))
+                    if (!perSubMeshData[subMeshIndex].tintColor && (!perSubMeshData[subMeshIndex].mainTexture && !lowPolyMeshOptions.includeVertexColor))
                     {
-                        list.Add(defaultColor);
-                        list.Add(defaultColor);
-                        list.Add(defaultColor);
+                        newColors.Add(defaultColor);
+                        newColors.Add(defaultColor);
+                        newColors.Add(defaultColor);
                     }
                     else
                     {
                         // Colour factors are multiplied together, so white is the neutral start
                         // value.
-                        Color[] cArray = new Color[] { Color.white, Color.white, Color.white };
+                        Color[] cornerColors = new Color[] { Color.white, Color.white, Color.white };
                         if (lowPolyMeshOptions != null)
                         {
                             if (lowPolyMeshOptions.includeVertexColor)
                             {
-                                cArray[0] *= colors[index];
-                                cArray[1] *= colors[num8];
-                                cArray[2] *= colors[num9];
+                                cornerColors[0] *= colors[vertexIndex1];
+                                cornerColors[1] *= colors[vertexIndex2];
+                                cornerColors[2] *= colors[vertexIndex3];
                             }
-                            if (!string.IsNullOrEmpty(lowPolyMeshOptions.colorName) && perSubMeshData[num4].tintColor)
+                            if (!string.IsNullOrEmpty(lowPolyMeshOptions.colorName) && perSubMeshData[subMeshIndex].tintColor)
                             {
-                                cArray[0] *= tintColors[num4];
-                                cArray[1] *= tintColors[num4];
-                                cArray[2] *= tintColors[num4];
+                                cornerColors[0] *= tintColors[subMeshIndex];
+                                cornerColors[1] *= tintColors[subMeshIndex];
+                                cornerColors[2] *= tintColors[subMeshIndex];
                             }
-                            if (perSubMeshData[num4].mainTexture)
+                            if (perSubMeshData[subMeshIndex].mainTexture)
                             {
-                                Color color;
-                                Color color2;
-                                Color color3;
-                                float num10 = 0f;
-                                float num11 = 0f;
-                                float num12 = 0f;
+                                Color textureColor1;
+                                Color textureColor2;
+                                Color textureColor3;
+                                float mainAlpha1 = 0f;
+                                float mainAlpha2 = 0f;
+                                float mainAlpha3 = 0f;
                                 // The material's tiling and offset are applied to each corner UV.
                                 // For example, scale (2, 2), offset (0.5, 0) and UV (0.3, 0.1)
                                 // give (1.1, 0.2).
-                                Vector2 uv1 = Vector2.Scale(mainTextures_Scale[mainTexturesIDs[num4]], uv[index]) + mainTextures_Offset[mainTexturesIDs[num4]];
-                                Vector2 uv2 = Vector2.Scale(mainTextures_Scale[mainTexturesIDs[num4]], uv[num8]) + mainTextures_Offset[mainTexturesIDs[num4]];
-                                Vector2 uv3 = Vector2.Scale(mainTextures_Scale[mainTexturesIDs[num4]], uv[num9]) + mainTextures_Offset[mainTexturesIDs[num4]];
+                                Vector2 uv1 = Vector2.Scale(mainTextures_Scale[mainTexturesIDs[subMeshIndex]], uv[vertexIndex1]) + mainTextures_Offset[mainTexturesIDs[subMeshIndex]];
+                                Vector2 uv2 = Vector2.Scale(mainTextures_Scale[mainTexturesIDs[subMeshIndex]], uv[vertexIndex2]) + mainTextures_Offset[mainTexturesIDs[subMeshIndex]];
+                                Vector2 uv3 = Vector2.Scale(mainTextures_Scale[mainTexturesIDs[subMeshIndex]], uv[vertexIndex3]) + mainTextures_Offset[mainTexturesIDs[subMeshIndex]];
                                 // With Hard sampling, all three corners receive one sample taken
                                 // at the UV centroid. With Smooth sampling, they receive the
                                 // average of three corner samples. Either way, the triangle ends
                                 // up with one flat colour.
-                                GetSampledTexture(lowPolyMeshOptions.samplingType, mainTextures[mainTexturesIDs[num4]], uv1, uv2, uv3, out color, out color2, out color3);
+                                GetSampledTexture(lowPolyMeshOptions.samplingType, mainTextures[mainTexturesIDs[subMeshIndex]], uv1, uv2, uv3, out textureColor1, out textureColor2, out textureColor3);
                                 // The raw main alpha values are kept before blending, because
                                 // several blend and alpha modes need them.
-                                num10 = color.a;
-                                num11 = color2.a;
-                                num12 = color3.a;
-                                Color clear = Color.clear;
-                                Color color5 = Color.clear;
-                                Color color6 = Color.clear;
-                                float num13 = 0f;
-                                float num14 = 0f;
-                                float num15 = 0f;
+                                mainAlpha1 = textureColor1.a;
+                                mainAlpha2 = textureColor2.a;
+                                mainAlpha3 = textureColor3.a;
+                                Color secondColor1 = Color.clear;
+                                Color secondColor2 = Color.clear;
+                                Color secondColor3 = Color.clear;
+                                float secondAlpha1 = 0f;
+                                float secondAlpha2 = 0f;
+                                float secondAlpha3 = 0f;
                                 // The second texture is blended only when it is enabled globally
                                 // and was valid for this slot. Otherwise the main colour passes
                                 // through unchanged.
-                                if (!string.IsNullOrEmpty(lowPolyMeshOptions.texture_2_Name) && perSubMeshData[num4].secondTexture)
+                                if (!string.IsNullOrEmpty(lowPolyMeshOptions.texture_2_Name) && perSubMeshData[subMeshIndex].secondTexture)
                                 {
-                                    uv1 = Vector2.Scale(secondTextures_Scale[secondTexturesIDs[num4]], uv[index]) + secondTextures_Offset[secondTexturesIDs[num4]];
-                                    uv2 = Vector2.Scale(secondTextures_Scale[secondTexturesIDs[num4]], uv[num8]) + secondTextures_Offset[secondTexturesIDs[num4]];
-                                    uv3 = Vector2.Scale(secondTextures_Scale[secondTexturesIDs[num4]], uv[num9]) + secondTextures_Offset[secondTexturesIDs[num4]];
-                                    GetSampledTexture(lowPolyMeshOptions.samplingType, secondTextures[secondTexturesIDs[num4]], uv1, uv2, uv3, out clear, out color5, out color6);
-                                    num13 = clear.a;
-                                    num14 = color5.a;
-                                    num15 = color6.a;
+                                    uv1 = Vector2.Scale(secondTextures_Scale[secondTexturesIDs[subMeshIndex]], uv[vertexIndex1]) + secondTextures_Offset[secondTexturesIDs[subMeshIndex]];
+                                    uv2 = Vector2.Scale(secondTextures_Scale[secondTexturesIDs[subMeshIndex]], uv[vertexIndex2]) + secondTextures_Offset[secondTexturesIDs[subMeshIndex]];
+                                    uv3 = Vector2.Scale(secondTextures_Scale[secondTexturesIDs[subMeshIndex]], uv[vertexIndex3]) + secondTextures_Offset[secondTexturesIDs[subMeshIndex]];
+                                    GetSampledTexture(lowPolyMeshOptions.samplingType, secondTextures[secondTexturesIDs[subMeshIndex]], uv1, uv2, uv3, out secondColor1, out secondColor2, out secondColor3);
+                                    secondAlpha1 = secondColor1.a;
+                                    secondAlpha2 = secondColor2.a;
+                                    secondAlpha3 = secondColor3.a;
                                     switch (lowPolyMeshOptions.texture_2_blendType)
                                     {
                                         case LowPolyMeshOptions.BLEND_TYPE.Add:
-                                            color += clear;
-                                            color2 += color5;
-                                            color3 += color6;
+                                            textureColor1 += secondColor1;
+                                            textureColor2 += secondColor2;
+                                            textureColor3 += secondColor3;
                                             break;
 
                                         case LowPolyMeshOptions.BLEND_TYPE.Multiply:
-                                            color *= clear;
-                                            color2 *= color5;
-                                            color3 *= color6;
+                                            textureColor1 *= secondColor1;
+                                            textureColor2 *= secondColor2;
+                                            textureColor3 *= secondColor3;
                                             break;
 
                                         // Decal lets the second texture's own alpha decide how
                                         // much it covers the main colour.
                                         case LowPolyMeshOptions.BLEND_TYPE.Decal:
-                                            color = Color.Lerp(color, clear, clear.a);
-                                            color2 = Color.Lerp(color2, color5, color5.a);
-                                            color3 = Color.Lerp(color3, color6, color6.a);
+                                            textureColor1 = Color.Lerp(textureColor1, secondColor1, secondColor1.a);
+                                            textureColor2 = Color.Lerp(textureColor2, secondColor2, secondColor2.a);
+                                            textureColor3 = Color.Lerp(textureColor3, secondColor3, secondColor3.a);
                                             break;
 
                                         // Detail doubles the second colour before multiplying, so
                                         // a mid grey of 0.5 leaves the main colour unchanged,
                                         // darker values darken it and brighter values brighten it.
                                         case LowPolyMeshOptions.BLEND_TYPE.Detail:
-                                            color *= clear * 2f;
-                                            color2 *= color5 * 2f;
-                                            color3 *= color6 * 2f;
+                                            textureColor1 *= secondColor1 * 2f;
+                                            textureColor2 *= secondColor2 * 2f;
+                                            textureColor3 *= secondColor3 * 2f;
                                             break;
 
                                         // Where the main alpha is 1, the main colour stays. Where
                                         // it is 0, the second colour shows through.
                                         case LowPolyMeshOptions.BLEND_TYPE.MainTextureAlpha:
-                                            color = Color.Lerp(clear, color, num10);
-                                            color2 = Color.Lerp(color5, color2, num11);
-                                            color3 = Color.Lerp(color6, color3, num12);
+                                            textureColor1 = Color.Lerp(secondColor1, textureColor1, mainAlpha1);
+                                            textureColor2 = Color.Lerp(secondColor2, textureColor2, mainAlpha2);
+                                            textureColor3 = Color.Lerp(secondColor3, textureColor3, mainAlpha3);
                                             break;
 
                                         case LowPolyMeshOptions.BLEND_TYPE.MainTextureAlphaInvert:
-                                            color = Color.Lerp(color, clear, num10);
-                                            color2 = Color.Lerp(color2, color5, num11);
-                                            color3 = Color.Lerp(color3, color6, num12);
+                                            textureColor1 = Color.Lerp(textureColor1, secondColor1, mainAlpha1);
+                                            textureColor2 = Color.Lerp(textureColor2, secondColor2, mainAlpha2);
+                                            textureColor3 = Color.Lerp(textureColor3, secondColor3, mainAlpha3);
                                             break;
 
                                         case LowPolyMeshOptions.BLEND_TYPE.SecondTextureAlpha:
-                                            color = Color.Lerp(color, clear, num13);
-                                            color2 = Color.Lerp(color2, color5, num14);
-                                            color3 = Color.Lerp(color3, color6, num15);
+                                            textureColor1 = Color.Lerp(textureColor1, secondColor1, secondAlpha1);
+                                            textureColor2 = Color.Lerp(textureColor2, secondColor2, secondAlpha2);
+                                            textureColor3 = Color.Lerp(textureColor3, secondColor3, secondAlpha3);
                                             break;
 
                                         case LowPolyMeshOptions.BLEND_TYPE.SecondTextureAlphaInvert:
-                                            color = Color.Lerp(clear, color, num13);
-                                            color2 = Color.Lerp(color5, color2, num14);
-                                            color3 = Color.Lerp(color6, color3, num15);
+                                            textureColor1 = Color.Lerp(secondColor1, textureColor1, secondAlpha1);
+                                            textureColor2 = Color.Lerp(secondColor2, textureColor2, secondAlpha2);
+                                            textureColor3 = Color.Lerp(secondColor3, textureColor3, secondAlpha3);
                                             break;
 
                                         case LowPolyMeshOptions.BLEND_TYPE.VertexColorAlpha:
-                                            color = Color.Lerp(color, clear, colors[index].a);
-                                            color2 = Color.Lerp(color2, color5, colors[num8].a);
-                                            color3 = Color.Lerp(color3, color6, colors[num9].a);
+                                            textureColor1 = Color.Lerp(textureColor1, secondColor1, colors[vertexIndex1].a);
+                                            textureColor2 = Color.Lerp(textureColor2, secondColor2, colors[vertexIndex2].a);
+                                            textureColor3 = Color.Lerp(textureColor3, secondColor3, colors[vertexIndex3].a);
                                             break;
 
                                         case LowPolyMeshOptions.BLEND_TYPE.VertexColorAlphaInvert:
-                                            color = Color.Lerp(clear, color, colors[index].a);
-                                            color2 = Color.Lerp(color5, color2, colors[num8].a);
-                                            color3 = Color.Lerp(color6, color3, colors[num9].a);
+                                            textureColor1 = Color.Lerp(secondColor1, textureColor1, colors[vertexIndex1].a);
+                                            textureColor2 = Color.Lerp(secondColor2, textureColor2, colors[vertexIndex2].a);
+                                            textureColor3 = Color.Lerp(secondColor3, textureColor3, colors[vertexIndex3].a);
                                             break;
                                     }
                                 }
                                 // The Secon… alpha modes below use the second texture's alpha only
                                 // where it was actually sampled. Otherwise they fall back to 0, or
                                 // to 1 for BlendMultiply.
-                                bool flag = !string.IsNullOrEmpty(lowPolyMeshOptions.texture_2_Name);
+                                bool secondTextureEnabled = !string.IsNullOrEmpty(lowPolyMeshOptions.texture_2_Name);
                                 switch (lowPolyMeshOptions.alpha)
                                 {
                                     case LowPolyMeshOptions.ALPHA.One:
-                                        color3.a = color2.a = color.a = 1f;
+                                        textureColor3.a = textureColor2.a = textureColor1.a = 1f;
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.Zero:
-                                        color3.a = color2.a = color.a = 0f;
+                                        textureColor3.a = textureColor2.a = textureColor1.a = 0f;
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.MainTextureAlpha:
-                                        color.a = num10;
-                                        color2.a = num11;
-                                        color3.a = num12;
+                                        textureColor1.a = mainAlpha1;
+                                        textureColor2.a = mainAlpha2;
+                                        textureColor3.a = mainAlpha3;
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.MainTextureAlphaInvert:
-                                        color.a = 1f - num10;
-                                        color2.a = 1f - num11;
-                                        color3.a = 1f - num12;
+                                        textureColor1.a = 1f - mainAlpha1;
+                                        textureColor2.a = 1f - mainAlpha2;
+                                        textureColor3.a = 1f - mainAlpha3;
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.SeconTextureAlpha:
-                                        color.a = (flag && perSubMeshData[num4].secondTexture) ? num13 : 0f;
-                                        color2.a = (flag && perSubMeshData[num4].secondTexture) ? num14 : 0f;
-                                        color3.a = (flag && perSubMeshData[num4].secondTexture) ? num15 : 0f;
+                                        textureColor1.a = (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha1 : 0f;
+                                        textureColor2.a = (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha2 : 0f;
+                                        textureColor3.a = (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha3 : 0f;
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.SeconTextureAlphaInvert:
-                                        color.a = (flag && perSubMeshData[num4].secondTexture) ? (1f - num13) : 0f;
-                                        color2.a = (flag && perSubMeshData[num4].secondTexture) ? (1f - num14) : 0f;
-                                        color3.a = (flag && perSubMeshData[num4].secondTexture) ? (1f - num15) : 0f;
+                                        textureColor1.a = (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? (1f - secondAlpha1) : 0f;
+                                        textureColor2.a = (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? (1f - secondAlpha2) : 0f;
+                                        textureColor3.a = (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? (1f - secondAlpha3) : 0f;
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.BlendAdd:
-                                        color.a += (flag && perSubMeshData[num4].secondTexture) ? num13 : 0f;
-                                        color2.a += (flag && perSubMeshData[num4].secondTexture) ? num14 : 0f;
-                                        color3.a += (flag && perSubMeshData[num4].secondTexture) ? num15 : 0f;
+                                        textureColor1.a += (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha1 : 0f;
+                                        textureColor2.a += (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha2 : 0f;
+                                        textureColor3.a += (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha3 : 0f;
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.BlendMultiply:
-                                        color.a *= (flag && perSubMeshData[num4].secondTexture) ? num13 : 1f;
-                                        color2.a *= (flag && perSubMeshData[num4].secondTexture) ? num14 : 1f;
-                                        color3.a *= (flag && perSubMeshData[num4].secondTexture) ? num15 : 1f;
+                                        textureColor1.a *= (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha1 : 1f;
+                                        textureColor2.a *= (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha2 : 1f;
+                                        textureColor3.a *= (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture) ? secondAlpha3 : 1f;
                                         break;
 
                                     // For example, main alpha 0.2 and second alpha 0.5 give
                                     // Lerp(0.2, 0.5, 0.5) = 0.35.
                                     case LowPolyMeshOptions.ALPHA.BlendDecal:
-                                        if (flag && perSubMeshData[num4].secondTexture)
+                                        if (secondTextureEnabled && perSubMeshData[subMeshIndex].secondTexture)
                                         {
-                                            color.a = Mathf.Lerp(num10, num13, num13);
-                                            color2.a = Mathf.Lerp(num11, num14, num14);
-                                            color3.a = Mathf.Lerp(num12, num15, num15);
+                                            textureColor1.a = Mathf.Lerp(mainAlpha1, secondAlpha1, secondAlpha1);
+                                            textureColor2.a = Mathf.Lerp(mainAlpha2, secondAlpha2, secondAlpha2);
+                                            textureColor3.a = Mathf.Lerp(mainAlpha3, secondAlpha3, secondAlpha3);
                                         }
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.VertexAlpha:
-                                        color.a = colors[index].a;
-                                        color2.a = colors[num8].a;
-                                        color3.a = colors[num9].a;
+                                        textureColor1.a = colors[vertexIndex1].a;
+                                        textureColor2.a = colors[vertexIndex2].a;
+                                        textureColor3.a = colors[vertexIndex3].a;
                                         break;
 
                                     case LowPolyMeshOptions.ALPHA.VertexAlphaInvert:
-                                        color.a = 1f - colors[index].a;
-                                        color2.a = 1f - colors[num8].a;
-                                        color3.a = 1f - colors[num9].a;
+                                        textureColor1.a = 1f - colors[vertexIndex1].a;
+                                        textureColor2.a = 1f - colors[vertexIndex2].a;
+                                        textureColor3.a = 1f - colors[vertexIndex3].a;
                                         break;
                                 }
                                 // The texture-derived colour, with the alpha chosen above,
-                                // multiplies the vertex colour and tint already in cArray.
-                                cArray[0] *= color;
-                                cArray[1] *= color2;
-                                cArray[2] *= color3;
+                                // multiplies the vertex colour and tint already in cornerColors.
+                                cornerColors[0] *= textureColor1;
+                                cornerColors[1] *= textureColor2;
+                                cornerColors[2] *= textureColor3;
                             }
                         }
-                        list.Add(cArray[0]);
-                        list.Add(cArray[1]);
-                        list.Add(cArray[2]);
+                        newColors.Add(cornerColors[0]);
+                        newColors.Add(cornerColors[1]);
+                        newColors.Add(cornerColors[2]);
                     }
                 }
             }
@@ -1405,13 +1404,13 @@ namespace VacuumShaders.LowPolyMeshGenerator
             // converted so the vertex colours match what the texture would display.
             if (QualitySettings.activeColorSpace == ColorSpace.Linear)
             {
-                for (int k = 0; k < list.Count; k++)
+                for (int k = 0; k < newColors.Count; k++)
                 {
-                    list[k] = list[k].linear;
+                    newColors[k] = newColors[k].linear;
                 }
             }
-            // Assigned in flattened vertex order; list holds exactly one colour per vertex.
-            mesh.colors = list.ToArray();
+            // Assigned in flattened vertex order; newColors holds exactly one colour per vertex.
+            mesh.colors = newColors.ToArray();
             if (lowPolyMeshOptions.mergeSubMaterials && (mesh.subMeshCount > 1))
             {
                 RemoveSubMeshes(ref mesh);
@@ -1436,136 +1435,136 @@ namespace VacuumShaders.LowPolyMeshGenerator
             // UVs are read as Vector4 so that channels storing more than two components keep them.
             List<Vector4> uvs = new List<Vector4>();
             _mesh.GetUVs(0, uvs);
-            List<Vector4> list4 = new List<Vector4>();
-            _mesh.GetUVs(1, list4);
-            List<Vector4> list5 = new List<Vector4>();
-            _mesh.GetUVs(2, list5);
-            List<Vector4> list6 = new List<Vector4>();
-            _mesh.GetUVs(3, list6);
+            List<Vector4> uvs2 = new List<Vector4>();
+            _mesh.GetUVs(1, uvs2);
+            List<Vector4> uvs3 = new List<Vector4>();
+            _mesh.GetUVs(2, uvs3);
+            List<Vector4> uvs4 = new List<Vector4>();
+            _mesh.GetUVs(3, uvs4);
             Color[] colors = _mesh.colors;
             BoneWeight[] boneWeights = _mesh.boneWeights;
-            List<Vector3> list7 = new List<Vector3>();
-            List<List<int>> list8 = new List<List<int>>();
-            List<Vector4> list9 = new List<Vector4>();
-            List<Vector4> list10 = new List<Vector4>();
-            List<Vector4> list11 = new List<Vector4>();
-            List<Vector4> list12 = new List<Vector4>();
-            List<Vector3> list13 = new List<Vector3>();
-            List<Vector4> list14 = new List<Vector4>();
-            List<Color> list15 = new List<Color>();
-            List<BoneWeight> list16 = new List<BoneWeight>();
+            List<Vector3> newVertices = new List<Vector3>();
+            List<List<int>> newSubMeshTriangles = new List<List<int>>();
+            List<Vector4> newUVs = new List<Vector4>();
+            List<Vector4> newUVs2 = new List<Vector4>();
+            List<Vector4> newUVs3 = new List<Vector4>();
+            List<Vector4> newUVs4 = new List<Vector4>();
+            List<Vector3> newNormals = new List<Vector3>();
+            List<Vector4> newTangents = new List<Vector4>();
+            List<Color> newColors = new List<Color>();
+            List<BoneWeight> newBoneWeights = new List<BoneWeight>();
             // One flag per attribute: UV0 to UV3, normals, tangents, colours and bone weights. An
             // attribute whose length does not equal vertexCount is left out of the copy.
-            bool flag = true;
-            bool flag2 = true;
-            bool flag3 = true;
-            bool flag4 = true;
-            bool flag5 = true;
-            bool flag6 = true;
-            bool flag7 = true;
-            bool flag8 = true;
+            bool hasUV = true;
+            bool hasUV2 = true;
+            bool hasUV3 = true;
+            bool hasUV4 = true;
+            bool hasNormals = true;
+            bool hasTangents = true;
+            bool hasColors = true;
+            bool hasBoneWeights = true;
             if ((_mesh.uv == null) || (_mesh.uv.Length != _mesh.vertexCount))
             {
-                flag = false;
+                hasUV = false;
             }
             if ((_mesh.uv2 == null) || (_mesh.uv2.Length != _mesh.vertexCount))
             {
-                flag2 = false;
+                hasUV2 = false;
             }
             if ((_mesh.uv3 == null) || (_mesh.uv3.Length != _mesh.vertexCount))
             {
-                flag3 = false;
+                hasUV3 = false;
             }
             if ((_mesh.uv4 == null) || (_mesh.uv4.Length != _mesh.vertexCount))
             {
-                flag4 = false;
+                hasUV4 = false;
             }
             if ((_mesh.normals == null) || (_mesh.normals.Length != _mesh.vertexCount))
             {
-                flag5 = false;
+                hasNormals = false;
             }
             if ((_mesh.tangents == null) || (_mesh.tangents.Length != _mesh.vertexCount))
             {
-                flag6 = false;
+                hasTangents = false;
             }
             if ((_mesh.colors == null) || (_mesh.colors.Length != _mesh.vertexCount))
             {
-                flag7 = false;
+                hasColors = false;
             }
             if ((_mesh.boneWeights == null) || (_mesh.boneWeights.Length != _mesh.vertexCount))
             {
-                flag8 = false;
+                hasBoneWeights = false;
             }
             // A running counter for new vertex indices. It continues across submeshes, so the
             // index lists of later submeshes start where the earlier ones ended.
-            int num = 0;
+            int newVertexIndex = 0;
             for (int i = 0; i < _mesh.subMeshCount; i++)
             {
                 int[] triangles = _mesh.GetTriangles(i);
-                list8.Add(new List<int>());
+                newSubMeshTriangles.Add(new List<int>());
                 for (int k = 0; k < triangles.Length; k += 3)
                 {
-                    int index = triangles[k];
-                    int num5 = triangles[k + 1];
-                    int num6 = triangles[k + 2];
-                    list8[list8.Count - 1].Add(num++);
-                    list8[list8.Count - 1].Add(num++);
-                    list8[list8.Count - 1].Add(num++);
-                    list7.Add(vertices[index]);
-                    list7.Add(vertices[num5]);
-                    list7.Add(vertices[num6]);
-                    if (flag)
+                    int vertexIndex1 = triangles[k];
+                    int vertexIndex2 = triangles[k + 1];
+                    int vertexIndex3 = triangles[k + 2];
+                    newSubMeshTriangles[newSubMeshTriangles.Count - 1].Add(newVertexIndex++);
+                    newSubMeshTriangles[newSubMeshTriangles.Count - 1].Add(newVertexIndex++);
+                    newSubMeshTriangles[newSubMeshTriangles.Count - 1].Add(newVertexIndex++);
+                    newVertices.Add(vertices[vertexIndex1]);
+                    newVertices.Add(vertices[vertexIndex2]);
+                    newVertices.Add(vertices[vertexIndex3]);
+                    if (hasUV)
                     {
-                        list9.Add(uvs[index]);
-                        list9.Add(uvs[num5]);
-                        list9.Add(uvs[num6]);
+                        newUVs.Add(uvs[vertexIndex1]);
+                        newUVs.Add(uvs[vertexIndex2]);
+                        newUVs.Add(uvs[vertexIndex3]);
                     }
-                    if (flag2)
+                    if (hasUV2)
                     {
-                        list10.Add(list4[index]);
-                        list10.Add(list4[num5]);
-                        list10.Add(list4[num6]);
+                        newUVs2.Add(uvs2[vertexIndex1]);
+                        newUVs2.Add(uvs2[vertexIndex2]);
+                        newUVs2.Add(uvs2[vertexIndex3]);
                     }
-                    if (flag3)
+                    if (hasUV3)
                     {
-                        list11.Add(list5[index]);
-                        list11.Add(list5[num5]);
-                        list11.Add(list5[num6]);
+                        newUVs3.Add(uvs3[vertexIndex1]);
+                        newUVs3.Add(uvs3[vertexIndex2]);
+                        newUVs3.Add(uvs3[vertexIndex3]);
                     }
-                    if (flag4)
+                    if (hasUV4)
                     {
-                        list12.Add(list6[index]);
-                        list12.Add(list6[num5]);
-                        list12.Add(list6[num6]);
+                        newUVs4.Add(uvs4[vertexIndex1]);
+                        newUVs4.Add(uvs4[vertexIndex2]);
+                        newUVs4.Add(uvs4[vertexIndex3]);
                     }
-                    if (flag5)
+                    if (hasNormals)
                     {
                         // The three corner normals are averaged and normalised, and the result is
                         // used for all three corners. For example, (0, 1, 0), (1, 0, 0) and (0, 0,
                         // 1) become about (0.577, 0.577, 0.577).
-                        Vector3 vector = ((normals[index] + normals[num5]) + normals[num6]) / 3f;
-                        vector = vector.normalized;
-                        list13.Add(vector);
-                        list13.Add(vector);
-                        list13.Add(vector);
+                        Vector3 faceNormal = ((normals[vertexIndex1] + normals[vertexIndex2]) + normals[vertexIndex3]) / 3f;
+                        faceNormal = faceNormal.normalized;
+                        newNormals.Add(faceNormal);
+                        newNormals.Add(faceNormal);
+                        newNormals.Add(faceNormal);
                     }
-                    if (flag6)
+                    if (hasTangents)
                     {
-                        list14.Add(tangents[index]);
-                        list14.Add(tangents[num5]);
-                        list14.Add(tangents[num6]);
+                        newTangents.Add(tangents[vertexIndex1]);
+                        newTangents.Add(tangents[vertexIndex2]);
+                        newTangents.Add(tangents[vertexIndex3]);
                     }
-                    if (flag7)
+                    if (hasColors)
                     {
-                        list15.Add(colors[index]);
-                        list15.Add(colors[num5]);
-                        list15.Add(colors[num6]);
+                        newColors.Add(colors[vertexIndex1]);
+                        newColors.Add(colors[vertexIndex2]);
+                        newColors.Add(colors[vertexIndex3]);
                     }
-                    if (flag8)
+                    if (hasBoneWeights)
                     {
-                        list16.Add(boneWeights[index]);
-                        list16.Add(boneWeights[num5]);
-                        list16.Add(boneWeights[num6]);
+                        newBoneWeights.Add(boneWeights[vertexIndex1]);
+                        newBoneWeights.Add(boneWeights[vertexIndex2]);
+                        newBoneWeights.Add(boneWeights[vertexIndex3]);
                     }
                 }
             }
@@ -1575,43 +1574,43 @@ namespace VacuumShaders.LowPolyMeshGenerator
             // The copy is hidden and not saved with the scene until the caller decides what to do
             // with it.
             mesh.hideFlags = HideFlags.HideAndDontSave;
-            mesh.vertices = list7.ToArray();
-            for (int j = 0; j < list8.Count; j++)
+            mesh.vertices = newVertices.ToArray();
+            for (int j = 0; j < newSubMeshTriangles.Count; j++)
             {
-                mesh.SetTriangles(list8[j].ToArray(), j);
+                mesh.SetTriangles(newSubMeshTriangles[j].ToArray(), j);
             }
-            if (flag)
+            if (hasUV)
             {
-                mesh.SetUVs(0, new List<Vector4>(list9));
+                mesh.SetUVs(0, new List<Vector4>(newUVs));
             }
-            if (flag2)
+            if (hasUV2)
             {
-                mesh.SetUVs(1, new List<Vector4>(list10));
+                mesh.SetUVs(1, new List<Vector4>(newUVs2));
             }
-            if (flag3)
+            if (hasUV3)
             {
-                mesh.SetUVs(2, new List<Vector4>(list11));
+                mesh.SetUVs(2, new List<Vector4>(newUVs3));
             }
-            if (flag4)
+            if (hasUV4)
             {
-                mesh.SetUVs(3, new List<Vector4>(list12));
+                mesh.SetUVs(3, new List<Vector4>(newUVs4));
             }
-            if (flag5)
+            if (hasNormals)
             {
-                mesh.normals = list13.ToArray();
+                mesh.normals = newNormals.ToArray();
             }
-            if (flag6)
+            if (hasTangents)
             {
-                mesh.tangents = list14.ToArray();
+                mesh.tangents = newTangents.ToArray();
             }
-            if (flag7)
+            if (hasColors)
             {
-                mesh.colors = list15.ToArray();
+                mesh.colors = newColors.ToArray();
             }
             // Bind poses are copied only together with valid bone weights.
-            if (flag8)
+            if (hasBoneWeights)
             {
-                mesh.boneWeights = list16.ToArray();
+                mesh.boneWeights = newBoneWeights.ToArray();
                 mesh.bindposes = _mesh.bindposes;
             }
             return mesh;
@@ -1623,15 +1622,15 @@ namespace VacuumShaders.LowPolyMeshGenerator
         /// </summary>
         private static void RemoveSubMeshes(ref Mesh _mesh)
         {
-            List<int> collection = new List<int>();
+            List<int> allTriangles = new List<int>();
             for (int i = 0; i < _mesh.subMeshCount; i++)
             {
-                collection.AddRange(_mesh.GetTriangles(i));
+                allTriangles.AddRange(_mesh.GetTriangles(i));
             }
             // The submesh count drops to one first; assigning triangles then fills that single
             // submesh.
             _mesh.subMeshCount = 1;
-            _mesh.triangles = collection.ToArray();
+            _mesh.triangles = allTriangles.ToArray();
         }
 
         /// <summary>
@@ -1644,15 +1643,15 @@ namespace VacuumShaders.LowPolyMeshGenerator
             terrainMeshes = new Mesh[lowPolyTerrainOptions.chunkCountHorizontal * lowPolyTerrainOptions.chunkCountVertical];
             TerrainData data = terrain.terrainData;
             // Vertex counts are turned into segment counts, with at least one segment per axis.
-            int num = lowPolyTerrainOptions.vertexCountVertical - 1;
-            int num2 = lowPolyTerrainOptions.vertexCountHorizontal - 1;
-            if (num < 1)
+            int segmentCountVertical = lowPolyTerrainOptions.vertexCountVertical - 1;
+            int segmentCountHorizontal = lowPolyTerrainOptions.vertexCountHorizontal - 1;
+            if (segmentCountVertical < 1)
             {
-                num = 1;
+                segmentCountVertical = 1;
             }
-            if (num2 < 1)
+            if (segmentCountHorizontal < 1)
             {
-                num2 = 1;
+                segmentCountHorizontal = 1;
             }
             int index = -1;
             for (int i = 0; i < lowPolyTerrainOptions.chunkCountHorizontal; i++)
@@ -1660,79 +1659,79 @@ namespace VacuumShaders.LowPolyMeshGenerator
                 for (int j = 0; j < lowPolyTerrainOptions.chunkCountVertical; j++)
                 {
                     float chunkH_Width = terrain.terrainData.size.x / lowPolyTerrainOptions.chunkCountHorizontal;
-                    float num5 = i * chunkH_Width;
+                    float chunkH_StartOffset = i * chunkH_Width;
                     float chunkV_Length = terrain.terrainData.size.z / lowPolyTerrainOptions.chunkCountVertical;
-                    float num7 = j * chunkV_Length;
+                    float chunkV_StartOffset = j * chunkV_Length;
                     if (callback != null)
                     {
-                        callback("Generating chunk [" + (index + 1) + " of " + terrainMeshes.Length + "]  ", (((float)1) + index) / ((float)(lowPolyTerrainOptions.chunkCountHorizontal * lowPolyTerrainOptions.chunkCountVertical)));
+                        callback("Generating chunk [" + (index + 1) + " of " + terrainMeshes.Length + "]  ", (1f + index) / ((float)(lowPolyTerrainOptions.chunkCountHorizontal * lowPolyTerrainOptions.chunkCountVertical)));
                     }
                     // For example, a 250-wide chunk with vertexCountHorizontal 6 has 5 segments of
                     // 50 units each.
-                    float num8 = chunkH_Width / ((float)num2);
-                    float num9 = chunkV_Length / ((float)num);
+                    float segmentWidth = chunkH_Width / ((float)segmentCountHorizontal);
+                    float segmentLength = chunkV_Length / ((float)segmentCountVertical);
                     // The vertex rows and columns are the segment counts plus one, plus two more
                     // for the border ring. For example, 5 segments give 8 vertex columns.
-                    int num10 = num + 1 + 2;
-                    int num11 = num2 + 1 + 2;
-                    List<Vector3> list = new List<Vector3>(num11 * num10);
-                    List<int> list2 = new List<int>((num + 2) * (num2 + 2) * 2 * 3);
-                    Vector2[] vectorArray = new Vector2[num11 * num10];
-                    int num12 = -1;
-                    for (int k = 0; k < num10; k++)
+                    int vertexRowCount = segmentCountVertical + 1 + 2;
+                    int vertexColumnCount = segmentCountHorizontal + 1 + 2;
+                    List<Vector3> vertices = new List<Vector3>(vertexColumnCount * vertexRowCount);
+                    List<int> triangles = new List<int>((segmentCountVertical + 2) * (segmentCountHorizontal + 2) * 2 * 3);
+                    Vector2[] uv = new Vector2[vertexColumnCount * vertexRowCount];
+                    int lastIndex = -1;
+                    for (int k = 0; k < vertexRowCount; k++)
                     {
-                        for (int m = 0; m < num11; m++)
+                        for (int m = 0; m < vertexColumnCount; m++)
                         {
                             // The grid starts one step before the chunk's origin. For example,
                             // with a start of 500 and step 50, the columns are at x = 450, 500, …,
                             // 800.
-                            Vector3 item = new Vector3((num5 + (m * num8)) - num8, 0f, (num7 + (k * num9)) - num9);
+                            Vector3 position = new Vector3((chunkH_StartOffset + (m * segmentWidth)) - segmentWidth, 0f, (chunkV_StartOffset + (k * segmentLength)) - segmentLength);
                             // Heights come from the terrain in its temporary position at the
                             // origin.
-                            item.y = terrain.SampleHeight(item);
-                            num12++;
-                            list.Add(item);
+                            position.y = terrain.SampleHeight(position);
+                            lastIndex++;
+                            vertices.Add(position);
                             // UVs cover the whole terrain from 0 to 1 and are clamped, so ring
                             // vertices outside the terrain reuse the edge values.
-                            vectorArray[num12] = new Vector2(Mathf.Clamp01(item.x / data.size.x), Mathf.Clamp01(item.z / data.size.z));
+                            uv[lastIndex] = new Vector2(Mathf.Clamp01(position.x / data.size.x), Mathf.Clamp01(position.z / data.size.z));
                         }
                     }
-                    int num15 = 0;
-                    int num16 = 0;
-                    num12 = -1;
-                    // Each of the (segments + 2)² cells gets two triangles. num15 is the start of
-                    // the current vertex row, and num16, accumulated, is the start of the next
-                    // row.
-                    for (int n = 0; n < (num + 2); n++)
+                    int rowStart = 0;
+                    int nextRowStart = 0;
+                    lastIndex = -1;
+                    // Each of the (segments + 2)² cells gets two triangles. rowStart is the start
+                    // of the current vertex row, and nextRowStart, accumulated, is the start of
+                    // the next row.
+                    for (int n = 0; n < (segmentCountVertical + 2); n++)
                     {
-                        num15 = n * num11;
-                        num16 += num11;
-                        for (int num18 = 0; num18 < (num2 + 2); num18++)
+                        rowStart = n * vertexColumnCount;
+                        nextRowStart += vertexColumnCount;
+                        for (int col = 0; col < (segmentCountHorizontal + 2); col++)
                         {
-                            // Cell corners a = num15 + col and b = num16 + col give the triangles
-                            // (a, b, b + 1) and (a + 1, a, b + 1).
-                            list2.Add(num15 + num18);
-                            list2.Add(num16 + num18);
-                            list2.Add((num16 + num18) + 1);
-                            list2.Add((num15 + num18) + 1);
-                            list2.Add(num15 + num18);
-                            list2.Add((num16 + num18) + 1);
-                            num12 += 6;
+                            // Cell corners a = rowStart + col and b = nextRowStart + col give the
+                            // triangles (a, b, b + 1) and (a + 1, a, b + 1).
+                            triangles.Add(rowStart + col);
+                            triangles.Add(nextRowStart + col);
+                            triangles.Add((nextRowStart + col) + 1);
+                            triangles.Add((rowStart + col) + 1);
+                            triangles.Add(rowStart + col);
+                            triangles.Add((nextRowStart + col) + 1);
+                            lastIndex += 6;
                         }
                     }
                     terrainMeshes[++index] = new Mesh();
                     terrainMeshes[index].name = CorrectName(terrain.gameObject.name) + $"_x{i}_y{j}";
-                    terrainMeshes[index].vertices = list.ToArray();
-                    terrainMeshes[index].triangles = list2.ToArray();
-                    terrainMeshes[index].uv = vectorArray;
+                    terrainMeshes[index].vertices = vertices.ToArray();
+                    terrainMeshes[index].triangles = triangles.ToArray();
+                    terrainMeshes[index].uv = uv;
                     terrainMeshes[index].RecalculateBounds();
                     // Normals are computed while the border ring is still attached, so edge
                     // vertices take outer triangles into account.
                     terrainMeshes[index].RecalculateNormals();
                     // Tangents come from GenerateTangents using positions, triangles, normals and
                     // UV0.
-                    GenerateTangents(terrainMeshes[index].vertices, terrainMeshes[index].triangles, terrainMeshes[index].normals, terrainMeshes[index].uv, out Vector4[] vectorArray2);
-                    terrainMeshes[index].tangents = vectorArray2;
+                    GenerateTangents(terrainMeshes[index].vertices, terrainMeshes[index].triangles, terrainMeshes[index].normals, terrainMeshes[index].uv, out Vector4[] tangents);
+                    terrainMeshes[index].tangents = tangents;
                 }
             }
         }
@@ -1747,36 +1746,36 @@ namespace VacuumShaders.LowPolyMeshGenerator
             TerrainData data = terrain.terrainData;
             // These are the vertex rows and columns of the bordered grid: vertex count plus two.
             // They must match the layout built by GenerateTerrainChunkGrid.
-            int num = lowPolyTerrainOptions.vertexCountVertical + 2;
-            int num2 = lowPolyTerrainOptions.vertexCountHorizontal + 2;
+            int vertexRowCount = lowPolyTerrainOptions.vertexCountVertical + 2;
+            int vertexColumnCount = lowPolyTerrainOptions.vertexCountHorizontal + 2;
             Vector2[] uv = _orgMesh.uv;
-            Color[] colorArray = new Color[num2 * num];
-            int num3 = -1;
+            Color[] bakedColors = new Color[vertexColumnCount * vertexRowCount];
+            int lastIndex = -1;
             if (lowPolyTerrainOptions != null)
             {
-                Color clear;
+                Color splatColor;
                 Color[] sampleArray = null;
-                num3 = -1;
-                for (int i = 0; i < num; i++)
+                lastIndex = -1;
+                for (int i = 0; i < vertexRowCount; i++)
                 {
-                    for (int k = 0; k < num2; k++)
+                    for (int k = 0; k < vertexColumnCount; k++)
                     {
                         // Scaling by 0.999 keeps a UV of 1 just inside the range. For example,
                         // with a 512-wide alphamap it maps to texel round(511.49) = 511, and the
                         // clamp catches any other overshoot.
-                        Vector2 vector = uv[++num3] * 0.999f;
-                        int x = Mathf.Clamp(Mathf.RoundToInt(vector.x * data.alphamapWidth), 0, data.alphamapWidth - 1);
-                        int y = Mathf.Clamp(Mathf.RoundToInt(vector.y * data.alphamapHeight), 0, data.alphamapHeight - 1);
+                        Vector2 vertexUV = uv[++lastIndex] * 0.999f;
+                        int x = Mathf.Clamp(Mathf.RoundToInt(vertexUV.x * data.alphamapWidth), 0, data.alphamapWidth - 1);
+                        int y = Mathf.Clamp(Mathf.RoundToInt(vertexUV.y * data.alphamapHeight), 0, data.alphamapHeight - 1);
                         // Reads the splat weights of a single alphamap texel, one weight per
                         // layer.
                         float[,,] alphamaps = data.GetAlphamaps(x, y, 1, 1);
-                        clear = Color.clear;
+                        splatColor = Color.clear;
                         // Each layer is sampled at its own tiling and weighted by its alphamap
                         // value. The weighted samples are summed.
                         for (int n = 0; n < splatmaps.Length; n++)
                         {
                             float weight = alphamaps[0, 0, n];
-                            Vector2 uv2 = new Vector2(vector.x, vector.y);
+                            Vector2 uv2 = new Vector2(vertexUV.x, vertexUV.y);
                             // Converts the terrain UV to world units, then to repeats of the
                             // layer's tile. For example, u = 0.3 on a 500-wide terrain with tile
                             // size 15 gives 10 repeats, before the offset divided by tile size is
@@ -1785,267 +1784,255 @@ namespace VacuumShaders.LowPolyMeshGenerator
                             uv2.y = (uv2.y * data.size.z) / splatmapSize[n].y;
                             uv2.x += splatmapOffset[n].x / splatmapSize[n].x;
                             uv2.y += splatmapOffset[n].y / splatmapSize[n].y;
-                            clear += splatmaps[n].GetPixelBilinear(uv2.x, uv2.y) * weight;
+                            splatColor += splatmaps[n].GetPixelBilinear(uv2.x, uv2.y) * weight;
                         }
                         // TextureAlphaInvert, One and Zero overwrite the blended alpha. Any other
                         // alpha option keeps the weighted sum.
                         if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.TextureAlphaInvert)
                         {
-                            clear.a = 1f - clear.a;
+                            splatColor.a = 1f - splatColor.a;
                         }
                         else if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.One)
                         {
-                            clear.a = 1f;
+                            splatColor.a = 1f;
                         }
                         else if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.Zero)
                         {
-                            clear.a = 0f;
+                            splatColor.a = 0f;
                         }
-                        colorArray[num3] = clear;
+                        bakedColors[lastIndex] = splatColor;
                     }
                 }
-                Color[] cArray = null;
+                Color[] cornerColors = null;
                 // Hard sampling takes one sample per triangle, at the UV centroid of its three
                 // corners.
                 if (lowPolyTerrainOptions.samplingType == LowPolyTerrainOptions.SAMPLING_TYPE.Hard)
                 {
                     sampleArray = new Color[_orgMesh.triangles.Length / 3];
-                    num3 = -1;
+                    lastIndex = -1;
                     for (int m = 0; m < _orgMesh.triangles.Length; m += 3)
                     {
-                        int num5 = _orgMesh.triangles[m];
-                        int num6 = _orgMesh.triangles[m + 1];
-                        int num7 = _orgMesh.triangles[m + 2];
-                        Vector2 vector4 = (uv[num5] * 0.999f) + (uv[num6] * 0.999f) + (uv[num7] * 0.999f);
-                        vector4 /= ((float)3);
-                        int num8 = Mathf.Clamp(Mathf.RoundToInt(vector4.x * data.alphamapWidth), 0, data.alphamapWidth - 1);
-                        int num9 = Mathf.Clamp(Mathf.RoundToInt(vector4.y * data.alphamapHeight), 0, data.alphamapHeight - 1);
-                        float[,,] numArray2 = data.GetAlphamaps(num8, num9, 1, 1);
-                        clear = Color.clear;
-                        for (int num10 = 0; num10 < splatmaps.Length; num10++)
+                        int vertexIndex1 = _orgMesh.triangles[m];
+                        int vertexIndex2 = _orgMesh.triangles[m + 1];
+                        int vertexIndex3 = _orgMesh.triangles[m + 2];
+                        Vector2 centroidUV = (uv[vertexIndex1] * 0.999f) + (uv[vertexIndex2] * 0.999f) + (uv[vertexIndex3] * 0.999f);
+                        centroidUV /= 3f;
+                        int alphamapX = Mathf.Clamp(Mathf.RoundToInt(centroidUV.x * data.alphamapWidth), 0, data.alphamapWidth - 1);
+                        int alphamapY = Mathf.Clamp(Mathf.RoundToInt(centroidUV.y * data.alphamapHeight), 0, data.alphamapHeight - 1);
+                        float[,,] alphamaps = data.GetAlphamaps(alphamapX, alphamapY, 1, 1);
+                        splatColor = Color.clear;
+                        for (int n = 0; n < splatmaps.Length; n++)
                         {
-                            float num11 = numArray2[0, 0, num10];
-                            Vector2 vector5 = new Vector2(vector4.x, vector4.y);
-                            vector5.x = (vector5.x * data.size.x) / splatmapSize[num10].x;
-                            vector5.y = (vector5.y * data.size.z) / splatmapSize[num10].y;
-                            vector5.x += splatmapOffset[num10].x / splatmapSize[num10].x;
-                            vector5.y += splatmapOffset[num10].y / splatmapSize[num10].y;
-                            clear += splatmaps[num10].GetPixelBilinear(vector5.x, vector5.y) * num11;
+                            float weight = alphamaps[0, 0, n];
+                            Vector2 uv2 = new Vector2(centroidUV.x, centroidUV.y);
+                            uv2.x = (uv2.x * data.size.x) / splatmapSize[n].x;
+                            uv2.y = (uv2.y * data.size.z) / splatmapSize[n].y;
+                            uv2.x += splatmapOffset[n].x / splatmapSize[n].x;
+                            uv2.y += splatmapOffset[n].y / splatmapSize[n].y;
+                            splatColor += splatmaps[n].GetPixelBilinear(uv2.x, uv2.y) * weight;
                         }
                         if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.TextureAlphaInvert)
                         {
-                            clear.a = 1f - clear.a;
+                            splatColor.a = 1f - splatColor.a;
                         }
                         else if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.One)
                         {
-                            clear.a = 1f;
+                            splatColor.a = 1f;
                         }
                         else if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.Zero)
                         {
-                            clear.a = 0f;
+                            splatColor.a = 0f;
                         }
-                        sampleArray[++num3] = clear;
+                        sampleArray[++lastIndex] = splatColor;
                     }
                 }
                 // One colour per triangle corner, in triangle order. After flattening, entry k
                 // therefore belongs to new vertex k.
-                cArray = new Color[_orgMesh.triangles.Length];
-                num3 = -1;
+                cornerColors = new Color[_orgMesh.triangles.Length];
+                lastIndex = -1;
                 for (int j = 0; j < _orgMesh.triangles.Length; j += 3)
                 {
-                    int num13 = _orgMesh.triangles[j];
-                    int num14 = _orgMesh.triangles[j + 1];
-                    int num15 = _orgMesh.triangles[j + 2];
-                    Color white = Color.white;
-                    Color color2 = Color.white;
-                    Color color3 = Color.white;
+                    int vertexIndex1 = _orgMesh.triangles[j];
+                    int vertexIndex2 = _orgMesh.triangles[j + 1];
+                    int vertexIndex3 = _orgMesh.triangles[j + 2];
+                    Color cornerColor1 = Color.white;
+                    Color cornerColor2 = Color.white;
+                    Color cornerColor3 = Color.white;
                     switch (lowPolyTerrainOptions.samplingType)
                     {
                         case LowPolyTerrainOptions.SAMPLING_TYPE.Hard:
                         {
-                            Color color4 = sampleArray[((int) j) / 3];
-                            color3 = color4;
-                            color2 = color4;
-                            white = color4;
+                            Color triangleColor = sampleArray[j / 3];
+                            cornerColor3 = triangleColor;
+                            cornerColor2 = triangleColor;
+                            cornerColor1 = triangleColor;
                             break;
                         }
                         case LowPolyTerrainOptions.SAMPLING_TYPE.Smooth:
                         {
                             // Smooth sampling averages the three corner colours computed above, so
                             // each triangle still gets a single colour.
-                            Color color5 = ((colorArray[num13] + colorArray[num14]) + colorArray[num15]) / 3f;
-                            color3 = color5;
-                            color2 = color5;
-                            white = color5;
+                            Color averageColor = ((bakedColors[vertexIndex1] + bakedColors[vertexIndex2]) + bakedColors[vertexIndex3]) / 3f;
+                            cornerColor3 = averageColor;
+                            cornerColor2 = averageColor;
+                            cornerColor1 = averageColor;
                             break;
                         }
                     }
-                    cArray[++num3] = white;
-                    cArray[++num3] = color2;
-                    cArray[++num3] = color3;
+                    cornerColors[++lastIndex] = cornerColor1;
+                    cornerColors[++lastIndex] = cornerColor2;
+                    cornerColors[++lastIndex] = cornerColor3;
                 }
-                colorArray = cArray;
+                bakedColors = cornerColors;
             }
             string name = _orgMesh.name;
-            // Flattening keeps the triangle order used for cArray, which lets colours be copied
-            // index by index.
+            // Flattening keeps the triangle order used for cornerColors, which lets colours be
+            // copied index by index.
             _orgMesh = CopyMeshAsLowPoly(ref _orgMesh);
             _orgMesh.name = CorrectName(name);
-            Color[] colorArray2 = new Color[_orgMesh.vertexCount];
+            Color[] meshColors = new Color[_orgMesh.vertexCount];
             if (lowPolyTerrainOptions == null)
             {
                 for (int m = 0; m < _orgMesh.vertexCount; m++)
                 {
-                    colorArray2[m] = defaultColor;
+                    meshColors[m] = defaultColor;
                 }
             }
             else
             {
                 for (int m = 0; m < _orgMesh.vertexCount; m++)
                 {
-                    colorArray2[m] = colorArray[m];
+                    meshColors[m] = bakedColors[m];
                 }
             }
             // As with meshes, colours are converted to linear space when the project uses it.
             if (QualitySettings.activeColorSpace == ColorSpace.Linear)
             {
-                for (int l = 0; l < colorArray2.Length; l++)
+                for (int l = 0; l < meshColors.Length; l++)
                 {
-                    colorArray2[l] = colorArray2[l].linear;
+                    meshColors[l] = meshColors[l].linear;
                 }
             }
-            _orgMesh.colors = colorArray2;
+            _orgMesh.colors = meshColors;
             // After flattening, triangle t uses vertices 3t to 3t + 2, and each grid cell
             // contributes six vertices, row by row. The border cells are the whole first row of
             // cells, the first and last cells of each inner row, and the whole last row.
-            List<int> list = new List<int>(_orgMesh.triangles);
-            List<Vector3> list2 = new List<Vector3>(_orgMesh.vertices);
+            List<int> triangles = new List<int>(_orgMesh.triangles);
+            List<Vector3> vertices = new List<Vector3>(_orgMesh.vertices);
             // Holds the flattened vertex indices of all border cells. For example, vertex counts
             // of 2 × 2 give a 3 × 3-cell grid with 8 border cells, which is 48 vertices.
-            int[] collection = new int[(12 * (lowPolyTerrainOptions.vertexCountHorizontal - 1)) + (12 * (lowPolyTerrainOptions.vertexCountVertical - 1)) + 24];
+            int[] borderVertices = new int[(12 * (lowPolyTerrainOptions.vertexCountHorizontal - 1)) + (12 * (lowPolyTerrainOptions.vertexCountVertical - 1)) + 24];
             // The number of flattened vertices in one row of cells: six per cell,
             // vertexCountHorizontal + 1 cells.
-            int num17 = 6 * (lowPolyTerrainOptions.vertexCountHorizontal + 1);
-            int num18 = 0;
+            int rowVertexCount = 6 * (lowPolyTerrainOptions.vertexCountHorizontal + 1);
+            int borderIndex = 0;
             // The first row of cells is border in full.
-            for (int m = 0; m < num17; m++)
+            for (int m = 0; m < rowVertexCount; m++)
             {
-                collection[num18++] = list[m];
+                borderVertices[borderIndex++] = triangles[m];
             }
-            // After the first row, num19 points at the last vertex of that row.
-            int num19 = num17 - 1;
+            // After the first row, vertexIndex points at the last vertex of that row.
+            int vertexIndex = rowVertexCount - 1;
             for (int n = 0; n < (lowPolyTerrainOptions.vertexCountVertical - 1); n++)
             {
-                for (int num21 = 0; num21 < 6; num21++)
+                for (int k = 0; k < 6; k++)
                 {
-                    num19++;
-                    collection[num18++] = list[num19];
+                    vertexIndex++;
+                    borderVertices[borderIndex++] = triangles[vertexIndex];
                 }
                 // For each inner row, the first cell's six vertices are taken, the inner cells are
                 // skipped, and the last cell's six vertices are taken.
-                num19 += num17 - 12;
-                for (int num22 = 0; num22 < 6; num22++)
+                vertexIndex += rowVertexCount - 12;
+                for (int k = 0; k < 6; k++)
                 {
-                    num19++;
-                    collection[num18++] = list[num19];
+                    vertexIndex++;
+                    borderVertices[borderIndex++] = triangles[vertexIndex];
                 }
             }
-            // Collects the whole last row of cells, continuing from where num19 stopped.
-            for (int m = 1; m < (num17 + 1); m++)
+            // Collects the whole last row of cells, continuing from where vertexIndex stopped.
+            for (int m = 1; m < (rowVertexCount + 1); m++)
             {
-                collection[num18++] = list[num19 + m];
+                borderVertices[borderIndex++] = triangles[vertexIndex + m];
             }
             // Holds the triangle indices of the border cells in the same pattern: two triangles
             // per border cell, ascending.
-            int[] numArray4 = new int[4 * ((lowPolyTerrainOptions.vertexCountHorizontal - 1) + (lowPolyTerrainOptions.vertexCountVertical - 1) + 2)];
-            num18 = 0;
-            int num23 = 0;
-            for (int num24 = 0; num24 < (lowPolyTerrainOptions.vertexCountHorizontal + 1); num24++)
+            int[] borderTriangles = new int[4 * ((lowPolyTerrainOptions.vertexCountHorizontal - 1) + (lowPolyTerrainOptions.vertexCountVertical - 1) + 2)];
+            borderIndex = 0;
+            int triangleIndex = 0;
+            for (int cell = 0; cell < (lowPolyTerrainOptions.vertexCountHorizontal + 1); cell++)
             {
-                numArray4[num18++] = num23++;
-                numArray4[num18++] = num23++;
+                borderTriangles[borderIndex++] = triangleIndex++;
+                borderTriangles[borderIndex++] = triangleIndex++;
             }
-            for (int num25 = 0; num25 < (lowPolyTerrainOptions.vertexCountVertical - 1); num25++)
+            for (int row = 0; row < (lowPolyTerrainOptions.vertexCountVertical - 1); row++)
             {
-                numArray4[num18++] = num23++;
-                numArray4[num18++] = num23++;
-                num23 += 2 * (lowPolyTerrainOptions.vertexCountHorizontal - 1);
-                numArray4[num18++] = num23++;
-                numArray4[num18++] = num23++;
+                borderTriangles[borderIndex++] = triangleIndex++;
+                borderTriangles[borderIndex++] = triangleIndex++;
+                triangleIndex += 2 * (lowPolyTerrainOptions.vertexCountHorizontal - 1);
+                borderTriangles[borderIndex++] = triangleIndex++;
+                borderTriangles[borderIndex++] = triangleIndex++;
             }
-            for (int num26 = 0; num26 < (lowPolyTerrainOptions.vertexCountHorizontal + 1); num26++)
+            for (int cell = 0; cell < (lowPolyTerrainOptions.vertexCountHorizontal + 1); cell++)
             {
-                numArray4[num18++] = num23++;
-                numArray4[num18++] = num23++;
+                borderTriangles[borderIndex++] = triangleIndex++;
+                borderTriangles[borderIndex++] = triangleIndex++;
             }
             // Removing from the end keeps the positions of triangles still to be removed valid.
             // Each triangle takes out its three index entries.
-            for (int num27 = numArray4.Length - 1; num27 >= 0; num27--)
+            for (int i = borderTriangles.Length - 1; i >= 0; i--)
             {
-                int index = (int) numArray4[num27];
-                list.RemoveAt((index * 3) + 2);
-                list.RemoveAt((index * 3) + 1);
-                list.RemoveAt(index * 3);
+                int index = borderTriangles[i];
+                triangles.RemoveAt((index * 3) + 2);
+                triangles.RemoveAt((index * 3) + 1);
+                triangles.RemoveAt(index * 3);
             }
             // Shifts each remaining index down by the number of border vertices before it. For
             // example, with 2 × 2 vertices, the only inner cell originally used vertices 24 to 29,
-            // and num28 = 18 + 6 = 24 maps them to 0 to 5.
-            int num28 = (((lowPolyTerrainOptions.vertexCountHorizontal + 1) * 2) * 3) + 6;
-            num3 = -1;
-            for (int num29 = 0; num29 < (lowPolyTerrainOptions.vertexCountVertical - 1); num29++)
+            // and indexShift = 18 + 6 = 24 maps them to 0 to 5.
+            int indexShift = (((lowPolyTerrainOptions.vertexCountHorizontal + 1) * 2) * 3) + 6;
+            lastIndex = -1;
+            for (int row = 0; row < (lowPolyTerrainOptions.vertexCountVertical - 1); row++)
             {
-                for (int num30 = 0; num30 < (lowPolyTerrainOptions.vertexCountHorizontal - 1); num30++)
+                for (int cell = 0; cell < (lowPolyTerrainOptions.vertexCountHorizontal - 1); cell++)
                 {
-                    List<int> list3 = list;
-                    int num31 = ++num3;
-                    list3[num31] -= num28;
-                    list3 = list;
-                    num31 = ++num3;
-                    list3[num31] -= num28;
-                    list3 = list;
-                    num31 = ++num3;
-                    list3[num31] -= num28;
-                    list3 = list;
-                    num31 = ++num3;
-                    list3[num31] -= num28;
-                    list3 = list;
-                    num31 = ++num3;
-                    list3[num31] -= num28;
-                    list3 = list;
-                    num31 = ++num3;
-                    list3[num31] -= num28;
+                    triangles[++lastIndex] -= indexShift;
+                    triangles[++lastIndex] -= indexShift;
+                    triangles[++lastIndex] -= indexShift;
+                    triangles[++lastIndex] -= indexShift;
+                    triangles[++lastIndex] -= indexShift;
+                    triangles[++lastIndex] -= indexShift;
                 }
                 // Moving to the next inner row skips two more border cells: the last cell of this
                 // row and the first cell of the next, 12 vertices in all.
-                num28 += 12;
+                indexShift += 12;
             }
-            // Removing in descending index order keeps the remaining indices in collection valid.
-            for (int m = collection.Length - 1; m >= 0; m--)
+            // Removing in descending index order keeps the remaining indices in borderVertices valid.
+            for (int m = borderVertices.Length - 1; m >= 0; m--)
             {
-                list2.RemoveAt(collection[m]);
+                vertices.RemoveAt(borderVertices[m]);
             }
-            List<Vector2> list4 = new List<Vector2>(_orgMesh.uv);
-            List<Vector3> list5 = new List<Vector3>(_orgMesh.normals);
-            List<Vector4> list6 = new List<Vector4>(_orgMesh.tangents);
-            List<Color> list7 = new List<Color>(_orgMesh.colors);
-            for (int m = collection.Length - 1; m >= 0; m--)
+            List<Vector2> uvs = new List<Vector2>(_orgMesh.uv);
+            List<Vector3> normals = new List<Vector3>(_orgMesh.normals);
+            List<Vector4> tangents = new List<Vector4>(_orgMesh.tangents);
+            List<Color> colors = new List<Color>(_orgMesh.colors);
+            for (int m = borderVertices.Length - 1; m >= 0; m--)
             {
-                list4.RemoveAt(collection[m]);
-                list5.RemoveAt(collection[m]);
-                list6.RemoveAt(collection[m]);
-                list7.RemoveAt(collection[m]);
+                uvs.RemoveAt(borderVertices[m]);
+                normals.RemoveAt(borderVertices[m]);
+                tangents.RemoveAt(borderVertices[m]);
+                colors.RemoveAt(borderVertices[m]);
             }
             // Clear drops the old attribute arrays, so vertices are assigned first and the
             // triangles then refer to the shortened vertex list.
             _orgMesh.Clear();
-            _orgMesh.vertices = list2.ToArray();
-            _orgMesh.triangles = list.ToArray();
-            _orgMesh.uv = list4.ToArray();
+            _orgMesh.vertices = vertices.ToArray();
+            _orgMesh.triangles = triangles.ToArray();
+            _orgMesh.uv = uvs.ToArray();
             // UV0 is reused as the second UV set.
-            _orgMesh.uv2 = list4.ToArray();
-            _orgMesh.normals = list5.ToArray();
-            _orgMesh.tangents = list6.ToArray();
-            _orgMesh.colors = list7.ToArray();
+            _orgMesh.uv2 = uvs.ToArray();
+            _orgMesh.normals = normals.ToArray();
+            _orgMesh.tangents = tangents.ToArray();
+            _orgMesh.colors = colors.ToArray();
         }
 
         /// <summary>
@@ -2055,51 +2042,51 @@ namespace VacuumShaders.LowPolyMeshGenerator
         /// </summary>
         private static Mesh GenerateTerrain()
         {
-            Color[] colorArray;
+            Color[] cornerColors;
             Color[] sampleArray = null;
             TerrainData data = terrain.terrainData;
-            int num = lowPolyTerrainOptions.vertexCountVertical - 1;
-            int num2 = lowPolyTerrainOptions.vertexCountHorizontal - 1;
+            int segmentCountVertical = lowPolyTerrainOptions.vertexCountVertical - 1;
+            int segmentCountHorizontal = lowPolyTerrainOptions.vertexCountHorizontal - 1;
             // The segment size is the terrain size divided by the segment count. For example,
             // vertexCountHorizontal 3 on a 100-wide terrain gives segments of 50 and columns at x
             // = 0, 50 and 100.
-            float num3 = data.size.x / ((float) num2);
-            float num4 = data.size.z / ((float) num);
-            int num5 = num + 1;
-            int num6 = num2 + 1;
-            Vector3[] vertices = new Vector3[num6 * num5];
+            float segmentWidth = data.size.x / ((float) segmentCountHorizontal);
+            float segmentLength = data.size.z / ((float) segmentCountVertical);
+            int vertexRowCount = segmentCountVertical + 1;
+            int vertexColumnCount = segmentCountHorizontal + 1;
+            Vector3[] vertices = new Vector3[vertexColumnCount * vertexRowCount];
             // Two triangles per grid cell. For example, 3 × 3 vertices give 4 cells, 8 triangles
             // and 24 indices, so the flattened mesh has 24 vertices.
-            int[] triangles = new int[(num * num2) * 2 * 3];
-            Vector2[] uv = new Vector2[num6 * num5];
-            int num7 = -1;
-            for (int i = 0; i < num5; i++)
+            int[] triangles = new int[(segmentCountVertical * segmentCountHorizontal) * 2 * 3];
+            Vector2[] uv = new Vector2[vertexColumnCount * vertexRowCount];
+            int lastIndex = -1;
+            for (int i = 0; i < vertexRowCount; i++)
             {
-                for (int k = 0; k < num6; k++)
+                for (int k = 0; k < vertexColumnCount; k++)
                 {
-                    Vector3 position = new Vector3(k * num3, 0f, i * num4);
+                    Vector3 position = new Vector3(k * segmentWidth, 0f, i * segmentLength);
                     position.y = terrain.SampleHeight(position);
-                    vertices[++num7] = position;
-                    uv[num7] = new Vector2(Mathf.Clamp01(position.x / data.size.x), Mathf.Clamp01(position.z / data.size.z));
+                    vertices[++lastIndex] = position;
+                    uv[lastIndex] = new Vector2(Mathf.Clamp01(position.x / data.size.x), Mathf.Clamp01(position.z / data.size.z));
                 }
             }
-            int num9 = 0;
-            int num10 = 0;
-            num7 = -1;
+            int rowStart = 0;
+            int nextRowStart = 0;
+            lastIndex = -1;
             // Same cell triangulation as the chunk grid: a = row start + col, b = next row start +
             // col, triangles (a, b, b + 1) and (a + 1, a, b + 1).
-            for (int j = 0; j < num; j++)
+            for (int j = 0; j < segmentCountVertical; j++)
             {
-                num9 = j * num6;
-                num10 += num6;
-                for (int m = 0; m < num2; m++)
+                rowStart = j * vertexColumnCount;
+                nextRowStart += vertexColumnCount;
+                for (int m = 0; m < segmentCountHorizontal; m++)
                 {
-                    triangles[++num7] = num9 + m;
-                    triangles[++num7] = num10 + m;
-                    triangles[++num7] = (num10 + m) + 1;
-                    triangles[++num7] = (num9 + m) + 1;
-                    triangles[++num7] = num9 + m;
-                    triangles[++num7] = (num10 + m) + 1;
+                    triangles[++lastIndex] = rowStart + m;
+                    triangles[++lastIndex] = nextRowStart + m;
+                    triangles[++lastIndex] = (nextRowStart + m) + 1;
+                    triangles[++lastIndex] = (rowStart + m) + 1;
+                    triangles[++lastIndex] = rowStart + m;
+                    triangles[++lastIndex] = (nextRowStart + m) + 1;
                 }
             }
             Mesh mesh = new Mesh();
@@ -2113,155 +2100,155 @@ namespace VacuumShaders.LowPolyMeshGenerator
             mesh.RecalculateNormals();
             // Normals and tangents are computed on the shared-vertex grid before flattening, so
             // each flat normal averages smoothed corner normals.
-            GenerateTangents(mesh.vertices, mesh.triangles, mesh.normals, mesh.uv, out Vector4[] vectorArray);
-            mesh.tangents = vectorArray;
-            Color[] colorArray2 = new Color[num6 * num5];
+            GenerateTangents(mesh.vertices, mesh.triangles, mesh.normals, mesh.uv, out Vector4[] tangents);
+            mesh.tangents = tangents;
+            Color[] bakedColors = new Color[vertexColumnCount * vertexRowCount];
             if (lowPolyTerrainOptions != null)
             {
-                Color clear;
-                num7 = -1;
-                for (int i = 0; i < num5; i++)
+                Color splatColor;
+                lastIndex = -1;
+                for (int i = 0; i < vertexRowCount; i++)
                 {
-                    for (int k = 0; k < num6; k++)
+                    for (int k = 0; k < vertexColumnCount; k++)
                     {
                         // Per-vertex splat colour, computed as in the chunk path: one alphamap
                         // texel, tiled layer samples, weighted sum, then the alpha option.
-                        Vector2 vector2 = uv[++num7] * 0.999f;
-                        int x = Mathf.Clamp(Mathf.RoundToInt(vector2.x * data.alphamapWidth), 0, data.alphamapWidth - 1);
-                        int y = Mathf.Clamp(Mathf.RoundToInt(vector2.y * data.alphamapHeight), 0, data.alphamapHeight - 1);
+                        Vector2 vertexUV = uv[++lastIndex] * 0.999f;
+                        int x = Mathf.Clamp(Mathf.RoundToInt(vertexUV.x * data.alphamapWidth), 0, data.alphamapWidth - 1);
+                        int y = Mathf.Clamp(Mathf.RoundToInt(vertexUV.y * data.alphamapHeight), 0, data.alphamapHeight - 1);
                         float[,,] alphamaps = data.GetAlphamaps(x, y, 1, 1);
-                        clear = Color.clear;
+                        splatColor = Color.clear;
                         for (int n = 0; n < splatmaps.Length; n++)
                         {
                             float weight = alphamaps[0, 0, n];
-                            Vector2 uv2 = new Vector2(vector2.x, vector2.y);
+                            Vector2 uv2 = new Vector2(vertexUV.x, vertexUV.y);
                             uv2.x = (uv2.x * data.size.x) / splatmapSize[n].x;
                             uv2.y = (uv2.y * data.size.z) / splatmapSize[n].y;
                             uv2.x += splatmapOffset[n].x / splatmapSize[n].x;
                             uv2.y += splatmapOffset[n].y / splatmapSize[n].y;
-                            clear += splatmaps[n].GetPixelBilinear(uv2.x, uv2.y) * weight;
+                            splatColor += splatmaps[n].GetPixelBilinear(uv2.x, uv2.y) * weight;
                         }
                         if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.TextureAlphaInvert)
                         {
-                            clear.a = 1f - clear.a;
+                            splatColor.a = 1f - splatColor.a;
                         }
                         else if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.One)
                         {
-                            clear.a = 1f;
+                            splatColor.a = 1f;
                         }
                         else if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.Zero)
                         {
-                            clear.a = 0f;
+                            splatColor.a = 0f;
                         }
-                        colorArray2[num7] = clear;
+                        bakedColors[lastIndex] = splatColor;
                     }
                 }
                 // Hard sampling adds one centroid sample per triangle, stored in triangle order.
                 if (lowPolyTerrainOptions.samplingType == LowPolyTerrainOptions.SAMPLING_TYPE.Hard)
                 {
                     sampleArray = new Color[mesh.triangles.Length / 3];
-                    num7 = -1;
+                    lastIndex = -1;
                     for (int m = 0; m < mesh.triangles.Length; m += 3)
                     {
-                        int num11 = mesh.triangles[m];
-                        int num12 = mesh.triangles[m + 1];
-                        int num13 = mesh.triangles[m + 2];
-                        Vector2 vector3 = (uv[num11] * 0.999f) + (uv[num12] * 0.999f) + (uv[num13] * 0.999f);
-                        vector3 /= ((float)3);
-                        int num14 = Mathf.Clamp(Mathf.RoundToInt(vector3.x * data.alphamapWidth), 0, data.alphamapWidth - 1);
-                        int num15 = Mathf.Clamp(Mathf.RoundToInt(vector3.y * data.alphamapHeight), 0, data.alphamapHeight - 1);
-                        float[,,] singleArray2 = data.GetAlphamaps(num14, num15, 1, 1);
-                        clear = Color.clear;
-                        for (int num16 = 0; num16 < splatmaps.Length; num16++)
+                        int vertexIndex1 = mesh.triangles[m];
+                        int vertexIndex2 = mesh.triangles[m + 1];
+                        int vertexIndex3 = mesh.triangles[m + 2];
+                        Vector2 centroidUV = (uv[vertexIndex1] * 0.999f) + (uv[vertexIndex2] * 0.999f) + (uv[vertexIndex3] * 0.999f);
+                        centroidUV /= 3f;
+                        int alphamapX = Mathf.Clamp(Mathf.RoundToInt(centroidUV.x * data.alphamapWidth), 0, data.alphamapWidth - 1);
+                        int alphamapY = Mathf.Clamp(Mathf.RoundToInt(centroidUV.y * data.alphamapHeight), 0, data.alphamapHeight - 1);
+                        float[,,] alphamaps = data.GetAlphamaps(alphamapX, alphamapY, 1, 1);
+                        splatColor = Color.clear;
+                        for (int n = 0; n < splatmaps.Length; n++)
                         {
-                            float num17 = singleArray2[0, 0, num16];
-                            Vector2 vector4 = new Vector2(vector3.x, vector3.y);
-                            vector4.x = (vector4.x * data.size.x) / splatmapSize[num16].x;
-                            vector4.y = (vector4.y * data.size.z) / splatmapSize[num16].y;
-                            vector4.x += splatmapOffset[num16].x / splatmapSize[num16].x;
-                            vector4.y += splatmapOffset[num16].y / splatmapSize[num16].y;
-                            clear += splatmaps[num16].GetPixelBilinear(vector4.x, vector4.y) * num17;
+                            float weight = alphamaps[0, 0, n];
+                            Vector2 uv2 = new Vector2(centroidUV.x, centroidUV.y);
+                            uv2.x = (uv2.x * data.size.x) / splatmapSize[n].x;
+                            uv2.y = (uv2.y * data.size.z) / splatmapSize[n].y;
+                            uv2.x += splatmapOffset[n].x / splatmapSize[n].x;
+                            uv2.y += splatmapOffset[n].y / splatmapSize[n].y;
+                            splatColor += splatmaps[n].GetPixelBilinear(uv2.x, uv2.y) * weight;
                         }
                         if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.TextureAlphaInvert)
                         {
-                            clear.a = 1f - clear.a;
+                            splatColor.a = 1f - splatColor.a;
                         }
                         else if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.One)
                         {
-                            clear.a = 1f;
+                            splatColor.a = 1f;
                         }
                         else if (lowPolyTerrainOptions.alpha == LowPolyTerrainOptions.ALPHA.Zero)
                         {
-                            clear.a = 0f;
+                            splatColor.a = 0f;
                         }
-                        sampleArray[++num7] = clear;
+                        sampleArray[++lastIndex] = splatColor;
                     }
                 }
                 // Expanded to one colour per triangle corner, so it lines up with the vertices
                 // after flattening.
-                colorArray = new Color[mesh.triangles.Length];
-                num7 = -1;
+                cornerColors = new Color[mesh.triangles.Length];
+                lastIndex = -1;
                 for (int j = 0; j < mesh.triangles.Length; j += 3)
                 {
-                    int num19 = mesh.triangles[j];
-                    int num20 = mesh.triangles[j + 1];
-                    int num21 = mesh.triangles[j + 2];
-                    Color white = Color.white;
-                    Color color2 = Color.white;
-                    Color color3 = Color.white;
+                    int vertexIndex1 = mesh.triangles[j];
+                    int vertexIndex2 = mesh.triangles[j + 1];
+                    int vertexIndex3 = mesh.triangles[j + 2];
+                    Color cornerColor1 = Color.white;
+                    Color cornerColor2 = Color.white;
+                    Color cornerColor3 = Color.white;
                     switch (lowPolyTerrainOptions.samplingType)
                     {
                         case LowPolyTerrainOptions.SAMPLING_TYPE.Hard:
                         {
-                            Color color4 = sampleArray[((int) j) / 3];
-                            color3 = color4;
-                            color2 = color4;
-                            white = color4;
+                            Color triangleColor = sampleArray[j / 3];
+                            cornerColor3 = triangleColor;
+                            cornerColor2 = triangleColor;
+                            cornerColor1 = triangleColor;
                             break;
                         }
                         case LowPolyTerrainOptions.SAMPLING_TYPE.Smooth:
                         {
-                            Color color5 = ((colorArray2[num19] + colorArray2[num20]) + colorArray2[num21]) / 3f;
-                            color3 = color5;
-                            color2 = color5;
-                            white = color5;
+                            Color averageColor = ((bakedColors[vertexIndex1] + bakedColors[vertexIndex2]) + bakedColors[vertexIndex3]) / 3f;
+                            cornerColor3 = averageColor;
+                            cornerColor2 = averageColor;
+                            cornerColor1 = averageColor;
                             break;
                         }
                     }
-                    colorArray[++num7] = white;
-                    colorArray[++num7] = color2;
-                    colorArray[++num7] = color3;
+                    cornerColors[++lastIndex] = cornerColor1;
+                    cornerColors[++lastIndex] = cornerColor2;
+                    cornerColors[++lastIndex] = cornerColor3;
                 }
-                colorArray2 = colorArray;
+                bakedColors = cornerColors;
             }
             string name = mesh.name;
             // Flattening replaces the grid mesh, and the name is cleaned again.
             mesh = CopyMeshAsLowPoly(ref mesh);
             mesh.name = CorrectName(name);
-            Color[] colorArray3 = new Color[mesh.vertexCount];
+            Color[] meshColors = new Color[mesh.vertexCount];
             if (lowPolyTerrainOptions == null)
             {
                 for (int m = 0; m < mesh.vertexCount; m++)
                 {
-                    colorArray3[m] = defaultColor;
+                    meshColors[m] = defaultColor;
                 }
             }
             else
             {
                 for (int m = 0; m < mesh.vertexCount; m++)
                 {
-                    colorArray3[m] = colorArray2[m];
+                    meshColors[m] = bakedColors[m];
                 }
             }
             if (QualitySettings.activeColorSpace == ColorSpace.Linear)
             {
-                for (int l = 0; l < colorArray3.Length; l++)
+                for (int l = 0; l < meshColors.Length; l++)
                 {
-                    colorArray3[l] = colorArray3[l].linear;
+                    meshColors[l] = meshColors[l].linear;
                 }
             }
             // Colours are assigned in flattened vertex order.
-            mesh.colors = colorArray3;
+            mesh.colors = meshColors;
             return mesh;
         }
 
@@ -2277,11 +2264,11 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     {
                         // Smooth sampling reads the texture at each corner UV and averages the
                         // three samples.
-                        Color pixelBilinear = _texture.GetPixelBilinear(_uv1.x, _uv1.y);
-                        pixelBilinear += _texture.GetPixelBilinear(_uv2.x, _uv2.y);
-                        pixelBilinear += _texture.GetPixelBilinear(_uv3.x, _uv3.y);
-                        pixelBilinear /= 3f;
-                        _color3 = _color2 = _color1 = pixelBilinear;
+                        Color averageColor = _texture.GetPixelBilinear(_uv1.x, _uv1.y);
+                        averageColor += _texture.GetPixelBilinear(_uv2.x, _uv2.y);
+                        averageColor += _texture.GetPixelBilinear(_uv3.x, _uv3.y);
+                        averageColor /= 3f;
+                        _color3 = _color2 = _color1 = averageColor;
                         break;
                     }
                 case LowPolyMeshOptions.SAMPLING_TYPE.Hard:
@@ -2290,8 +2277,8 @@ namespace VacuumShaders.LowPolyMeshGenerator
                         // Hard sampling and any unlisted type read once at the UV centroid. For
                         // example, corners (0, 0), (1, 0) and (0, 1) are sampled at (0.333,
                         // 0.333).
-                        Vector2 vector = ((_uv1 + _uv2) + _uv3) / 3f;
-                        _color1 = _texture.GetPixelBilinear(vector.x, vector.y);
+                        Vector2 centroidUV = ((_uv1 + _uv2) + _uv3) / 3f;
+                        _color1 = _texture.GetPixelBilinear(centroidUV.x, centroidUV.y);
                         _color2 = _color1;
                         _color3 = _color1;
                         break;
@@ -2309,7 +2296,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
             _texture = null;
             if (ProceduralMaterial.isSupported && (((_mat != null) && !string.IsNullOrEmpty(_textureProperty)) && _mat.HasProperty(_textureProperty)))
             {
-                ProceduralTexture texture = null;
+                ProceduralTexture generatedTexture = null;
                 ProceduralMaterial material = _mat as ProceduralMaterial;
                 if (material != null)
                 {
@@ -2322,17 +2309,17 @@ namespace VacuumShaders.LowPolyMeshGenerator
                         // The generated texture is looked up by the name of the texture currently
                         // bound to the property. Exceptions, for example an empty property, leave
                         // it null.
-                        texture = material.GetGeneratedTexture(_mat.GetTexture(_textureProperty).name);
+                        generatedTexture = material.GetGeneratedTexture(_mat.GetTexture(_textureProperty).name);
                     }
                     catch
                     {
                     }
-                    if (texture != null)
+                    if (generatedTexture != null)
                     {
                         // The pixels are copied into a plain Texture2D so the rest of the pipeline
                         // can treat it like any other texture.
-                        _texture = new Texture2D(texture.width, texture.height);
-                        _texture.SetPixels32(texture.GetPixels32(0, 0, texture.width, texture.height));
+                        _texture = new Texture2D(generatedTexture.width, generatedTexture.height);
+                        _texture.SetPixels32(generatedTexture.GetPixels32(0, 0, generatedTexture.width, generatedTexture.height));
                         _texture.Apply();
                         if (proceduralTextures == null)
                         {
@@ -2352,73 +2339,67 @@ namespace VacuumShaders.LowPolyMeshGenerator
         /// </summary>
         private static void GenerateTangents(Vector3[] _vertices, int[] _triangles, Vector3[] _normals, Vector2[] _texcoords, out Vector4[] _tangents)
         {
-            int length = _vertices.Length;
-            int num2 = _triangles.Length / 3;
-            _tangents = new Vector4[length];
-            Vector3[] vectorArray = new Vector3[length];
-            Vector3[] vectorArray2 = new Vector3[length];
-            int num4 = 0;
-            for (int i = 0; i < num2; i++)
+            int vertexCount = _vertices.Length;
+            int triangleCount = _triangles.Length / 3;
+            _tangents = new Vector4[vertexCount];
+            Vector3[] tangentSums = new Vector3[vertexCount];
+            Vector3[] bitangentSums = new Vector3[vertexCount];
+            int triangleOffset = 0;
+            for (int i = 0; i < triangleCount; i++)
             {
-                int num6 = _triangles[num4];
-                int num7 = _triangles[num4 + 1];
-                int num8 = _triangles[num4 + 2];
-                Vector3 vector = _vertices[num6];
-                Vector3 vector2 = _vertices[num7];
-                Vector3 vector3 = _vertices[num8];
-                Vector2 vector4 = _texcoords[num6];
-                Vector2 vector5 = _texcoords[num7];
-                Vector2 vector6 = _texcoords[num8];
-                float num9 = vector2.x - vector.x;
-                float num10 = vector3.x - vector.x;
-                float num11 = vector2.y - vector.y;
-                float num12 = vector3.y - vector.y;
-                float num13 = vector2.z - vector.z;
-                float num14 = vector3.z - vector.z;
-                float num15 = vector5.x - vector4.x;
-                float num16 = vector6.x - vector4.x;
-                float num17 = vector5.y - vector4.y;
-                float num18 = vector6.y - vector4.y;
-                float num19 = 0f;
+                int vertexIndex1 = _triangles[triangleOffset];
+                int vertexIndex2 = _triangles[triangleOffset + 1];
+                int vertexIndex3 = _triangles[triangleOffset + 2];
+                Vector3 position1 = _vertices[vertexIndex1];
+                Vector3 position2 = _vertices[vertexIndex2];
+                Vector3 position3 = _vertices[vertexIndex3];
+                Vector2 uv1 = _texcoords[vertexIndex1];
+                Vector2 uv2 = _texcoords[vertexIndex2];
+                Vector2 uv3 = _texcoords[vertexIndex3];
+                float x1 = position2.x - position1.x;
+                float x2 = position3.x - position1.x;
+                float y1 = position2.y - position1.y;
+                float y2 = position3.y - position1.y;
+                float z1 = position2.z - position1.z;
+                float z2 = position3.z - position1.z;
+                float s1 = uv2.x - uv1.x;
+                float s2 = uv3.x - uv1.x;
+                float t1 = uv2.y - uv1.y;
+                float t2 = uv3.y - uv1.y;
+                float inverseDeterminant = 0f;
                 // A zero UV determinant (a triangle collapsed in UV space) leaves the factor at 0,
                 // so that triangle adds nothing.
-                if ((num15 * num18) - (num16 * num17) != 0f)
+                if ((s1 * t2) - (s2 * t1) != 0f)
                 {
-                    num19 = 1f / ((num15 * num18) - (num16 * num17));
+                    inverseDeterminant = 1f / ((s1 * t2) - (s2 * t1));
                 }
-                // vector7 is the direction in which U increases across the triangle, and vector8
-                // the direction in which V increases. Both are expressed in object space.
-                Vector3 vector7 = new Vector3((((num18 * num9) - (num17 * num10)) * num19), (((num18 * num11) - (num17 * num12)) * num19), (((num18 * num13) - (num17 * num14)) * num19));
-                Vector3 vector8 = new Vector3((((num15 * num10) - (num16 * num9)) * num19), (((num15 * num12) - (num16 * num11)) * num19), (((num15 * num14) - (num16 * num13)) * num19));
-                int index = num6;
+                // uDirection is the direction in which U increases across the triangle, and
+                // vDirection the direction in which V increases. Both are expressed in object space.
+                Vector3 uDirection = new Vector3((((t2 * x1) - (t1 * x2)) * inverseDeterminant), (((t2 * y1) - (t1 * y2)) * inverseDeterminant), (((t2 * z1) - (t1 * z2)) * inverseDeterminant));
+                Vector3 vDirection = new Vector3((((s1 * x2) - (s2 * x1)) * inverseDeterminant), (((s1 * y2) - (s2 * y1)) * inverseDeterminant), (((s1 * z2) - (s2 * z1)) * inverseDeterminant));
                 // Each corner accumulates the contribution, so shared vertices end up with the sum
                 // over their triangles.
-                vectorArray[index] += vector7;
-                index = num7;
-                vectorArray[index] += vector7;
-                index = num8;
-                vectorArray[index] += vector7;
-                index = num6;
-                vectorArray2[index] += vector8;
-                index = num7;
-                vectorArray2[index] += vector8;
-                index = num8;
-                vectorArray2[index] += vector8;
-                num4 += 3;
+                tangentSums[vertexIndex1] += uDirection;
+                tangentSums[vertexIndex2] += uDirection;
+                tangentSums[vertexIndex3] += uDirection;
+                bitangentSums[vertexIndex1] += vDirection;
+                bitangentSums[vertexIndex2] += vDirection;
+                bitangentSums[vertexIndex3] += vDirection;
+                triangleOffset += 3;
             }
-            for (int j = 0; j < length; j++)
+            for (int j = 0; j < vertexCount; j++)
             {
                 Vector3 normal = _normals[j];
-                Vector3 vector10 = vectorArray[j];
+                Vector3 tangent = tangentSums[j];
                 // OrthoNormalize normalises the normal, then removes from the tangent its part
                 // along the normal and normalises the result.
-                Vector3.OrthoNormalize(ref normal, ref vector10);
-                _tangents[j].x = vector10.x;
-                _tangents[j].y = vector10.y;
-                _tangents[j].z = vector10.z;
+                Vector3.OrthoNormalize(ref normal, ref tangent);
+                _tangents[j].x = tangent.x;
+                _tangents[j].y = tangent.y;
+                _tangents[j].z = tangent.z;
                 // w is −1 when cross(normal, tangent) points away from the accumulated bitangent,
                 // and +1 otherwise.
-                _tangents[j].w = (Vector3.Dot(Vector3.Cross(normal, vector10), vectorArray2[j]) < 0f) ? -1f : 1f;
+                _tangents[j].w = (Vector3.Dot(Vector3.Cross(normal, tangent), bitangentSums[j]) < 0f) ? -1f : 1f;
             }
         }
 
@@ -2429,17 +2410,17 @@ namespace VacuumShaders.LowPolyMeshGenerator
         /// </summary>
         private static Texture2D GetTextureByMipmap(Texture2D _srcTexture, int _mipmap)
         {
-            int a = Pow2(_srcTexture.width) - _mipmap;
-            int num2 = Pow2(_srcTexture.height) - _mipmap;
-            if (a < 0)
+            int widthExponent = Pow2(_srcTexture.width) - _mipmap;
+            int heightExponent = Pow2(_srcTexture.height) - _mipmap;
+            if (widthExponent < 0)
             {
-                a = 0;
+                widthExponent = 0;
             }
-            if (num2 < 0)
+            if (heightExponent < 0)
             {
-                num2 = 0;
+                heightExponent = 0;
             }
-            Texture2D dstTexture = new Texture2D((int)Mathf.Pow(2f, (float)a), (int)Mathf.Pow(2f, (float)num2), TextureFormat.ARGB32, false);
+            Texture2D dstTexture = new Texture2D((int)Mathf.Pow(2f, (float)widthExponent), (int)Mathf.Pow(2f, (float)heightExponent), TextureFormat.ARGB32, false);
             dstTexture.name = _srcTexture.name + "_mipmap_" + _mipmap;
             dstTexture.wrapMode = _srcTexture.wrapMode;
             dstTexture.hideFlags = HideFlags.HideAndDontSave;
@@ -2514,7 +2495,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     }
                     // ReadPixels reads from the active render texture, so temporary is made active
                     // for the read-back.
-                    RenderTexture active = RenderTexture.active;
+                    RenderTexture previousActive = RenderTexture.active;
                     RenderTexture.active = temporary;
                     if (_dstTexture != null)
                     {
@@ -2532,7 +2513,7 @@ namespace VacuumShaders.LowPolyMeshGenerator
                     RenderTexture.active = null;
                     if (Application.isPlaying)
                     {
-                        RenderTexture.active = active;
+                        RenderTexture.active = previousActive;
                     }
                     // The material and both temporary render textures are released on every blur.
                     UnityEngine.Object.DestroyImmediate(mat);
@@ -2598,11 +2579,11 @@ namespace VacuumShaders.LowPolyMeshGenerator
         /// </summary>
         private static string CorrectName(string _str)
         {
-            string[] textArray1 = new string[] { "`", "~", "!", "@", "#", "$", "%", "^", "&", "*", "=", "+", "[", "{", "]", "}", @"\", "|", ";", ":",
+            string[] removedCharacters = new string[] { "`", "~", "!", "@", "#", "$", "%", "^", "&", "*", "=", "+", "[", "{", "]", "}", @"\", "|", ";", ":",
             "'", "\"", ",", "<", ".", ">", "/", "?" };
-            foreach (string text in textArray1)
+            foreach (string character in removedCharacters)
             {
-                _str = _str.Replace(text, string.Empty);
+                _str = _str.Replace(character, string.Empty);
             }
             return _str;
         }
@@ -2613,16 +2594,16 @@ namespace VacuumShaders.LowPolyMeshGenerator
         /// </summary>
         private static bool IsTextureReadable(Texture2D _texture)
         {
-            bool flag = true;
+            bool isReadable = true;
             try
             {
                 _texture.GetPixelBilinear(0f, 0f);
             }
             catch
             {
-                flag = false;
+                isReadable = false;
             }
-            return flag;
+            return isReadable;
         }
 
         /// <summary>
