@@ -81,10 +81,10 @@ public partial class UILoomManager : MonoBehaviour
             LoomReceiveInfo[_makingSlotIndex].Lb_ReceiveAmount.text =
             "x" + _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE;
 
-            int _itemType = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
-            string _itemInfo = ItemTable.GetItemName(_itemType) + "x" + _getItemAmount;
+            int _receiveItemIndex = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
+            string _itemInfo = ItemTable.GetItemName(_receiveItemIndex) + "x" + _getItemAmount;
             
-            UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, false, _itemInfo, _itemType);
+            UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, false, _itemInfo, _receiveItemIndex);
         }
         else if (_bInventoryCheck == true)
         {
@@ -188,10 +188,10 @@ public partial class UILoomManager : MonoBehaviour
             LoomReceiveInfo[_makingSlotIndex].Lb_ReceiveAmount.text =
             "x" + _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE;
 
-            int _itemType = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
-            string _itemInfo = ItemTable.GetItemName(_itemType) + "x" + _getItemAmount;
+            int _receiveItemIndex = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
+            string _itemInfo = ItemTable.GetItemName(_receiveItemIndex) + "x" + _getItemAmount;
 
-            UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, false, _itemInfo, _itemType);
+            UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, false, _itemInfo, _receiveItemIndex);
         }
         else if (_bInventoryCheck == true)
         {
@@ -267,10 +267,10 @@ public partial class UILoomManager : MonoBehaviour
             LoomReceiveInfo[_makingSlotIndex].Lb_ReceiveAmount.text =
             "x" + _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE;
 
-            int _itemType = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
-            string _itemInfo = ItemTable.GetItemName(_itemType) + "x" + _getItemAmount;
+            int _receiveItemIndex = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
+            string _itemInfo = ItemTable.GetItemName(_receiveItemIndex) + "x" + _getItemAmount;
 
-            UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, false, _itemInfo, _itemType);
+            UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, false, _itemInfo, _receiveItemIndex);
         }
         else if (_bInventoryCheck == true)
         {
