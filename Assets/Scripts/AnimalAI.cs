@@ -206,7 +206,7 @@ public class AnimalAI : MonoBehaviour {
 			mAnimator.Play("Attack");
 
 		PlayerStatus _playerStatus = MyCharacter._myCharacter._playerStatus;
-		_playerStatus.SetHP(-GetAttackDamage(), UIAnimalTable.m_iAnimalName(iAnimalIndex), 1);
+		_playerStatus.SetHP(-GetAttackDamage(), UIAnimalTable.GetAnimalName(iAnimalIndex), 1);
 
 		if (iAnimalIndex < _playerStatus.iBleedingProb.Length && Utility.bProbability(_playerStatus.iBleedingProb[iAnimalIndex]))
 			_playerStatus.SetBleeding();

@@ -8,52 +8,36 @@
 using System.Collections;
 using UnityEngine;
 
-// Token: 0x0200093C RID: 2364
 public class ArrowInfo : MonoBehaviour
 {
-	// Token: 0x040021F2 RID: 8690
 	public int ItemIndex;
 
-	// Token: 0x040021F3 RID: 8691
 	public Rigidbody _rigidBody;
 
-	// Token: 0x040021F4 RID: 8692
 	public BoxCollider _collider;
 
-	// Token: 0x040021F5 RID: 8693
 	public Transform Target;
 
-	// Token: 0x040021F6 RID: 8694
 	public Transform Projectile;
 
-	// Token: 0x040021F7 RID: 8695
 	private Transform _transform;
 
-	// Token: 0x040021F8 RID: 8696
 	private float fDefaultArrowPower = 55f;
 
-	// Token: 0x040021F9 RID: 8697
 	private float f_distance_range = 1f;
 
-	// Token: 0x040021FA RID: 8698
 	public float f_arrow_distance;
 
-	// Token: 0x040021FB RID: 8699
 	public float f_boss_distace_temp;
 
-	// Token: 0x040021FC RID: 8700
 	public bool b_distance_flag;
 
-	// Token: 0x040021FD RID: 8701
 	private bool bFast;
 
-	// Token: 0x040021FE RID: 8702
 	private Vector3 LookDir;
 
-	// Token: 0x040021FF RID: 8703
 	private AnimalInfo _AnimalInfo;
 
-	// Token: 0x06002F4B RID: 12107 RVA: 0x00128824 File Offset: 0x00126C24
 	public void ArrowReset()
 	{
 		// As a kinematic body without gravity it no longer moves under physics; isTrigger keeps
@@ -63,7 +47,6 @@ public class ArrowInfo : MonoBehaviour
 		this._rigidBody.isKinematic = true;
 	}
 
-	// Token: 0x06002F4C RID: 12108 RVA: 0x00128849 File Offset: 0x00126C49
 	public void ArrowFire(Vector3 Pos, Vector3 Velocity)
 	{
 		// Velocity is set last, after isKinematic is cleared, because a kinematic body's velocity
@@ -75,7 +58,6 @@ public class ArrowInfo : MonoBehaviour
 		this._rigidBody.velocity = Velocity;
 	}
 
-	// Token: 0x06002F4D RID: 12109 RVA: 0x00128888 File Offset: 0x00126C88
 	private void Update()
 	{
 		// A new coroutine starts every frame and its body runs up to the first yield at once, so
@@ -83,7 +65,6 @@ public class ArrowInfo : MonoBehaviour
 		base.StartCoroutine(this.Cou_Update());
 	}
 
-	// Token: 0x06002F4E RID: 12110 RVA: 0x00128898 File Offset: 0x00126C98
 	private IEnumerator Cou_Update()
 	{
 		if (this._rigidBody.velocity != Vector3.zero)
@@ -100,19 +81,17 @@ public class ArrowInfo : MonoBehaviour
 			}
 		}
 		yield return null;
-		yield break;
 	}
 
-	// Token: 0x06002F4F RID: 12111 RVA: 0x001288B4 File Offset: 0x00126CB4
 	private void OnTriggerEnter(Collider Col)
 	{
 		if (Col.CompareTag("ANIMAL"))
 		{
-			// The miss chance drops by 3 per level of training entry 0x76: level 0 gives 20 and
+			// The miss chance drops by 3 per level of training entry 118: level 0 gives 20 and
 			// level 4 gives 8, and from level 7 the value is below zero. The miss branch applies
 			// only when ItemTable.m_bArrowItem is true.
-			int num = 20 - UITrainingManager.m_iTrainingLevel[0x76] * 3;
-			if (Utility.bProbability(num) && ItemTable.m_bArrowItem(this.ItemIndex))
+			int missChance = 20 - UITrainingManager.m_iTrainingLevel[118] * 3;
+			if (Utility.bProbability(missChance) && ItemTable.m_bArrowItem(this.ItemIndex))
 			{
 				UIManager._uiManager.FieldObjectText("빗나감", Col.transform.localPosition);
 				return;
@@ -138,7 +117,6 @@ public class ArrowInfo : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002F50 RID: 12112 RVA: 0x001289A4 File Offset: 0x00126DA4
 	private IEnumerator ArrowEnermyCol()
 	{
 		// Only animals whose iAnimalIndex is above 100 stop the arrow and reset it; for other
@@ -149,6 +127,5 @@ public class ArrowInfo : MonoBehaviour
 			this.ArrowReset();
 		}
 		yield return new WaitForSeconds(0.5f);
-		yield break;
 	}
 }

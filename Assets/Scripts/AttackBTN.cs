@@ -11,34 +11,25 @@ using System;
 using System.Collections;
 using UnityEngine;
 
-// Token: 0x02000936 RID: 2358
 public class AttackBTN : MonoBehaviour
 {
-	// Token: 0x040021C6 RID: 8646
 	public MyCharacter _myCharacter;
 
-	// Token: 0x040021C7 RID: 8647
 	public Camera _camera;
 
-	// Token: 0x040021C8 RID: 8648
 	private float fLastTime;
 
-	// Token: 0x040021C9 RID: 8649
 	private float fAttackAniTime;
 
-	// Token: 0x040021CA RID: 8650
 	private int attackAniCount;
 
-	// Token: 0x040021CB RID: 8651
 	private float fCurrentTime = 5f;
 
-	// Token: 0x06002EF1 RID: 12017 RVA: 0x0012423E File Offset: 0x0012263E
 	private void Update()
 	{
 		this.updateAttack();
 	}
 
-	// Token: 0x06002EF2 RID: 12018 RVA: 0x00124246 File Offset: 0x00122646
 	private void updateAttack()
 	{
 		// While the character sleeps or the aim is dragged, no attack happens. The combo timer and
@@ -50,7 +41,6 @@ public class AttackBTN : MonoBehaviour
 		base.StartCoroutine(this._updateAttack());
 	}
 
-	// Token: 0x06002EF3 RID: 12019 RVA: 0x0012425F File Offset: 0x0012265F
 	private IEnumerator _updateAttack()
 	{
 		// The combo timer is aged before this frame's touches, so a tap arriving just after the
@@ -100,10 +90,8 @@ public class AttackBTN : MonoBehaviour
 			}
 		}
 		yield return null;
-		yield break;
 	}
 
-	// Token: 0x06002EF4 RID: 12020 RVA: 0x0012426C File Offset: 0x0012266C
 	private bool SetDamage()
 	{
 		// Targets are tried in the order tree, animal, rock, and only the first non-null one is
@@ -137,7 +125,6 @@ public class AttackBTN : MonoBehaviour
 		return false;
 	}
 
-	// Token: 0x06002EF5 RID: 12021 RVA: 0x00124307 File Offset: 0x00122707
 	private IEnumerator delaySetDamage(float delay)
 	{
 		// A tree target gets a zero wait and then the punch effect, while an animal target gets
@@ -161,13 +148,9 @@ public class AttackBTN : MonoBehaviour
 			this._myCharacter.g_TargetCollider.SetActive(true);
 		}
 		base.Invoke("TargetColliderHide", 0.2f);
-		if (this.SetDamage())
-		{
-		}
-		yield break;
+		this.SetDamage();
 	}
 
-	// Token: 0x06002EF6 RID: 12022 RVA: 0x00124321 File Offset: 0x00122721
 	private void AttackFowardVelocity()
 	{
 		// The force is applied along the character's facing with the default ForceMode.Force,
@@ -175,13 +158,11 @@ public class AttackBTN : MonoBehaviour
 		this._myCharacter._rigidbody.AddForce(this._myCharacter._baseCharacterTransform.forward * 1600f);
 	}
 
-	// Token: 0x06002EF7 RID: 12023 RVA: 0x0012434E File Offset: 0x0012274E
 	private void TargetColliderHide()
 	{
 		this._myCharacter.g_TargetCollider.SetActive(false);
 	}
 
-	// Token: 0x06002EF8 RID: 12024 RVA: 0x00124364 File Offset: 0x00122764
 	private void SetAttack_Punch()
 	{
 		// The cooldown compares elapsed clock time with PlayerInfo.GetAttackSpeed(). With a speed
@@ -212,10 +193,9 @@ public class AttackBTN : MonoBehaviour
 			{
 				this.attackAniCount = 0;
 				this.fAttackAniTime = 0f;
-				// Random.Range with int bounds excludes the maximum, so num is 0 or 1 with equal
+				// Random.Range with int bounds excludes the maximum, so the roll is 0 or 1 with equal
 				// chance; the kick applies its damage later, at 0.29 s.
-				int num = UnityEngine.Random.Range(0, 2);
-				if (num == 0)
+				if (UnityEngine.Random.Range(0, 2) == 0)
 				{
 					base.StartCoroutine(this.delaySetDamage(0.25f));
 					Sound_EffectManager._effectSoundManager.PlaySound(Sound_EffectManager._effectSoundManager._FistAttack03, 0.15f);
@@ -234,7 +214,6 @@ public class AttackBTN : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002EF9 RID: 12025 RVA: 0x00124510 File Offset: 0x00122910
 	private void SetAttack_Spear()
 	{
 		// Spear and object attacks have no combo and leave attackAniCount untouched, so a punch or
@@ -248,7 +227,6 @@ public class AttackBTN : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002EFA RID: 12026 RVA: 0x00124584 File Offset: 0x00122984
 	private void SetAttack_Object()
 	{
 		if (this.fCurrentTime - this.fLastTime >= PlayerInfo.GetAttackSpeed())
@@ -259,7 +237,6 @@ public class AttackBTN : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002EFB RID: 12027 RVA: 0x001245DC File Offset: 0x001229DC
 	private void SetAttack_Sword()
 	{
 		// The sword uses the same three-step combo as the punch. Weapons 1022 to 1024 play the
@@ -316,7 +293,6 @@ public class AttackBTN : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002EFC RID: 12028 RVA: 0x001248A0 File Offset: 0x00122CA0
 	private void ResetAttackAniCount()
 	{
 		// Counts up on every frame that _updateAttack runs and returns the combo to step 0 once

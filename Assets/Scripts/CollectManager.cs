@@ -101,7 +101,7 @@ public class CollectManager : MonoBehaviour {
 		
 		int _equipIndex = InventoryData.GetItemIndexParse(_equip);
 		
-		int _iEffectViewDelay = 0;
+		int _damageItemIndex = 0;
 		
 
 		float _delay = 1.5f-_addSpeed;
@@ -110,24 +110,24 @@ public class CollectManager : MonoBehaviour {
 		
 		StartCoroutine(delayEffect_TreeHit(_delay-_effectDelay, _effectAngle, _equipIndex));	//업데이트 매니저 때문에 시간 오래먹으니 메인에서 호출하지 말자
 																													//각도차이는 나오는데 차이 없음
-		_iEffectViewDelay = _equipIndex;
+		_damageItemIndex = _equipIndex;
 		
 		
 		if(WeaponManager.GetWeaponType(_equipIndex) == WeaponManager.WeaponType.NONE)
 		{
-			_iEffectViewDelay = 0;
+			_damageItemIndex = 0;
 		}
 		else
 		{
 			if(WeaponManager.GetWeaponType(_equipIndex) != WeaponManager.WeaponType.C_AXE)
 			{
-				_iEffectViewDelay = 5031;
+				_damageItemIndex = 5031;
 			}
 		}
 		
 		
 			
-		_myCharacter._currectTargetTreeInfo.hp -= PlayerInfo.GetDamage(_iEffectViewDelay);
+		_myCharacter._currectTargetTreeInfo.hp -= PlayerInfo.GetDamage(_damageItemIndex);
 
 		if (_myCharacter._currectTargetTreeInfo.hp <= 0)
 		{						
@@ -205,7 +205,7 @@ public class CollectManager : MonoBehaviour {
 		_addSpeed = 1.0f + (0.05f * UITrainingManager.m_iTrainingLevel[202]);			//업데이트 매니저 때문에 시간사 먹으니 메인에서 호출하지 말자
 		
 		int _equipIndex = InventoryData.GetItemIndexParse(PlayerEquipManager.GetCollectPickAxeEquipData());
-		int _iEffectViewDelay = 0;
+		int _damageItemIndex = 0;
 
 		_myCharacter._weaponManager.SetEquip(_equipIndex, 1);
 		
@@ -219,12 +219,12 @@ public class CollectManager : MonoBehaviour {
 		
 		StartCoroutine(delayEffect_RockHit(_delay, _equipIndex));									//업데이트 매니저 때문에 시간 오래먹으니 메인에서 호출하지 말자
 																									//각도차이는 나오는데 차이 없음
-		_iEffectViewDelay = _equipIndex;
+		_damageItemIndex = _equipIndex;
 		
 		
 		if(WeaponManager.GetWeaponType(_equipIndex) == WeaponManager.WeaponType.NONE)
 		{
-			_iEffectViewDelay = 0;
+			_damageItemIndex = 0;
 		}
 		else
 		{	
@@ -232,12 +232,12 @@ public class CollectManager : MonoBehaviour {
 			
 			if(WeaponManager.GetWeaponType(_equipIndex) != WeaponManager.WeaponType.C_PICKAXE)
 			{
-				_iEffectViewDelay = 1001;
+				_damageItemIndex = 1001;
 			}
 			
 		}		
 			
-		_myCharacter._currectTargetRockInfo.hp -= PlayerInfo.GetDamage(_iEffectViewDelay);
+		_myCharacter._currectTargetRockInfo.hp -= PlayerInfo.GetDamage(_damageItemIndex);
 		
 		if (_myCharacter._currectTargetRockInfo.hp <= 0)
 		{			

@@ -311,7 +311,7 @@ public class GameManager : MonoBehaviour {
         Input.multiTouchEnabled = true;
         QualitySettings.vSyncCount = 0;  // VSync를 비활성화합니다.
         Application.targetFrameRate = 45; // 프레임 설정
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Application.runInBackground = true;
 
         _gameManager = GetComponent<GameManager>();

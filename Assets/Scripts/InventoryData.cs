@@ -1115,14 +1115,12 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = _itemData.Split(",".ToCharArray());
-		int result = 0;
-		if (array.Length <= 2)
+		string[] itemFields = _itemData.Split(",".ToCharArray());
+		if (itemFields.Length <= 2)
 		{
 			return 0;
 		}
-		result = int.Parse(array[2]);
-		return result;
+		return int.Parse(itemFields[2]);
 	}
 
 	public static int GetInventoryItemIndex(int _invenPosition)
@@ -1131,10 +1129,8 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
-		int result = 0;
-		result = int.Parse(array[0]);
-		return result;
+		string[] itemFields = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
+		return int.Parse(itemFields[0]);
 	}
 
 	public static int GetInventoryItemIndex_COSTUME(int _invenPosition)
@@ -1143,10 +1139,8 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = InventoryData.m_Inventory_Data_ItemDataCostume[_invenPosition].Split(",".ToCharArray());
-		int result = 0;
-		result = int.Parse(array[0]);
-		return result;
+		string[] itemFields = InventoryData.m_Inventory_Data_ItemDataCostume[_invenPosition].Split(",".ToCharArray());
+		return int.Parse(itemFields[0]);
 	}
 
 	public static int GetInventoryItemDurability(int _invenPosition)
@@ -1155,10 +1149,8 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
-		int result = 0;
-		result = int.Parse(array[1]);
-		return result;
+		string[] itemFields = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
+		return int.Parse(itemFields[1]);
 	}
 
 	public static string InventoryItemDurability(int _invenPosition, int AddDurabillity)
@@ -1167,25 +1159,24 @@ public class InventoryData : MonoBehaviour
 		{
 			return string.Empty;
 		}
-		string text = string.Empty;
-		string[] array = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
-		int num = 0;
-		num = int.Parse(array[1]);
-		num += AddDurabillity;
-		if (num <= 0)
+		string newItemData = string.Empty;
+		string[] itemFields = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
+		int durability = int.Parse(itemFields[1]);
+		durability += AddDurabillity;
+		if (durability <= 0)
 		{
 			return string.Empty;
 		}
-		array[1] = string.Concat(num);
-		for (int i = 0; i < array.Length; i++)
+		itemFields[1] = string.Concat(durability);
+		for (int i = 0; i < itemFields.Length; i++)
 		{
-			text += array[i];
-			if (i < array.Length - 1)
+			newItemData += itemFields[i];
+			if (i < itemFields.Length - 1)
 			{
-				text += ",";
+				newItemData += ",";
 			}
 		}
-		return text;
+		return newItemData;
 	}
 
 	public static int GetInventoryItemUsedCheck(int _invenPosition)
@@ -1198,14 +1189,12 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
-		int result = 0;
-		if (array.Length <= 2)
+		string[] itemFields = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
+		if (itemFields.Length <= 2)
 		{
 			return 0;
 		}
-		result = int.Parse(array[2]);
-		return result;
+		return int.Parse(itemFields[2]);
 	}
 
 	public static int GetInventoryItemUsedCheck_COSTUME(int _invenPosition)
@@ -1214,14 +1203,12 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = InventoryData.m_Inventory_Data_ItemDataCostume[_invenPosition].Split(",".ToCharArray());
-		int result = 0;
-		if (array.Length <= 2)
+		string[] itemFields = InventoryData.m_Inventory_Data_ItemDataCostume[_invenPosition].Split(",".ToCharArray());
+		if (itemFields.Length <= 2)
 		{
 			return 0;
 		}
-		result = int.Parse(array[2]);
-		return result;
+		return int.Parse(itemFields[2]);
 	}
 
 	public static int GetItemUsedCheckParse(string _itemData)
@@ -1230,14 +1217,12 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = _itemData.Split(",".ToCharArray());
-		int result = 0;
-		if (array.Length <= 2)
+		string[] itemFields = _itemData.Split(",".ToCharArray());
+		if (itemFields.Length <= 2)
 		{
 			return 0;
 		}
-		result = int.Parse(array[2]);
-		return result;
+		return int.Parse(itemFields[2]);
 	}
 
 	public static int GetUsedInventoryPosition(int _itemType)
@@ -1246,14 +1231,14 @@ public class InventoryData : MonoBehaviour
 		{
 			if (!string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 			{
-				string[] array = InventoryData.m_Inventory_Data_ItemData[i].Split(",".ToCharArray());
-				int num = 0;
-				int num2 = 0;
-				if (array.Length > 2)
+				string[] itemFields = InventoryData.m_Inventory_Data_ItemData[i].Split(",".ToCharArray());
+				int itemIndex = 0;
+				int usedCheck = 0;
+				if (itemFields.Length > 2)
 				{
-					num = int.Parse(array[0]);
-					num2 = int.Parse(array[2]);
-					if (ItemTable.GetItemType(num) == _itemType && num2 >= 1)
+					itemIndex = int.Parse(itemFields[0]);
+					usedCheck = int.Parse(itemFields[2]);
+					if (ItemTable.GetItemType(itemIndex) == _itemType && usedCheck >= 1)
 					{
 						return i;
 					}
@@ -1269,14 +1254,14 @@ public class InventoryData : MonoBehaviour
 		{
 			if (!string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemDataCostume[i - 100]))
 			{
-				string[] array = InventoryData.m_Inventory_Data_ItemDataCostume[i - 100].Split(",".ToCharArray());
-				int num = 0;
-				int num2 = 0;
-				if (array.Length > 2)
+				string[] itemFields = InventoryData.m_Inventory_Data_ItemDataCostume[i - 100].Split(",".ToCharArray());
+				int itemIndex = 0;
+				int usedCheck = 0;
+				if (itemFields.Length > 2)
 				{
-					num = int.Parse(array[0]);
-					num2 = int.Parse(array[2]);
-					if (ItemTable.GetItemType(num) == _itemType && num2 >= 1)
+					itemIndex = int.Parse(itemFields[0]);
+					usedCheck = int.Parse(itemFields[2]);
+					if (ItemTable.GetItemType(itemIndex) == _itemType && usedCheck >= 1)
 					{
 						return i;
 					}
@@ -1292,24 +1277,24 @@ public class InventoryData : MonoBehaviour
 		{
 			return;
 		}
-		string[] array = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
-		if (array.Length <= 1)
+		string[] itemFields = InventoryData.m_Inventory_Data_ItemData[_invenPosition].Split(",".ToCharArray());
+		if (itemFields.Length <= 1)
 		{
 			return;
 		}
-		string text = string.Concat(new object[]
+		string newItemData = string.Concat(new object[]
 		{
-			array[0],
+			itemFields[0],
 			",",
-			array[1],
+			itemFields[1],
 			",",
 			_usedChk
 		});
 		if (_itemObj != null)
 		{
-			_itemObj.m_ItemData = text;
+			_itemObj.m_ItemData = newItemData;
 		}
-		InventoryData.SetInventoryValue(_invenPosition, text);
+		InventoryData.SetInventoryValue(_invenPosition, newItemData);
 	}
 
 	public static void SetInventoryItemUsedCheck_COSTUME(int _invenPosition, int _usedChk, UIItemObj _itemObj)
@@ -1318,24 +1303,24 @@ public class InventoryData : MonoBehaviour
 		{
 			return;
 		}
-		string[] array = InventoryData.m_Inventory_Data_ItemDataCostume[_invenPosition].Split(",".ToCharArray());
-		if (array.Length <= 1)
+		string[] itemFields = InventoryData.m_Inventory_Data_ItemDataCostume[_invenPosition].Split(",".ToCharArray());
+		if (itemFields.Length <= 1)
 		{
 			return;
 		}
-		string text = string.Concat(new object[]
+		string newItemData = string.Concat(new object[]
 		{
-			array[0],
+			itemFields[0],
 			",",
-			array[1],
+			itemFields[1],
 			",",
 			_usedChk
 		});
 		if (_itemObj != null)
 		{
-			_itemObj.m_ItemData = text;
+			_itemObj.m_ItemData = newItemData;
 		}
-		InventoryData.SetInventoryValue(_invenPosition + 100, text);
+		InventoryData.SetInventoryValue(_invenPosition + 100, newItemData);
 	}
 
 	public static int GetItemIndexParse(string _itemData)
@@ -1344,10 +1329,8 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = _itemData.Split(",".ToCharArray());
-		int result = 0;
-		result = int.Parse(array[0]);
-		return result;
+		string[] itemFields = _itemData.Split(",".ToCharArray());
+		return int.Parse(itemFields[0]);
 	}
 
 	public static int GetItemDurabilityParse(string _itemData)
@@ -1356,33 +1339,30 @@ public class InventoryData : MonoBehaviour
 		{
 			return 0;
 		}
-		string[] array = _itemData.Split(",".ToCharArray());
-		int result = 0;
-		result = int.Parse(array[1]);
-		return result;
+		string[] itemFields = _itemData.Split(",".ToCharArray());
+		return int.Parse(itemFields[1]);
 	}
 
 	public static int GetEmptyInventoryPosition()
 	{
-		int num = 0;
-		num = 12;
+		int slotCount = 12;
 		if (UIInventory.m_iInventoryBagLevel == 1)
 		{
-			num = 18;
+			slotCount = 18;
 		}
 		else if (UIInventory.m_iInventoryBagLevel == 2)
 		{
-			num = 24;
+			slotCount = 24;
 		}
-		for (int i = 1; i <= num; i++)
+		for (int i = 1; i <= slotCount; i++)
 		{
 			if (string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 			{
 				return i;
 			}
 		}
-		num = 3 + UITrainingManager.m_iTrainingLevel[114] * 3;
-		for (int i = 25; i < 25 + num; i++)
+		slotCount = 3 + UITrainingManager.m_iTrainingLevel[114] * 3;
+		for (int i = 25; i < 25 + slotCount; i++)
 		{
 			if (string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 			{
@@ -1406,25 +1386,24 @@ public class InventoryData : MonoBehaviour
 
 	public static int GetItemInventoryPosition(int _ItemIndex)
 	{
-		int num = 0;
-		num = 12;
+		int slotCount = 12;
 		if (UIInventory.m_iInventoryBagLevel == 1)
 		{
-			num = 18;
+			slotCount = 18;
 		}
 		else if (UIInventory.m_iInventoryBagLevel == 2)
 		{
-			num = 24;
+			slotCount = 24;
 		}
-		for (int i = 1; i <= num; i++)
+		for (int i = 1; i <= slotCount; i++)
 		{
 			if (_ItemIndex == InventoryData.GetItemIndexParse(InventoryData.m_Inventory_Data_ItemData[i]))
 			{
 				return i;
 			}
 		}
-		num = 3 + UITrainingManager.m_iTrainingLevel[114] * 3;
-		for (int i = 25; i < 25 + num; i++)
+		slotCount = 3 + UITrainingManager.m_iTrainingLevel[114] * 3;
+		for (int i = 25; i < 25 + slotCount; i++)
 		{
 			if (_ItemIndex == InventoryData.GetItemIndexParse(InventoryData.m_Inventory_Data_ItemData[i]))
 			{
@@ -1436,13 +1415,13 @@ public class InventoryData : MonoBehaviour
 
 	public static bool GetCheckEmptyInventory_NoAmountItem()
 	{
-		int num = 0;
+		int filledSlotCount = 0;
 		for (int i = 1; i < InventoryData.m_Inventory_Data_ItemData.Length; i++)
 		{
 			if (!string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 			{
-				num++;
-				if (num >= UIInventory.GetBagInventoryTotalSlotCount() + UIInventory.GetTrainingInventoryTotalSlotCount())
+				filledSlotCount++;
+				if (filledSlotCount >= UIInventory.GetBagInventoryTotalSlotCount() + UIInventory.GetTrainingInventoryTotalSlotCount())
 				{
 					return false;
 				}
@@ -1453,19 +1432,19 @@ public class InventoryData : MonoBehaviour
 
 	public static int GetSpareInventoryTapPosition(int _tapIndex)
 	{
-		int num = 0;
+		int slotCount = 0;
 		if (_tapIndex == 1)
 		{
-			num = 12;
+			slotCount = 12;
 			if (UIInventory.m_iInventoryBagLevel == 1)
 			{
-				num = 18;
+				slotCount = 18;
 			}
 			else if (UIInventory.m_iInventoryBagLevel == 2)
 			{
-				num = 24;
+				slotCount = 24;
 			}
-			for (int i = 1; i <= num; i++)
+			for (int i = 1; i <= slotCount; i++)
 			{
 				if (string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 				{
@@ -1475,8 +1454,8 @@ public class InventoryData : MonoBehaviour
 		}
 		else if (_tapIndex == 2)
 		{
-			num = 3 + UITrainingManager.m_iTrainingLevel[114] * 3;
-			for (int i = 25; i < 25 + num; i++)
+			slotCount = 3 + UITrainingManager.m_iTrainingLevel[114] * 3;
+			for (int i = 25; i < 25 + slotCount; i++)
 			{
 				if (string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 				{
@@ -1489,62 +1468,57 @@ public class InventoryData : MonoBehaviour
 
 	public static int GetSpareInventoryPosition(int _itemIndex)
 	{
-		int num = 0;
-		int num2 = 0;
-		num2 = 12;
+		int filledSlotCount = 0;
+		int slotCount = 12;
 		if (UIInventory.m_iInventoryBagLevel == 1)
 		{
-			num2 = 18;
+			slotCount = 18;
 		}
 		else if (UIInventory.m_iInventoryBagLevel == 2)
 		{
-			num2 = 24;
+			slotCount = 24;
 		}
-		for (int i = 1; i <= num2; i++)
+		for (int i = 1; i <= slotCount; i++)
 		{
 			if (!string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 			{
 				InventoryData.m_iSpareInventoryItemCount = 0;
-				string[] array = InventoryData.m_Inventory_Data_ItemData[i].Split(",".ToCharArray());
-				int num3 = 0;
-				int num4 = 0;
-				num3 = int.Parse(array[0]);
-				num4 = int.Parse(array[1]);
-				if (_itemIndex == num3 && num4 < InventoryData.INVENTORY_SLOT_MAX_COUNT)
+				string[] itemFields = InventoryData.m_Inventory_Data_ItemData[i].Split(",".ToCharArray());
+				int slotItemIndex = int.Parse(itemFields[0]);
+				int slotItemCount = int.Parse(itemFields[1]);
+				if (_itemIndex == slotItemIndex && slotItemCount < InventoryData.INVENTORY_SLOT_MAX_COUNT)
 				{
-					InventoryData.m_iSpareInventoryItemCount = num4;
+					InventoryData.m_iSpareInventoryItemCount = slotItemCount;
 					return i;
 				}
-				num++;
+				filledSlotCount++;
 			}
 		}
 		if (UITrainingManager.m_iTrainingLevel[104] <= 0)
 		{
-			if (num >= UIInventory.GetBagInventoryTotalSlotCount())
+			if (filledSlotCount >= UIInventory.GetBagInventoryTotalSlotCount())
 			{
 				return -1;
 			}
 		}
 		else
 		{
-			num2 = 3 + UITrainingManager.m_iTrainingLevel[114] * 3;
-			for (int i = 25; i < 25 + num2; i++)
+			slotCount = 3 + UITrainingManager.m_iTrainingLevel[114] * 3;
+			for (int i = 25; i < 25 + slotCount; i++)
 			{
 				if (!string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 				{
 					InventoryData.m_iSpareInventoryItemCount = 0;
-					string[] array2 = InventoryData.m_Inventory_Data_ItemData[i].Split(",".ToCharArray());
-					int num5 = 0;
-					int num6 = 0;
-					num5 = int.Parse(array2[0]);
-					num6 = int.Parse(array2[1]);
-					if (_itemIndex == num5 && num6 < InventoryData.INVENTORY_SLOT_MAX_COUNT)
+					string[] itemFields = InventoryData.m_Inventory_Data_ItemData[i].Split(",".ToCharArray());
+					int slotItemIndex = int.Parse(itemFields[0]);
+					int slotItemCount = int.Parse(itemFields[1]);
+					if (_itemIndex == slotItemIndex && slotItemCount < InventoryData.INVENTORY_SLOT_MAX_COUNT)
 					{
-						InventoryData.m_iSpareInventoryItemCount = num6;
+						InventoryData.m_iSpareInventoryItemCount = slotItemCount;
 						return i;
 					}
-					num++;
-					if (num >= UIInventory.GetBagInventoryTotalSlotCount() + UIInventory.GetTrainingInventoryTotalSlotCount())
+					filledSlotCount++;
+					if (filledSlotCount >= UIInventory.GetBagInventoryTotalSlotCount() + UIInventory.GetTrainingInventoryTotalSlotCount())
 					{
 						return -1;
 					}
@@ -1562,14 +1536,12 @@ public class InventoryData : MonoBehaviour
 			if (!string.IsNullOrEmpty(InventoryData.m_Inventory_Data_ItemData[i]))
 			{
 				InventoryData.m_iHaveInventoryItemCount = 0;
-				string[] array = InventoryData.m_Inventory_Data_ItemData[i].Split(",".ToCharArray());
-				int num = 0;
-				int num2 = 0;
-				num = int.Parse(array[0]);
-				num2 = int.Parse(array[1]);
-				if (_itemIndex == num)
+				string[] itemFields = InventoryData.m_Inventory_Data_ItemData[i].Split(",".ToCharArray());
+				int slotItemIndex = int.Parse(itemFields[0]);
+				int slotItemCount = int.Parse(itemFields[1]);
+				if (_itemIndex == slotItemIndex)
 				{
-					InventoryData.m_iHaveInventoryItemCount = num2;
+					InventoryData.m_iHaveInventoryItemCount = slotItemCount;
 					return i;
 				}
 			}
@@ -1579,16 +1551,14 @@ public class InventoryData : MonoBehaviour
 
 	public static bool SetItemAmountInventory(int _itemIndex, int _itemAddValue)
 	{
-		int num = 0;
-		int num2 = 0;
+		int loopCount = 0;
 		int spareInventoryPosition = InventoryData.GetSpareInventoryPosition(_itemIndex);
 		if (spareInventoryPosition == -1)
 		{
 			return false;
 		}
 		InventoryData.m_iSpareInventoryItemCount += _itemAddValue;
-		num2 = ItemData.GetItemIndex(_itemIndex);
-		ItemData.SetItemIndex(_itemIndex, num2 + _itemAddValue);
+		ItemData.SetItemIndex(_itemIndex, ItemData.GetItemIndex(_itemIndex) + _itemAddValue);
 		if (InventoryData.m_iSpareInventoryItemCount > InventoryData.INVENTORY_SLOT_MAX_COUNT)
 		{
 			if (spareInventoryPosition == 0)
@@ -1613,7 +1583,7 @@ public class InventoryData : MonoBehaviour
 					InventoryData.SetInventoryValue(spareInventoryPosition, ItemTable.m_sItemValue(_itemIndex, InventoryData.INVENTORY_SLOT_MAX_COUNT));
 				}
 			}
-			while (InventoryData.m_iSpareInventoryItemCount > InventoryData.INVENTORY_SLOT_MAX_COUNT && num < 10)
+			while (InventoryData.m_iSpareInventoryItemCount > InventoryData.INVENTORY_SLOT_MAX_COUNT && loopCount < 10)
 			{
 				InventoryData.m_iSpareInventoryItemCount -= InventoryData.INVENTORY_SLOT_MAX_COUNT;
 				if (InventoryData.m_iSpareInventoryItemCount > InventoryData.INVENTORY_SLOT_MAX_COUNT)
@@ -1635,7 +1605,7 @@ public class InventoryData : MonoBehaviour
 				{
 					InventoryData.SetInventoryValue(InventoryData.GetEmptyInventoryPosition(), ItemTable.m_sItemValue(_itemIndex, InventoryData.m_iSpareInventoryItemCount));
 				}
-				num++;
+				loopCount++;
 			}
 		}
 		else if (spareInventoryPosition == 0)
@@ -1666,56 +1636,54 @@ public class InventoryData : MonoBehaviour
 
 	public static void SetDeclineItemAmountInventory(int _itemIndex, int _itemDeclineValue)
 	{
-		int num = 0;
-		int num2 = InventoryData.GetDeclineInventoryPosition(_itemIndex);
-		int num3 = 0;
+		int loopCount = 0;
+		int invenPosition = InventoryData.GetDeclineInventoryPosition(_itemIndex);
+		int remainingCount = 0;
 		InventoryData.m_iHaveInventoryItemCount -= _itemDeclineValue;
-		num3 = InventoryData.m_iHaveInventoryItemCount;
+		remainingCount = InventoryData.m_iHaveInventoryItemCount;
 		if (InventoryData.m_iHaveInventoryItemCount < 0)
 		{
-			if (num2 > 0)
+			if (invenPosition > 0)
 			{
-				InventoryData.SetInventoryValue(num2, ItemTable.m_sItemValue(_itemIndex, 0));
+				InventoryData.SetInventoryValue(invenPosition, ItemTable.m_sItemValue(_itemIndex, 0));
 			}
-			while (num3 < 0 && num < 10)
+			while (remainingCount < 0 && loopCount < 10)
 			{
-				num2 = InventoryData.GetDeclineInventoryPosition(_itemIndex);
-				InventoryData.m_iHaveInventoryItemCount += num3;
+				invenPosition = InventoryData.GetDeclineInventoryPosition(_itemIndex);
+				InventoryData.m_iHaveInventoryItemCount += remainingCount;
 				if (InventoryData.m_iHaveInventoryItemCount >= 0)
 				{
-					num3 = 0;
-					InventoryData.SetInventoryValue(num2, ItemTable.m_sItemValue(_itemIndex, InventoryData.m_iHaveInventoryItemCount));
+					remainingCount = 0;
+					InventoryData.SetInventoryValue(invenPosition, ItemTable.m_sItemValue(_itemIndex, InventoryData.m_iHaveInventoryItemCount));
 				}
 				else
 				{
-					num3 = InventoryData.m_iHaveInventoryItemCount;
-					InventoryData.SetInventoryValue(num2, ItemTable.m_sItemValue(_itemIndex, 0));
+					remainingCount = InventoryData.m_iHaveInventoryItemCount;
+					InventoryData.SetInventoryValue(invenPosition, ItemTable.m_sItemValue(_itemIndex, 0));
 				}
-				num++;
+				loopCount++;
 			}
 		}
 		else
 		{
-			if (num2 == 0)
+			if (invenPosition == 0)
 			{
 				return;
 			}
-			if (num2 > 0)
+			if (invenPosition > 0)
 			{
-				InventoryData.SetInventoryValue(num2, ItemTable.m_sItemValue(_itemIndex, InventoryData.m_iHaveInventoryItemCount));
+				InventoryData.SetInventoryValue(invenPosition, ItemTable.m_sItemValue(_itemIndex, InventoryData.m_iHaveInventoryItemCount));
 			}
 		}
 	}
 
 	public static void SetDeclineItemAmountInventory_INVENTORY(string _itemData, int _invenPosition, int _itemDeclineValue)
 	{
-		int num = 0;
-		int num2 = 0;
-		string[] array = _itemData.Split(",".ToCharArray());
-		num = int.Parse(array[0]);
-		num2 = int.Parse(array[1]);
-		num2 -= _itemDeclineValue;
-		InventoryData.SetInventoryValue(_invenPosition, ItemTable.m_sItemValue(num, num2));
+		string[] itemFields = _itemData.Split(",".ToCharArray());
+		int itemIndex = int.Parse(itemFields[0]);
+		int itemCount = int.Parse(itemFields[1]);
+		itemCount -= _itemDeclineValue;
+		InventoryData.SetInventoryValue(_invenPosition, ItemTable.m_sItemValue(itemIndex, itemCount));
 	}
 
 	public static string Temp_GetInventoryValue(int _invenPosition)

@@ -168,7 +168,7 @@ public class LobbyManager : MonoBehaviour
             {
                   _audioSourceBGM.volume = 1f;
                   _audioSourceBGM_Sub.volume   = 0.7f;
-                  _audioSourceBGM_CamFire.volume = _audioSourceBGM_CamFire.volume = 0.7f;
+                  _audioSourceBGM_CamFire.volume = 0.7f;
             }
             else
             {
@@ -251,15 +251,15 @@ public class LobbyManager : MonoBehaviour
 
                   yield return new WaitForSeconds(0.1f);
 
-                  for (int k = 5001; k < ItemData.m_iItemData_SaveCount_5000.Length + 5000; k++)
+                  for (int itemIndex = 5001; itemIndex < ItemData.m_iItemData_SaveCount_5000.Length + 5000; itemIndex++)
                   {
-                        ItemData.SetItemIndex(k, 0); //아이템 5000번대 FS에 0값 입력
+                        ItemData.SetItemIndex(itemIndex, 0); //아이템 5000번대 FS에 0값 입력
                   }
 
-                  for (int l = 6001; l < ItemData.m_iItemData_SaveCount_6000.Length + 6000; l++)
+                  for (int itemIndex = 6001; itemIndex < ItemData.m_iItemData_SaveCount_6000.Length + 6000; itemIndex++)
                   {
 
-                        ItemData.SetItemIndex(l, 0); //아이템 6000번대 FS에 0값 입력
+                        ItemData.SetItemIndex(itemIndex, 0); //아이템 6000번대 FS에 0값 입력
                   }
 
                   yield return new WaitForSeconds(0.1f);
@@ -393,14 +393,14 @@ public class LobbyManager : MonoBehaviour
                   InventoryData.m_Inventory_Data_ItemDataCostume[j - 100] = InventoryData.Temp_GetInventoryValue(j);
             }
 
-            for (int k = 5001; k < ItemData.m_iItemData_SaveCount_5000.Length + 5000; k++)
+            for (int itemIndex = 5001; itemIndex < ItemData.m_iItemData_SaveCount_5000.Length + 5000; itemIndex++)
             {
-                  ItemData.m_iItemData_SaveCount_5000[k - 5000] = ItemData.TempGetItemIndex(k);
+                  ItemData.m_iItemData_SaveCount_5000[itemIndex - 5000] = ItemData.TempGetItemIndex(itemIndex);
             }
 
-            for (int l = 6001; l < ItemData.m_iItemData_SaveCount_6000.Length + 6000; l++)
+            for (int itemIndex = 6001; itemIndex < ItemData.m_iItemData_SaveCount_6000.Length + 6000; itemIndex++)
             {
-                  ItemData.m_iItemData_SaveCount_6000[l - 6000] = ItemData.TempGetItemIndex(l);
+                  ItemData.m_iItemData_SaveCount_6000[itemIndex - 6000] = ItemData.TempGetItemIndex(itemIndex);
             }
 
             //TUTORIAL_INDEX MAIN
@@ -683,25 +683,25 @@ public class LobbyManager : MonoBehaviour
 
             LobbyManager.PLAYER_HAIR_INDEX = _selectIndex;
 
-            int selectIndex = LobbyManager.PLAYER_CHAR_INDEX;
+            int charIndex = LobbyManager.PLAYER_CHAR_INDEX;
             int hairColor = LobbyManager.PLAYER_HAIRCOLOR_INDEX;
-            PlayerContainer m_PlayerContainer = _playerContainer[selectIndex - 1];
+            PlayerContainer playerContainer = _playerContainer[charIndex - 1];
 
             for (int i = 0; i < g_HairDesignSelectImage.Length; i++)
             {
                   g_HairDesignSelectImage[i].SetActive(false);
             }
-            for (int i = 0; i < m_PlayerContainer._HairDesign.Length; i++)
+            for (int i = 0; i < playerContainer._HairDesign.Length; i++)
             {
-                  if (m_PlayerContainer._HairDesign[i] != null) m_PlayerContainer._HairDesign[i].gameObject.SetActive(false);
+                  if (playerContainer._HairDesign[i] != null) playerContainer._HairDesign[i].gameObject.SetActive(false);
             }
 
             g_HairDesignSelectImage[_selectIndex - 1].SetActive(true);
-            m_PlayerContainer._HairDesign[_selectIndex].gameObject.SetActive(true);
+            playerContainer._HairDesign[_selectIndex].gameObject.SetActive(true);
 
             if (hairColor <= 0) { hairColor = 1; }
 
-            m_PlayerContainer._HairDesign[_selectIndex].material = _HairColorMat[hairColor - 1];
+            playerContainer._HairDesign[_selectIndex].material = _HairColorMat[hairColor - 1];
 
 
       }
@@ -710,7 +710,7 @@ public class LobbyManager : MonoBehaviour
       {
             LobbyManager.PLAYER_HAIRCOLOR_INDEX = _selectIndex;
 
-            int selectIndex = LobbyManager.PLAYER_CHAR_INDEX;
+            int charIndex = LobbyManager.PLAYER_CHAR_INDEX;
             int selectHair = LobbyManager.PLAYER_HAIR_INDEX;
 
             for (int i = 0; i < g_HairColorSelectImage.Length; i++)
@@ -720,7 +720,7 @@ public class LobbyManager : MonoBehaviour
 
             g_HairColorSelectImage[_selectIndex - 1].SetActive(true);
 
-            _playerContainer[selectIndex - 1]._HairDesign[selectHair].material = _HairColorMat[_selectIndex - 1];
+            _playerContainer[charIndex - 1]._HairDesign[selectHair].material = _HairColorMat[_selectIndex - 1];
       }
 
       public void SkinColorChange(int _selectIndex)
@@ -728,7 +728,7 @@ public class LobbyManager : MonoBehaviour
 
             LobbyManager.PLAYER_SKIN_INDEX = _selectIndex;
 
-            int skinIndex = LobbyManager.PLAYER_CHAR_INDEX;
+            int charIndex = LobbyManager.PLAYER_CHAR_INDEX;
 
             for (int i = 0; i < g_SkinColorSelectImage.Length; i++)
             {
@@ -737,10 +737,10 @@ public class LobbyManager : MonoBehaviour
 
             g_SkinColorSelectImage[_selectIndex - 1].SetActive(true);
 
-            Material[] m_Mat = _characterMeshRender_Skin[skinIndex - 1].materials;
-            m_Mat[1] = _SkinColorMat[_selectIndex - 1];
+            Material[] skinMaterials = _characterMeshRender_Skin[charIndex - 1].materials;
+            skinMaterials[1] = _SkinColorMat[_selectIndex - 1];
 
-            _characterMeshRender_Skin[skinIndex - 1].materials = m_Mat;
+            _characterMeshRender_Skin[charIndex - 1].materials = skinMaterials;
       }
 
       public void SetSelectUI(int _lobbyCharacterIndex)

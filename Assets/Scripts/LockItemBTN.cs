@@ -8,34 +8,28 @@
  */
 using UnityEngine;
 
-// Token: 0x0200095E RID: 2398
 public class LockItemBTN : MonoBehaviour
 {
-	// Token: 0x04002265 RID: 8805
 	public int iButtonIndex;
 
-	// Token: 0x04002266 RID: 8806
 	public LockManager _lockManager;
 
-	// Token: 0x06002FD8 RID: 12248 RVA: 0x0012C130 File Offset: 0x0012A530
 	private void OnEnable()
 	{
-		// Index 41 (0x29) is the material-lock button. Its material counts and bMaterialCheck41
+		// Index 41 is the material-lock button. Its material counts and bMaterialCheck41
 		// are recomputed each time the button is enabled, so a later click reads the result of
 		// this refresh.
-		if (this.iButtonIndex == 0x29)
+		if (this.iButtonIndex == 41)
 		{
 			this._lockManager.SetLock41();
 		}
 	}
 
-	// Token: 0x06002FD9 RID: 12249 RVA: 0x0012C148 File Offset: 0x0012A548
 	private void OnClick()
 	{
 		this.SetClick();
 	}
 
-	// Token: 0x06002FDA RID: 12250 RVA: 0x0012C150 File Offset: 0x0012A550
 	private void SetClick()
 	{
 		switch (this.iButtonIndex)
@@ -49,7 +43,7 @@ public class LockItemBTN : MonoBehaviour
 				UIResearchMng.m_iResearch_ItemState[31] = 2;
 				UIResearchMng.RSC_ITEM_STATE_31 = 2;
 				this._lockManager.SetLockItem_31(this.iButtonIndex);
-				InventoryData.SetInventoryValue(InventoryData.GetItemInventoryPosition(0x83), string.Empty);
+				InventoryData.SetInventoryValue(InventoryData.GetItemInventoryPosition(131), string.Empty);
 				UIManager._uiManager._QuickSlotManager.InitQuickSlot();
 			}
 			else if (UIResearchMng.m_iResearch_ItemState[31] != 2)
@@ -63,7 +57,7 @@ public class LockItemBTN : MonoBehaviour
 				UIResearchMng.m_iResearch_ItemState[32] = 2;
 				UIResearchMng.RSC_ITEM_STATE_32 = 2;
 				this._lockManager.SetLockItem_31(this.iButtonIndex);
-				InventoryData.SetInventoryValue(InventoryData.GetItemInventoryPosition(0x84), string.Empty);
+				InventoryData.SetInventoryValue(InventoryData.GetItemInventoryPosition(132), string.Empty);
 				UIManager._uiManager._QuickSlotManager.InitQuickSlot();
 			}
 			else if (UIResearchMng.m_iResearch_ItemState[32] != 2)
@@ -77,7 +71,7 @@ public class LockItemBTN : MonoBehaviour
 				UIResearchMng.m_iResearch_ItemState[33] = 2;
 				UIResearchMng.RSC_ITEM_STATE_33 = 2;
 				this._lockManager.SetLockItem_31(this.iButtonIndex);
-				InventoryData.SetInventoryValue(InventoryData.GetItemInventoryPosition(0x85), string.Empty);
+				InventoryData.SetInventoryValue(InventoryData.GetItemInventoryPosition(133), string.Empty);
 				UIManager._uiManager._QuickSlotManager.InitQuickSlot();
 			}
 			else if (UIResearchMng.m_iResearch_ItemState[33] != 2)

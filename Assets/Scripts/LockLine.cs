@@ -8,34 +8,24 @@ using Holoville.HOTween;
 using Holoville.HOTween.Core;
 using UnityEngine;
 
-// Token: 0x0200095F RID: 2399
 public class LockLine : MonoBehaviour
 {
-	// Token: 0x04002267 RID: 8807
 	public LockManager _lockManager;
 
-	// Token: 0x04002268 RID: 8808
 	public Transform t_numberLine;
 
-	// Token: 0x04002269 RID: 8809
 	public UILabel[] lbl_Number;
 
-	// Token: 0x0400226A RID: 8810
 	public int iNumber;
 
-	// Token: 0x0400226B RID: 8811
 	private int iStackNumber;
 
-	// Token: 0x0400226C RID: 8812
 	public bool bMoveFlag;
 
-	// Token: 0x0400226D RID: 8813
-	private int num;
+	private int iLabelIndex;
 
-	// Token: 0x0400226E RID: 8814
-	private int num2 = 0x2;
+	private int iLabelNumber = 2;
 
-	// Token: 0x06002FDC RID: 12252 RVA: 0x0012C704 File Offset: 0x0012AB04
 	public void IncreaseMoveNumber(int sound)
 	{
 		if (this.bMoveFlag)
@@ -58,24 +48,23 @@ public class LockLine : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002FDD RID: 12253 RVA: 0x0012C7D0 File Offset: 0x0012ABD0
 	private void MoveComplete()
 	{
-		this.num2++;
-		if (this.num2 >= 10)
+		this.iLabelNumber++;
+		if (this.iLabelNumber >= 10)
 		{
-			this.num2 = 0;
+			this.iLabelNumber = 0;
 		}
-		this.lbl_Number[this.num].transform.localPosition = new Vector3(0f, (float)(35 * this.iStackNumber), 0f);
-		// num2 starts at 2 and advances once per finished step, so it stays two ahead of iNumber
+		this.lbl_Number[this.iLabelIndex].transform.localPosition = new Vector3(0f, (float)(35 * this.iStackNumber), 0f);
+		// iLabelNumber starts at 2 and advances once per finished step, so it stays two ahead of iNumber
 		// when iNumber starts at 0. For example, after the first step iNumber is 1 and the
-		// recycled label shows 3. The three labels are reused in turn through num.
-		this.lbl_Number[this.num].text = this.num2.ToString();
+		// recycled label shows 3. The three labels are reused in turn through iLabelIndex.
+		this.lbl_Number[this.iLabelIndex].text = this.iLabelNumber.ToString();
 		this.bMoveFlag = false;
-		this.num++;
-		if (this.num >= 3)
+		this.iLabelIndex++;
+		if (this.iLabelIndex >= 3)
 		{
-			this.num = 0;
+			this.iLabelIndex = 0;
 		}
 		// The check runs only after the tween finishes, so LockManager always reads settled
 		// iNumber values.

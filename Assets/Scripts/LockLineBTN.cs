@@ -5,31 +5,26 @@
  */
 using UnityEngine;
 
-// Token: 0x0200095D RID: 2397
 public class LockLineBTN : MonoBehaviour
 {
-	// Token: 0x04002263 RID: 8803
 	public int iLineNumber;
 
-	// Token: 0x04002264 RID: 8804
 	public LockManager _lockManager;
 
-	// Token: 0x06002FD6 RID: 12246 RVA: 0x0012C0C0 File Offset: 0x0012A4C0
 	private void OnClick()
 	{
 		this.SetClick();
 	}
 
-	// Token: 0x06002FD7 RID: 12247 RVA: 0x0012C0C8 File Offset: 0x0012A4C8
 	private void SetClick()
 	{
 		if (this._lockManager.bLockClearState)
 		{
 			return;
 		}
-		// Lock 11 (0xB): iLineNumber is 1-based, so button n turns array entry n-1. Button 3 turns
+		// Lock 11: iLineNumber is 1-based, so button n turns array entry n-1. Button 3 turns
 		// entries 1 and 2 together, gated on entry 1 not moving.
-		if (this._lockManager.iLockIndex == 0xB)
+		if (this._lockManager.iLockIndex == 11)
 		{
 			if (this.iLineNumber == 3)
 			{
@@ -44,9 +39,9 @@ public class LockLineBTN : MonoBehaviour
 				this._lockManager._lockLine[this.iLineNumber - 1].IncreaseMoveNumber(1);
 			}
 		}
-		else if (this._lockManager.iLockIndex == 0x15)
+		else if (this._lockManager.iLockIndex == 21)
 		{
-			// Lock 21 (0x15): button 2 turns entries 2 and 1, button 4 turns entries 2 and 3, and
+			// Lock 21: button 2 turns entries 2 and 1, button 4 turns entries 2 and 3, and
 			// any other button n turns only entry n-1.
 			if (this.iLineNumber == 2)
 			{

@@ -11,16 +11,15 @@ using UnityEngine;
 
 public class LockManager : MonoBehaviour
 {
-	// Token: 0x06002FBB RID: 12219 RVA: 0x0012BB88 File Offset: 0x00129F88
 	public void SetLock41()
 	{
 		// Each of the three materials needs at least 3 in ItemData. The label reads, for example,
 		// "2/3" in red or "3/3" in white, and bMaterialCheck41 is true only when all three counts
 		// are 3 or more.
-		int itemIndex = ItemData.GetItemIndex(6022);
-		int itemIndex2 = ItemData.GetItemIndex(6021);
-		int itemIndex3 = ItemData.GetItemIndex(6096);
-		if (itemIndex >= 3)
+		int material1Count = ItemData.GetItemIndex(6022);
+		int material2Count = ItemData.GetItemIndex(6021);
+		int material3Count = ItemData.GetItemIndex(6096);
+		if (material1Count >= 3)
 		{
 			this.lbl_material41[0].color = Color.white;
 		}
@@ -28,8 +27,8 @@ public class LockManager : MonoBehaviour
 		{
 			this.lbl_material41[0].color = new Color(0.84313726f, 0.19607843f, 0.19607843f);
 		}
-		this.lbl_material41[0].text = itemIndex + "/" + 3;
-		if (itemIndex2 >= 3)
+		this.lbl_material41[0].text = material1Count + "/" + 3;
+		if (material2Count >= 3)
 		{
 			this.lbl_material41[1].color = Color.white;
 		}
@@ -37,8 +36,8 @@ public class LockManager : MonoBehaviour
 		{
 			this.lbl_material41[1].color = new Color(0.84313726f, 0.19607843f, 0.19607843f);
 		}
-		this.lbl_material41[1].text = itemIndex2 + "/" + 3;
-		if (itemIndex3 >= 3)
+		this.lbl_material41[1].text = material2Count + "/" + 3;
+		if (material3Count >= 3)
 		{
 			this.lbl_material41[2].color = Color.white;
 		}
@@ -46,8 +45,8 @@ public class LockManager : MonoBehaviour
 		{
 			this.lbl_material41[2].color = new Color(0.84313726f, 0.19607843f, 0.19607843f);
 		}
-		this.lbl_material41[2].text = itemIndex3 + "/" + 3;
-		if (itemIndex >= 3 && itemIndex2 >= 3 && itemIndex3 >= 3)
+		this.lbl_material41[2].text = material3Count + "/" + 3;
+		if (material1Count >= 3 && material2Count >= 3 && material3Count >= 3)
 		{
 			this.bMaterialCheck41 = true;
 		}
@@ -57,7 +56,6 @@ public class LockManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002FBC RID: 12220 RVA: 0x0012BD20 File Offset: 0x0012A120
 	public void ResearchLockClear41()
 	{
 		// Relies on the flag from the most recent SetLock41 call rather than recounting the
@@ -76,7 +74,6 @@ public class LockManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002FBD RID: 12221 RVA: 0x0012BD4C File Offset: 0x0012A14C
 	private IEnumerator _researchLockClear41()
 	{
 		// Set first so the pay button stops responding during the two 0.6 s waits; nothing in this
@@ -95,22 +92,21 @@ public class LockManager : MonoBehaviour
 		InventoryData.SetDeclineItemAmountInventory(6022, 3);
 		ItemData.SetItemIndex(6096, ItemData.GetItemIndex(6096) - 3);
 		InventoryData.SetDeclineItemAmountInventory(6096, 3);
-		// 0x29 is 41: this lock's research entry is re-initialised with its current state index
+		// This lock's research entry is re-initialised with its current state index
 		// before the reward is granted.
-		UIManager._uiManager._researchManager.InitResearch(0x29, UIResearchMng.m_iResearch_State_Index[0x29], 0);
+		UIManager._uiManager._researchManager.InitResearch(41, UIResearchMng.m_iResearch_State_Index[41], 0);
 		UIManager._uiManager._researchManager.CompleteResearch_LockReward();
 		UIManager._uiManager._QuickSlotManager.InitQuickSlot();
 		yield break;
 	}
 
-	// Token: 0x06002FBE RID: 12222 RVA: 0x0012BD68 File Offset: 0x0012A168
-	public void SetLockItem_31(int num)
+	public void SetLockItem_31(int slotNumber)
 	{
-		// num is the 1-based slot (1 to 5) to animate; 0 skips the pop animation and the
+		// slotNumber is the 1-based slot (1 to 5) to animate; 0 skips the pop animation and the
 		// completion test and only redraws the slots.
-		if (num != 0)
+		if (slotNumber != 0)
 		{
-			this.g_LockItemEnable[num - 1].enabled = true;
+			this.g_LockItemEnable[slotNumber - 1].enabled = true;
 			// Completion needs all five states 31 to 35 at 2. Because this runs after every
 			// hand-in, the last piece placed starts ResearchLockClear.
 			if (UIResearchMng.m_iResearch_ItemState[31] == 2 && UIResearchMng.m_iResearch_ItemState[32] == 2 && UIResearchMng.m_iResearch_ItemState[33] == 2 && UIResearchMng.m_iResearch_ItemState[34] == 2 && UIResearchMng.m_iResearch_ItemState[35] == 2)
@@ -198,20 +194,19 @@ public class LockManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002FBF RID: 12223 RVA: 0x0012C038 File Offset: 0x0012A438
 	public void LockMatchCheck()
 	{
-		if (this.iLockIndex == 0xB)
+		if (this.iLockIndex == 11)
 		{
-			string a = "2637";
-			string text = string.Empty;
+			string lockCode = "2637";
+			string dialNumbers = string.Empty;
 			// The dials' iNumber values are joined as digits in array order. Each dial is 0–9, so
 			// every dial adds one character; for example, dials 2, 6, 3, 7 build "2637" and match.
 			for (int i = 0; i < this._lockLine.Length; i++)
 			{
-				text += this._lockLine[i].iNumber;
+				dialNumbers += this._lockLine[i].iNumber;
 			}
-			if (a == text && !this.bLockClearState)
+			if (lockCode == dialNumbers && !this.bLockClearState)
 			{
 				Debug.Log("matching success!!");
 				base.StartCoroutine(this.ResearchLockClear());
@@ -219,13 +214,13 @@ public class LockManager : MonoBehaviour
 		}
 		else if (this.iLockIndex == 21)
 		{
-			string a2 = "3582";
-			string text2 = string.Empty;
+			string lockCode = "3582";
+			string dialNumbers = string.Empty;
 			for (int j = 0; j < this._lockLine.Length; j++)
 			{
-				text2 += this._lockLine[j].iNumber;
+				dialNumbers += this._lockLine[j].iNumber;
 			}
-			if (a2 == text2 && !this.bLockClearState)
+			if (lockCode == dialNumbers && !this.bLockClearState)
 			{
 				Debug.Log("matching success!!");
 				base.StartCoroutine(this.ResearchLockClear());
@@ -233,7 +228,6 @@ public class LockManager : MonoBehaviour
 		}
 	}
 
-	// Token: 0x06002FC0 RID: 12224 RVA: 0x0012C130 File Offset: 0x0012A530
 	private IEnumerator ResearchLockClear()
 	{
 		this.bLockClearState = true;
@@ -271,45 +265,31 @@ public class LockManager : MonoBehaviour
 		yield break;
 	}
 
-	// Token: 0x040016D8 RID: 5848
 	public static int m_iCurrentSelectLockInvenIndex = 0;
 
-	// Token: 0x040016D9 RID: 5849
 	public int iLockIndex;
 
-	// Token: 0x040016DA RID: 5850
 	public LockLine[] _lockLine;
 
-	// Token: 0x040016DB RID: 5851
 	public TweenPosition _tweenLockImage;
 
-	// Token: 0x040016DC RID: 5852
 	public GameObject g_LockContainer;
 
-	// Token: 0x040016DD RID: 5853
 	public GameObject g_LockClearEffect;
 
-	// Token: 0x040016DE RID: 5854
 	public ResearchManager _researchManager;
 
-	// Token: 0x040016DF RID: 5855
 	public GameObject[] g_LockItemDisable = new GameObject[5];
 
-	// Token: 0x040016E0 RID: 5856
 	public GameObject[] g_LockItemLight = new GameObject[5];
 
-	// Token: 0x040016E1 RID: 5857
 	public TweenScale[] g_LockItemEnable = new TweenScale[5];
 
-	// Token: 0x040016E2 RID: 5858
 	public GameObject g_RepairBTN;
 
-	// Token: 0x040016E3 RID: 5859
 	public UILabel[] lbl_material41 = new UILabel[3];
 
-	// Token: 0x040016E4 RID: 5860
 	public bool bLockClearState = false;
 
-	// Token: 0x040016E5 RID: 5861
 	private bool bMaterialCheck41 = false;
 }

@@ -319,12 +319,12 @@ public class ObjectPool : MonoBehaviour {
 		_label.text = str;
 	}
 
-	public void ObjectMake_LABEL_THUMB(Vector3 makePos,bool _bMat, string str, int _itemIndex)
+	public void ObjectMake_LABEL_THUMB(Vector3 makePos,bool _bLocal, string str, int _itemIndex)
 	{
 		GameObject _pool = g_Object[iObjectCount];
 		_pool.SetActive(false);
 		_pool.SetActive(true);
-		if(_bMat)
+		if(_bLocal)
 		{
 				_pool.transform.localPosition = new Vector3(makePos.x, makePos.y, makePos.z);
 		}

@@ -5,21 +5,16 @@
  */
 using UnityEngine;
 
-// Token: 0x0200095C RID: 2396
 public class PickInfo : MonoBehaviour
 {
-	// Token: 0x04002260 RID: 8800
 	public int ItemIndex;
 
-	// Token: 0x04002261 RID: 8801
 	public int ItemValue;
 
-	// Token: 0x04002262 RID: 8802
 	public Collider _collider;
 
 	public Outline _outLine;
 
-	// Token: 0x06002FD3 RID: 12243 RVA: 0x0012C00C File Offset: 0x0012A40C
 	public void ReviveObject()
 	{
 		// These item indices never respawn; the method returns without scheduling anything.
@@ -27,11 +22,9 @@ public class PickInfo : MonoBehaviour
 		{
 			return;
 		}
-		float time = 120f;
-		base.Invoke("_reviveObject", time);
+		base.Invoke("_reviveObject", 120f);
 	}
 
-	// Token: 0x06002FD4 RID: 12244 RVA: 0x0012C06C File Offset: 0x0012A46C
 	private void _reviveObject()
 	{
 		base.gameObject.SetActive(true);
@@ -42,7 +35,6 @@ public class PickInfo : MonoBehaviour
 		base.Invoke("EndReviveFlag", 2f);
 	}
 
-	// Token: 0x06002FD5 RID: 12245 RVA: 0x0012C092 File Offset: 0x0012A492
 	private void EndReviveFlag()
 	{
 		this.bReviveFlag = false;
@@ -60,6 +52,5 @@ public class PickInfo : MonoBehaviour
 		}
 	}
 
-	// Token: 0x04002263 RID: 8803
 	private bool bReviveFlag;
 }

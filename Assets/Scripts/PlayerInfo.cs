@@ -17,8 +17,7 @@ public class PlayerInfo : MonoBehaviour
 		// Base 60 plus 20 per training level, so level 2 gives 100.
 		float HP = 60;
 		float TrainingHP = (20 * UITrainingManager.m_iTrainingLevel[101]);
-		float result = HP + TrainingHP;
-		return result;
+		return HP + TrainingHP;
 	}
 
 	/// <summary>
@@ -57,7 +56,6 @@ public class PlayerInfo : MonoBehaviour
 	{
 		int result = 0;
 		int equipItem = 0;
-		int trainingValue = 0;
 		equipItem = EquipItemData.GetItemDamage(_itemIndex);
 		// Raw item damage only, with no training, muscle or food bonus.
 		result = equipItem;
@@ -174,14 +172,14 @@ public class PlayerInfo : MonoBehaviour
 					PlayerEquipManager.SetInPantsEquipData( string.Empty );
 					break;
 			}
-			int sadad = 0;
+			int clearedItemIndex = 0;
 			switch( ItemType )
 			{
 				case 3:
-					sadad = InventoryData.GetItemIndexParse(PlayerEquipManager.GetInShirtEquipData());
+					clearedItemIndex = InventoryData.GetItemIndexParse(PlayerEquipManager.GetInShirtEquipData());
 					break;
 				case 4:
-					sadad = InventoryData.GetItemIndexParse(PlayerEquipManager.GetInPantsEquipData());
+					clearedItemIndex = InventoryData.GetItemIndexParse(PlayerEquipManager.GetInPantsEquipData());
 					break;
 			}
 			InventoryData.SetInventoryItemUsedCheck( InvenIndex, 0, null );

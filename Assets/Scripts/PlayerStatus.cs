@@ -955,16 +955,13 @@ public class PlayerStatus : MonoBehaviour
 				SetHP (0, string.Empty, 0);
 
 				//// 캐릭터 온도
-				float temperatureValue = m_fStatus_Temperature / 100f;
-				_uiManager._statusGauge_Temperature.sprite_Gauge.fillAmount = temperatureValue;
+				_uiManager._statusGauge_Temperature.sprite_Gauge.fillAmount = m_fStatus_Temperature / 100f;
 				
 				//// 캐릭터 피로도
-				float ratigueValue = m_fStatus_Fatigue / 100f;
-				_uiManager._statusGauge_Fatigue.sprite_Gauge.fillAmount = ratigueValue;
+				_uiManager._statusGauge_Fatigue.sprite_Gauge.fillAmount = m_fStatus_Fatigue / 100f;
 				
 				//// 캐릭터 배고픔 수치 
-				float hungryValue = m_fStatus_Hungry / 100f;
-				_uiManager._statusGauge_Hungry.sprite_Gauge.fillAmount = hungryValue;
+				_uiManager._statusGauge_Hungry.sprite_Gauge.fillAmount = m_fStatus_Hungry / 100f;
 		}
 		#endregion
 

@@ -11,9 +11,7 @@ public class Popup_OK : MonoBehaviour {
 	}
 	private void SetPopupEvent()
 	{
-		int i_MessageIndex = PopupManager.m_iMessageIndex;
-
-		switch(i_MessageIndex)
+		switch(PopupManager.m_iMessageIndex)
 		{
 			//EXIT
 			case 1:

@@ -6,13 +6,13 @@ public class TrapInfo : MonoBehaviour
 	private float[]				TrapDuration = new float[]{0, 3.6f, 4.6f, 5.5f, 6.5f};
 	public TweenRotation[] 		_tweenRotation = new TweenRotation[2];
 	private AnimalInfo			_AnimalInfo;
-	private bool				bFlag;
+	private bool				bTriggered;
 
 	private void OnCollisionEnter(Collision collisionInfo)
 	{
-		if(collisionInfo.collider.CompareTag("ANIMAL") && !bFlag)
+		if(collisionInfo.collider.CompareTag("ANIMAL") && !bTriggered)
 		{
-			bFlag = true;
+			bTriggered = true;
 			_AnimalInfo = collisionInfo.collider.GetComponent<AnimalInfo>();
 			MyCharacter._myCharacter.SetAnimalDamage(_AnimalInfo, 5080 + Index);
 			AnimalAI.m_fAnimalTrapDuration = TrapDuration[Index];

@@ -4,7 +4,7 @@ public class UIAnimalTable : MonoBehaviour
 {
 	public int		iAnimalIndex;
 	
-	public static string m_iAnimalName(int AnimalIndex)
+	public static string GetAnimalName(int AnimalIndex)
 	{
 		string AnimalName = string.Empty;
 		

@@ -141,16 +141,16 @@ public class UICookMng : MonoBehaviour
 
 	public void OnEnableInit()
 	{
-		int num = 0;
+		int haveAmount = 0;
 		int itemIndex = 0;
 		for(int i=0; i<_UICookInfo.Length; ++i)
 		{
 			for(int j=0; j<_UICookInfo[i].Lb_MatAmount.Length; ++j)
 			{
 				itemIndex = ItemTable.m_iGrillCookMatIndex[i,j];
-				num = ItemData.GetItemIndex(itemIndex);
-				_UICookInfo[i].Lb_MatAmount[j].text = num + "/" + ItemTable.m_iGrillCookMatAmount[i,j];
-				if(num >= ItemTable.m_iGrillCookMatAmount[i,j])
+				haveAmount = ItemData.GetItemIndex(itemIndex);
+				_UICookInfo[i].Lb_MatAmount[j].text = haveAmount + "/" + ItemTable.m_iGrillCookMatAmount[i,j];
+				if(haveAmount >= ItemTable.m_iGrillCookMatAmount[i,j])
 					_UICookInfo[i].Lb_MatAmount[j].color = Color.white;
 				else
 					_UICookInfo[i].Lb_MatAmount[j].color = new Color(0.84313726f,0.19607843f,0.19607843f);
@@ -203,16 +203,16 @@ public class UICookMng : MonoBehaviour
 	
 	public void Cooking_SAVE(int numberCount)
 	{
-		int num = _COOK_INFO[numberCount-1].COOK_INDEX;
-		Sprt_CookingItem_START[numberCount-1] = ItemTable.GetItemSpriteSetting(Sprt_CookingItem_START[numberCount-1], num);
-		Sprt_CookingItem_COMPLETE[numberCount-1] = ItemTable.GetItemSpriteSetting(Sprt_CookingItem_COMPLETE[numberCount-1], num);
+		int cookItemIndex = _COOK_INFO[numberCount-1].COOK_INDEX;
+		Sprt_CookingItem_START[numberCount-1] = ItemTable.GetItemSpriteSetting(Sprt_CookingItem_START[numberCount-1], cookItemIndex);
+		Sprt_CookingItem_COMPLETE[numberCount-1] = ItemTable.GetItemSpriteSetting(Sprt_CookingItem_COMPLETE[numberCount-1], cookItemIndex);
 		
-		float num2 = 0f;
+		float cookTime = 0f;
 
 		if(_COOK_INFO[numberCount-1].COOK_COMPLETE >= 1)
-			num2 = 0f;
-		else if(num > 0)
-			num2 = GetMakingCraftTime(num);
+			cookTime = 0f;
+		else if(cookItemIndex > 0)
+			cookTime = GetMakingCraftTime(cookItemIndex);
 		else
 		{
 			_COOK_INFO[numberCount-1].COOK_INDEX = 0;
@@ -220,7 +220,7 @@ public class UICookMng : MonoBehaviour
 			return;
 		}
 
-		_COOK_INFO[numberCount-1].COOK_STARTTIME = num2;
+		_COOK_INFO[numberCount-1].COOK_STARTTIME = cookTime;
 		Cou_Cooking[numberCount-1] = _Cooking(numberCount);
 		if(Cou_Cooking[numberCount-1] != null)
 			StopCoroutine(Cou_Cooking[numberCount-1]);
@@ -233,7 +233,7 @@ public class UICookMng : MonoBehaviour
 	{
 		_CurrentBonFire = MyCharacter._myCharacter._currectTargetBuildInfo;
 
-		int num = _CurrentBonFire.buildNumberCount;
+		int numberCount = _CurrentBonFire.buildNumberCount;
 		
 		if(ItemIndex == 5007 || ItemIndex == 5008 || ItemIndex == 5009)
 		{
@@ -274,19 +274,19 @@ public class UICookMng : MonoBehaviour
 		OnEnableInit ();
 
 
-		Sprt_CookingItem_START[num-1] = ItemTable.GetItemSpriteSetting(Sprt_CookingItem_START[num-1], ItemIndex);
-		Sprt_CookingItem_COMPLETE[num-1] = ItemTable.GetItemSpriteSetting(Sprt_CookingItem_COMPLETE[num-1], ItemIndex);
-		_COOK_INFO[num-1].COOK_INDEX = ItemIndex;
-		SetCookingIndex_SAVE(_CurrentBonFire.buildNumberCount, _COOK_INFO[num-1].COOK_INDEX);
+		Sprt_CookingItem_START[numberCount-1] = ItemTable.GetItemSpriteSetting(Sprt_CookingItem_START[numberCount-1], ItemIndex);
+		Sprt_CookingItem_COMPLETE[numberCount-1] = ItemTable.GetItemSpriteSetting(Sprt_CookingItem_COMPLETE[numberCount-1], ItemIndex);
+		_COOK_INFO[numberCount-1].COOK_INDEX = ItemIndex;
+		SetCookingIndex_SAVE(_CurrentBonFire.buildNumberCount, _COOK_INFO[numberCount-1].COOK_INDEX);
 		
 		float MakingCraftTime = GetMakingCraftTime(ItemIndex);
-		_COOK_INFO[num-1].COOK_STARTTIME = MakingCraftTime;
-		if(Cou_Cooking[num-1] != null)
-			StopCoroutine(Cou_Cooking[num-1]);
-		Cou_Cooking[num-1] = _Cooking(num);
+		_COOK_INFO[numberCount-1].COOK_STARTTIME = MakingCraftTime;
+		if(Cou_Cooking[numberCount-1] != null)
+			StopCoroutine(Cou_Cooking[numberCount-1]);
+		Cou_Cooking[numberCount-1] = _Cooking(numberCount);
 
-		StartCoroutine(Cou_Cooking[num-1]);	
-		CookBtnStateChange(num);
+		StartCoroutine(Cou_Cooking[numberCount-1]);	
+		CookBtnStateChange(numberCount);
 
 		UIManager._uiManager.CloseCookUI();
 	}
@@ -328,11 +328,11 @@ public class UICookMng : MonoBehaviour
 	{
 		_CurrentBonFire = MyCharacter._myCharacter._currectTargetBuildInfo;
 
-		int num = _CurrentBonFire.buildNumberCount;
+		int numberCount = _CurrentBonFire.buildNumberCount;
 		
-		if(_COOK_INFO[num-1].COOK_INDEX > 0 && _COOK_INFO[num-1].COOK_STARTTIME <= 0f)
+		if(_COOK_INFO[numberCount-1].COOK_INDEX > 0 && _COOK_INFO[numberCount-1].COOK_STARTTIME <= 0f)
 		{
-			int _itemIndex = _COOK_INFO[num-1].COOK_INDEX;
+			int _itemIndex = _COOK_INFO[numberCount-1].COOK_INDEX;
 			
 			if(!InventoryData.SetItemAmountInventory(_itemIndex, 1))
 			{
@@ -342,14 +342,14 @@ public class UICookMng : MonoBehaviour
 			
 			string _costText = ItemTable.GetItemName(_itemIndex) + "x1";
 			UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(new Vector3(ButtonPos.x, ButtonPos.y, ButtonPos.z), false, _costText, _itemIndex);
-			_COOK_INFO[num-1].COOK_INDEX = 0;
-			SetCookingIndex_SAVE(num, _COOK_INFO[num-1].COOK_INDEX);
-			_COOK_INFO[num-1].COOK_STARTTIME = 2f;
+			_COOK_INFO[numberCount-1].COOK_INDEX = 0;
+			SetCookingIndex_SAVE(numberCount, _COOK_INFO[numberCount-1].COOK_INDEX);
+			_COOK_INFO[numberCount-1].COOK_STARTTIME = 2f;
 			
-			_COOK_INFO[num-1].COOK_COMPLETE = 0;
-			SetCookingComplete_SAVE(num, _COOK_INFO[num-1].COOK_COMPLETE);
-			BuildManager._buildManager.HideCompleteEffect_Cook(num-1, 0f);
-			CookBtnStateChange(num);
+			_COOK_INFO[numberCount-1].COOK_COMPLETE = 0;
+			SetCookingComplete_SAVE(numberCount, _COOK_INFO[numberCount-1].COOK_COMPLETE);
+			BuildManager._buildManager.HideCompleteEffect_Cook(numberCount-1, 0f);
+			CookBtnStateChange(numberCount);
 			UIManager._uiManager._ArchieveMng.ArchievementsInfo[10].CurrentCondition++;
 			UIManager._uiManager._ArchieveMng.SET_ARCHIEVE_DATA();
 

@@ -165,11 +165,11 @@ public class UICraftStandMng : MonoBehaviour
 		{
 			if (!CraftStandReceiveInfo[i].Obj_MakingOpen.activeSelf)
 			{
-				CraftStandReceiveInfo[i].Obj_MakingOpen.SetActive(value: true);
+				CraftStandReceiveInfo[i].Obj_MakingOpen.SetActive(true);
 			}
 			if (CraftStandReceiveInfo[i].Obj_MakingLock.activeSelf)
 			{
-				CraftStandReceiveInfo[i].Obj_MakingLock.SetActive(value: false);
+				CraftStandReceiveInfo[i].Obj_MakingLock.SetActive(false);
 			}
 		}
 	}
@@ -220,48 +220,48 @@ public class UICraftStandMng : MonoBehaviour
 		}
 		else if (_tapIndex == 2)
 		{
-			for (int l = 0; l < CraftStandInfo_02.Length; l++)
+			for (int i = 0; i < CraftStandInfo_02.Length; i++)
 			{
-				for (int m = 0; m < CraftStandInfo_02[l].Lb_MatAmount.Length; m++)
+				for (int j = 0; j < CraftStandInfo_02[i].Lb_MatAmount.Length; j++)
 				{
-					matIndex = ItemTable.m_iCraftStandMatIndex_02[l, m];
-					needAmount = ItemTable.m_iCraftStandMatNeed_02[l, m];
+					matIndex = ItemTable.m_iCraftStandMatIndex_02[i, j];
+					needAmount = ItemTable.m_iCraftStandMatNeed_02[i, j];
 					if (ItemData.GetItemIndex(matIndex) >= needAmount)
 					{
-						CraftStandInfo_02[l].Lb_MatAmount[m].color = Color.white;
+						CraftStandInfo_02[i].Lb_MatAmount[j].color = Color.white;
 					}
 					else
 					{
-						CraftStandInfo_02[l].Lb_MatAmount[m].color = new Color(0.84313726f, 0.19607843f, 0.19607843f);
+						CraftStandInfo_02[i].Lb_MatAmount[j].color = new Color(0.84313726f, 0.19607843f, 0.19607843f);
 					}
-					CraftStandInfo_02[l].Lb_MatAmount[m].text = ItemData.GetItemIndex(matIndex) + "/" + needAmount;
+					CraftStandInfo_02[i].Lb_MatAmount[j].text = ItemData.GetItemIndex(matIndex) + "/" + needAmount;
 				}
-				for (int n = 0; n < CraftStandInfo_02[l].lbl_AddMatAmount.Length; n++)
+				for (int k = 0; k < CraftStandInfo_02[i].lbl_AddMatAmount.Length; k++)
 				{
-					selectMatIndex = ItemTable.m_iCraftStandSelectMat_02[l, n];
-					if (l == 4)
+					selectMatIndex = ItemTable.m_iCraftStandSelectMat_02[i, k];
+					if (i == 4)
 					{
-						needAmount = ItemTable.m_iCraftStandMatNeed_02[l, n];
+						needAmount = ItemTable.m_iCraftStandMatNeed_02[i, k];
 					}
 					else
 					{
-						needAmount = ItemTable.m_iCraftStandMatNeed_02[l, 0];
+						needAmount = ItemTable.m_iCraftStandMatNeed_02[i, 0];
 					}
 					if (ItemData.GetItemIndex(selectMatIndex) >= needAmount)
 					{
-						CraftStandInfo_02[l].lbl_AddMatAmount[n].color = Color.white;
+						CraftStandInfo_02[i].lbl_AddMatAmount[k].color = Color.white;
 					}
 					else
 					{
-						CraftStandInfo_02[l].lbl_AddMatAmount[n].color = new Color(0.84313726f, 0.19607843f, 0.19607843f);
+						CraftStandInfo_02[i].lbl_AddMatAmount[k].color = new Color(0.84313726f, 0.19607843f, 0.19607843f);
 					}
-					CraftStandInfo_02[l].lbl_AddMatAmount[n].text = ItemData.GetItemIndex(selectMatIndex) + "/" + needAmount;
+					CraftStandInfo_02[i].lbl_AddMatAmount[k].text = ItemData.GetItemIndex(selectMatIndex) + "/" + needAmount;
 				}
-				if (CraftStandInfo_02[l]._craftStandCraftBtn.m_iSelectMatNumber <= 0)
+				if (CraftStandInfo_02[i]._craftStandCraftBtn.m_iSelectMatNumber <= 0)
 				{
-					CraftStandInfo_02[l]._craftStandCraftBtn.m_iSelectMatNumber = 1;
+					CraftStandInfo_02[i]._craftStandCraftBtn.m_iSelectMatNumber = 1;
 				}
-				SetCraftStandMaterial(2, l + 1, CraftStandInfo_02[l]._craftStandCraftBtn.m_iSelectMatNumber);
+				SetCraftStandMaterial(2, i + 1, CraftStandInfo_02[i]._craftStandCraftBtn.m_iSelectMatNumber);
 			}
 		}
 		UIManager._uiManager._QuickSlotManager.InitQuickSlot();
@@ -354,31 +354,27 @@ public class UICraftStandMng : MonoBehaviour
 
 	private int GetSearchMakingSlot(int _craftItemIndex)
 	{
-		int result = -1;
 		for (int i = 0; i < _CRAFT_ITEMDATA.Length; i++)
 		{
 			if (_CRAFT_ITEMDATA[i].ITEM_INDEX == _craftItemIndex)
 			{
-				result = i;
-				return result;
+				return i;
 			}
 		}
 		for (int j = 0; j < _CRAFT_ITEMDATA.Length; j++)
 		{
 			if (_CRAFT_ITEMDATA[j].ITEM_INDEX == 0)
 			{
-				result = j;
-				return result;
+				return j;
 			}
 		}
-		return result;
+		return -1;
 	}
 
 	public void Crafting_SAVE(int _slotIndex)
 	{
 		int itemIndex = _CRAFT_ITEMDATA[_slotIndex].ITEM_INDEX;
-		float craftTime = 0f;
-		craftTime = GetMakingCraftTime(itemIndex);
+		float craftTime = GetMakingCraftTime(itemIndex);
 		_CRAFT_ITEMDATA[_slotIndex].ITEM_STARTTIME = craftTime;
 		if (_CRAFT_ITEMDATA[_slotIndex].ITEM_AMOUNT > _CRAFT_ITEMDATA[_slotIndex].ITEM_COMPLETE)
 		{
@@ -386,12 +382,12 @@ public class UICraftStandMng : MonoBehaviour
 			{
 				_CRAFT_ITEMDATA[_slotIndex].ITEM_TIME = craftTime;
 			}
-			Cou_CraftStandCraft[_slotIndex] = CraftStandCrafting(_slotIndex, _bComplete: false);
+			Cou_CraftStandCraft[_slotIndex] = CraftStandCrafting(_slotIndex, false);
 		}
 		else
 		{
 			_CRAFT_ITEMDATA[_slotIndex].ITEM_TIME = 0f;
-			Cou_CraftStandCraft[_slotIndex] = CraftStandCrafting(_slotIndex, _bComplete: true);
+			Cou_CraftStandCraft[_slotIndex] = CraftStandCrafting(_slotIndex, true);
 		}
 		if (Cou_CraftStandCraft[_slotIndex] != null)
 		{
@@ -565,7 +561,7 @@ public class UICraftStandMng : MonoBehaviour
 		{
 			StopCoroutine(Cou_CraftText[searchMakingSlot]);
 		}
-		Cou_CraftStandCraft[searchMakingSlot] = CraftStandCrafting(searchMakingSlot, _bComplete: false);
+		Cou_CraftStandCraft[searchMakingSlot] = CraftStandCrafting(searchMakingSlot, false);
 		Cou_CraftText[searchMakingSlot] = TextCrafting(searchMakingSlot);
 		StartCoroutine(Cou_CraftStandCraft[searchMakingSlot]);
 		StartCoroutine(Cou_CraftText[searchMakingSlot]);
@@ -579,7 +575,7 @@ public class UICraftStandMng : MonoBehaviour
 		{
 			getDefaultItemAmount = 8;
 		}
-		RECEIVEINFO_EMPTY(_makingSlot, Empty: false);
+		RECEIVEINFO_EMPTY(_makingSlot, false);
 		CraftStandReceiveInfo[_makingSlot].Sprt_CraftItem = ItemTable.GetItemSpriteSetting(CraftStandReceiveInfo[_makingSlot].Sprt_CraftItem, _craftItemIndex);
 		CraftStandReceiveInfo[_makingSlot].Sprt_ReceiveItem = ItemTable.GetItemSpriteSetting(CraftStandReceiveInfo[_makingSlot].Sprt_ReceiveItem, _craftItemIndex);
 		CraftStandReceiveInfo[_makingSlot].Lb_ReceiveGauge.text = _CRAFT_ITEMDATA[_makingSlot].ITEM_COMPLETE + "/" + _CRAFT_ITEMDATA[_makingSlot].ITEM_AMOUNT;
@@ -608,7 +604,7 @@ public class UICraftStandMng : MonoBehaviour
 		else
 		{
 			_CRAFT_ITEMDATA[_makingSlot].ITEM_TIME = _CRAFT_ITEMDATA[_makingSlot].ITEM_STARTTIME;
-			Cou_CraftStandCraft[_makingSlot] = CraftStandCrafting(_makingSlot, _bComplete: false);
+			Cou_CraftStandCraft[_makingSlot] = CraftStandCrafting(_makingSlot, false);
 			StartCoroutine(Cou_CraftStandCraft[_makingSlot]);
 		}
 		CraftStandReceiveInfo[_makingSlot].Lb_ReceiveGauge.text = _CRAFT_ITEMDATA[_makingSlot].ITEM_COMPLETE + "/" + _CRAFT_ITEMDATA[_makingSlot].ITEM_AMOUNT;
@@ -666,12 +662,12 @@ public class UICraftStandMng : MonoBehaviour
 	{
 		int completeCount = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE;
 		int itemIndex = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
-		int sideValue = 1;
+		int amountPerItem = 1;
 		int receiveCount = 0;
 		bool bHaveSpace = true;
 		if (ItemTable.m_bArrowItem(itemIndex))
 		{
-			sideValue = 8;
+			amountPerItem = 8;
 		}
 		for (int i = 0; i < completeCount; i++)
 		{
@@ -679,7 +675,7 @@ public class UICraftStandMng : MonoBehaviour
 			{
 				continue;
 			}
-			bHaveSpace = InventoryData.SetItemAmountInventory(itemIndex, sideValue);
+			bHaveSpace = InventoryData.SetItemAmountInventory(itemIndex, amountPerItem);
 			if (!bHaveSpace)
 			{
 				GlobalToast.Instance.ShowGlobalToast("공간이 부족합니다", "red");
@@ -696,10 +692,10 @@ public class UICraftStandMng : MonoBehaviour
 		if (receiveCount > 0)
 		{
 			CraftStandReceiveInfo[_makingSlotIndex].Lb_ReceiveGauge.text = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE + "/" + _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_AMOUNT;
-			CraftStandReceiveInfo[_makingSlotIndex].Lb_ReceiveAmount.text = "x" + _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE * sideValue;
+			CraftStandReceiveInfo[_makingSlotIndex].Lb_ReceiveAmount.text = "x" + _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE * amountPerItem;
 			int receivedItemIndex = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
-			string text = ItemTable.GetItemName(receivedItemIndex) + "x" + receiveCount * sideValue;
-			UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, _bMat: false, text, receivedItemIndex);
+			string text = ItemTable.GetItemName(receivedItemIndex) + "x" + receiveCount * amountPerItem;
+			UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, false, text, receivedItemIndex);
 		}
 		else if (bHaveSpace)
 		{
@@ -707,7 +703,7 @@ public class UICraftStandMng : MonoBehaviour
 		}
 		if (_CRAFT_ITEMDATA[_makingSlotIndex].ITEM_AMOUNT <= 0 && _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE <= 0)
 		{
-			RECEIVEINFO_EMPTY(_makingSlotIndex, Empty: true);
+			RECEIVEINFO_EMPTY(_makingSlotIndex, true);
 			ITEMDATA_CLEAR(_makingSlotIndex);
 		}
 	}
@@ -746,7 +742,7 @@ public class UICraftStandMng : MonoBehaviour
 			CraftStandReceiveInfo[_makingSlotIndex].Lb_ReceiveAmount.text = "x" + _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE;
 			int receivedItemIndex = _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_INDEX;
 			string text = ItemTable.GetItemName(receivedItemIndex) + "x" + receiveCount;
-			UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, _bMat: false, text, receivedItemIndex);
+			UIManager._uiManager._ObjPool_ReceiveItem.ObjectMake_LABEL_THUMB(ButtonPos, false, text, receivedItemIndex);
 		}
 		else if (bHaveSpace)
 		{
@@ -754,7 +750,7 @@ public class UICraftStandMng : MonoBehaviour
 		}
 		if (_CRAFT_ITEMDATA[_makingSlotIndex].ITEM_AMOUNT <= 0 && _CRAFT_ITEMDATA[_makingSlotIndex].ITEM_COMPLETE <= 0)
 		{
-			RECEIVEINFO_EMPTY(_makingSlotIndex, Empty: true);
+			RECEIVEINFO_EMPTY(_makingSlotIndex, true);
 			ITEMDATA_CLEAR(_makingSlotIndex);
 		}
 	}
@@ -769,7 +765,7 @@ public class UICraftStandMng : MonoBehaviour
 		{
 			StopCoroutine(Cou_CraftStandCraft[MakingIndex]);
 		}
-		RECEIVEINFO_EMPTY(MakingIndex, Empty: true);
+		RECEIVEINFO_EMPTY(MakingIndex, true);
 		ITEMDATA_CLEAR(MakingIndex);
 	}
 
@@ -797,13 +793,13 @@ public class UICraftStandMng : MonoBehaviour
 	{
 		if (Empty)
 		{
-			CraftStandReceiveInfo[MakingIndex].Obj_Making.SetActive(value: false);
-			CraftStandReceiveInfo[MakingIndex].Obj_MakingEmpty.SetActive(value: true);
+			CraftStandReceiveInfo[MakingIndex].Obj_Making.SetActive(false);
+			CraftStandReceiveInfo[MakingIndex].Obj_MakingEmpty.SetActive(true);
 		}
 		else
 		{
-			CraftStandReceiveInfo[MakingIndex].Obj_Making.SetActive(value: true);
-			CraftStandReceiveInfo[MakingIndex].Obj_MakingEmpty.SetActive(value: false);
+			CraftStandReceiveInfo[MakingIndex].Obj_Making.SetActive(true);
+			CraftStandReceiveInfo[MakingIndex].Obj_MakingEmpty.SetActive(false);
 		}
 	}
 
@@ -833,7 +829,7 @@ public class UICraftStandMng : MonoBehaviour
 	{
 		float result = 0f;
 		float baseTime = ItemTable.m_fCraftingTime(_craftItemIndex);
-		result = baseTime - baseTime * ((float)UITrainingManager.m_iTrainingLevel[313] * 0.07f);
+		result = baseTime - baseTime * (UITrainingManager.m_iTrainingLevel[313] * 0.07f);
 		return result;
 	}
 
@@ -957,7 +953,7 @@ public class UICraftStandMng : MonoBehaviour
 		fDeleteCraftMatDelay[CraftingIndex] += 0.3f;
 		yield return new WaitForSeconds(DelayTime);
 		string Text = ItemTable.GetItemName(Mat_Index_01) + " -" + Mat_Amount_01;
-		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, _bMat: false, Text, Mat_Index_01);
+		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, false, Text, Mat_Index_01);
 		yield return null;
 	}
 
@@ -966,10 +962,10 @@ public class UICraftStandMng : MonoBehaviour
 		fDeleteCraftMatDelay[CraftingIndex] += 0.5f;
 		yield return new WaitForSeconds(DelayTime);
 		string Text = ItemTable.GetItemName(Mat_Index_01) + " -" + Mat_Amount_01;
-		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, _bMat: false, Text, Mat_Index_01);
+		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, false, Text, Mat_Index_01);
 		yield return new WaitForSeconds(0.2f);
 		Text = ItemTable.GetItemName(Mat_Index_02) + " -" + Mat_Amount_02;
-		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, _bMat: false, Text, Mat_Index_02);
+		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, false, Text, Mat_Index_02);
 	}
 
 	public IEnumerator ItemDeleteText(int CraftingIndex, float DelayTime, Vector3 ButtonPos, int Mat_Index_01, int Mat_Amount_01, int Mat_Index_02, int Mat_Amount_02, int Mat_Index_03, int Mat_Amount_03)
@@ -977,13 +973,13 @@ public class UICraftStandMng : MonoBehaviour
 		fDeleteCraftMatDelay[CraftingIndex] += 0.7f;
 		yield return new WaitForSeconds(DelayTime);
 		string Text = ItemTable.GetItemName(Mat_Index_01) + " -" + Mat_Amount_01;
-		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, _bMat: false, Text, Mat_Index_01);
+		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, false, Text, Mat_Index_01);
 		yield return new WaitForSeconds(0.2f);
 		Text = ItemTable.GetItemName(Mat_Index_02) + " -" + Mat_Amount_02;
-		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, _bMat: false, Text, Mat_Index_02);
+		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, false, Text, Mat_Index_02);
 		yield return new WaitForSeconds(0.2f);
 		Text = ItemTable.GetItemName(Mat_Index_03) + " -" + Mat_Amount_03;
-		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, _bMat: false, Text, Mat_Index_03);
+		UIManager._uiManager._ObjPool_CraftPay.ObjectMake_LABEL_THUMB(ButtonPos, false, Text, Mat_Index_03);
 	}
 
 	public static void SetCraftingIndex_SAVE(int _slot, int _itemIndex)

@@ -22,12 +22,12 @@ public class UIItemObj : MonoBehaviour
 
 
 
-    void OnPress(bool flag)
+    void OnPress(bool isPressed)
 	{
 		if(iDragItemInvenIndex >= -100)
 		{
 			int iItemType = ItemTable.GetItemType(InventoryData.GetItemIndexParse(m_ItemData));
-			if(flag == true)		
+			if(isPressed == true)		
 			{
 				bTipFlag = true;		
 				StartCoroutine(itemTip());
@@ -41,7 +41,7 @@ public class UIItemObj : MonoBehaviour
 			
 			if(iItemType <= 12)
 			{
-				if(flag == true)
+				if(isPressed == true)
 				{
 					if( iItemType > 0 )
 						_inventory.g_EquipSelect[iItemType].SetActive(true);

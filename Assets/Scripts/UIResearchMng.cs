@@ -291,10 +291,10 @@ public class UIResearchMng : MonoBehaviour
 	void ResearchSound()
 	{
 		fCurrentTime += Time.deltaTime;
-		if((float)fCurrentTime - fLastTime >= 1.9f)
+		if(fCurrentTime - fLastTime >= 1.9f)
 		{
 			Sound_EffectManager._effectSoundManager.PlaySound(Sound_EffectManager._effectSoundManager._Researching);
-			fLastTime = (float)fCurrentTime;
+			fLastTime = fCurrentTime;
 		}
 	}
 

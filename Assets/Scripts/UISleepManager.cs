@@ -168,9 +168,9 @@ public class UISleepManager : MonoBehaviour
 		this._tweenAlpha_Sleep.ResetToBeginning();
 
 		this.lbl_SleepStartTime.text = DailyManager.sSurvivalHour + ":" + DailyManager.sSurvivalMin;
-		this.fValue_01 = this.GetAfterHour() * 14.4f;
-		this.fValue_02 = (int)(this.fValue_01 / 60f);
-		this.lbl_SleepMaxTime.text = this.fValue_02 + ":" + DailyManager.sSurvivalMin;
+		this.fWakeUpHourSecond = this.GetAfterHour() * 14.4f;
+		this.fWakeUpHour = (int)(this.fWakeUpHourSecond / 60f);
+		this.lbl_SleepMaxTime.text = this.fWakeUpHour + ":" + DailyManager.sSurvivalMin;
 		this.fStartHourSecond = Singleton<SkyboxCycleManager>.Instance.AllCycleProgress * 14.4f;
 		this.lbl_SleepTime.text = DailyManager.sSurvivalHour + ":" + DailyManager.sSurvivalMin;
 		float fHourSecond = Singleton<SkyboxCycleManager>.Instance.AllCycleProgress * 14.4f;
@@ -215,17 +215,17 @@ public class UISleepManager : MonoBehaviour
 
 	private float GetAfterHour()
 	{
-		float fDataValue_01 = 0f;
-		float fDataValue_02 = DailyManager.m_fSurvivalDateValue + 33.3f;
-		if (fDataValue_02 >= 100f)
+		float fAfterDateValue = 0f;
+		float fAddedDateValue = DailyManager.m_fSurvivalDateValue + 33.3f;
+		if (fAddedDateValue >= 100f)
 		{
-			fDataValue_01 = fDataValue_02 - 100f;
+			fAfterDateValue = fAddedDateValue - 100f;
 		}
 		else
 		{
-			fDataValue_01 = fDataValue_02;
+			fAfterDateValue = fAddedDateValue;
 		}
-		return fDataValue_01;
+		return fAfterDateValue;
 	}
 
 	public TweenAlpha _tweenAlpha_Sleep;
@@ -258,9 +258,9 @@ public class UISleepManager : MonoBehaviour
 
 	private float muscleValue;
 
-	private float fValue_01;
+	private float fWakeUpHourSecond;
 
-	private float fValue_02;
+	private float fWakeUpHour;
 
 	private float fStartHourSecond;
 }

@@ -24,9 +24,9 @@ public class UITalkBTN : MonoBehaviour {
 			_uiTalkManager.ShowTalk( UIResearchMng.m_iResearchIndex, UIResearchMng.m_iResearchStep );
 			break;
 		case TalkButtonType.TALK_NEXT:
-			int _talkIndex = UIResearchMng.m_iResearchStep;
-			_talkIndex +=1;
-			_uiTalkManager.ShowTalk( UIResearchMng.m_iResearchIndex, _talkIndex);
+			int _nextTalkStep = UIResearchMng.m_iResearchStep;
+			_nextTalkStep +=1;
+			_uiTalkManager.ShowTalk( UIResearchMng.m_iResearchIndex, _nextTalkStep);
 			break;
 		case TalkButtonType.TALK_CONFIRM:
 			_uiTalkManager.TalkConfirm( UIResearchMng.m_iResearchIndex );

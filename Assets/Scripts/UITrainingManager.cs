@@ -1622,9 +1622,7 @@ public class UITrainingManager : MonoBehaviour {
 	public string GetLearnTimeString(float _time)
 	{
 		TimeSpan ts = TimeSpan.FromMinutes(_time);
-		string time = ts.Days + "일 " + ts.Hours + "시간 " + ts.Minutes + "분";
-		
-		return time;
+		return ts.Days + "일 " + ts.Hours + "시간 " + ts.Minutes + "분";
 	}
 	public static void SetTrainingLevel(int _Index, int _value)
 	{
