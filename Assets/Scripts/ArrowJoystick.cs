@@ -4,10 +4,10 @@ using UnityEngine;
 public class ArrowJoystick : MonoBehaviour {
 	public ObjectPool _arrowPool;		// 화살, 돌 풀
 
-	void OnPress(bool flag)
+	void OnPress(bool isPressed)
 	{
 		MyCharacter _myCharacter = MyCharacter._myCharacter;
-		if (flag)
+		if (isPressed)
 		{
 			// 이전 발사가 끝나지 않았으면 조준 불가
 			if (GameManager.m_bArrowFireFlag)

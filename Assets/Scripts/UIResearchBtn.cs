@@ -5,9 +5,9 @@ public class UIResearchBtn : MonoBehaviour {
 
     public int ResearchIndex;
     
-    private void OnPress(bool flag)
+    private void OnPress(bool isPressed)
     {
-        if (!flag)
+        if (!isPressed)
         {
             _researchManager.ResetResearch();
             MyCharacter._myCharacter._playerAnim.Play("Idle");

@@ -10,7 +10,7 @@ public class UITableMng : MonoBehaviour
 		return string.Format("{0:00}:{1:00}", iTime / 60, iTime % 60);
 	}
 
-	// 업적 목표치 [업적, 보상 단계 0..19]. Each must be > 0 (gauge divisor).
+	// 업적 목표치 [업적, 보상 단계 0..19]. Values are not in the code [guess]; each must be > 0 (gauge divisor).
 	public static float[,] m_fArchieveCondition = new float[,] {
 		{1, 2, 3, 5, 7, 10, 15, 20, 25, 30, 40, 50, 60, 70, 80, 90, 100, 120, 150, 200},						// 0 생존 일수
 		{1, 2, 3, 5, 7, 10, 15, 20, 25, 30, 40, 50, 60, 70, 80, 90, 100, 120, 150, 200},						// 1 사망 횟수

@@ -4,12 +4,12 @@ public class UI_Tooltip : MonoBehaviour
 {
 	public int _itemIndex;
 
-	void OnPress( bool flag )
+	void OnPress( bool isPressed )
 	{
 		if (_itemIndex <= 0)
 			return;
 
-		if (flag)
+		if (isPressed)
 		{
 			UIManager._uiManager.ShowItemTooltip(_itemIndex, transform.position, 0);
 		}
